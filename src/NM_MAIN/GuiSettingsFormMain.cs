@@ -1,0 +1,64 @@
+using System.Runtime.CompilerServices;
+
+using NM_QLPF_FORMS;
+
+namespace NM_MAIN
+{
+	internal class GuiSettingsFormMain
+		
+	{
+		/// <summary>
+		/// Column positions for the main grid. ncolsGrid is 8, and m_nsscolwidths is set explicitly
+		/// to 7.
+		/// </summary>
+		public enum sscols
+		{
+			oSsImported,
+			oSsContractnr,
+			oSsItem,
+			oSsLot,
+			oSsLab,
+			oSsProjname,
+			oSsProjnr,
+			oSsBkey,
+			ncolsGrid,
+			m_nsscolwidths = 7
+		}
+
+		private static GuiSettingsFormMain _guisettings = null;
+		/// <summary>
+		/// This is a raw pointer returned as is by getsscolwidths. Nothing in this class sets it.
+		/// </summary>
+		private unsafe int* m_asscolwidths;
+		private string _smFormLocation;
+		
+		private static void cst()
+		{
+			GuiSettingsFormMain._guisettings = new GuiSettingsFormMain();
+		}
+
+		public static GuiSettingsFormMain acqGuiSettings()
+		{
+			if (GuiSettingsFormMain._guisettings == null)
+			{
+				GuiSettingsFormMain.cst();
+			}
+			return GuiSettingsFormMain._guisettings;
+		}
+
+		public unsafe int* getsscolwidths()
+		{
+			return m_asscolwidths;
+		}
+
+		public void setFormLocation(string smLoc)
+		{
+			this._smFormLocation = smLoc;
+		}
+
+		public string getFormLocation()
+		{
+			return this._smFormLocation;
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using NM_QLPF_FORMS;
+
+namespace NM_MAIN
+{
+	/// <summary>
+	/// Column positions for the samples test grid.
+	/// </summary>
+	public class SmplGridParams
+	{
+		public enum tblTstcols
+		{
+			oTstExclude,
+			oTstSamplenr,
+			oTstbProps
+		}
+	}
+}
