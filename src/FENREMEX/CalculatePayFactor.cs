@@ -14,7 +14,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using FENREMEX.DataClasses;
+using static FENREMEX.DataClasses;
 
 namespace FENREMEX
 {

@@ -15,7 +15,7 @@ using System.Windows.Forms;
 
 namespace FENREMEX
 {
-    using DataClasses;
+    using static DataClasses;
 
     /// <summary>
     /// Holds a single connection for as long as the link lasts. None of its methods opens a

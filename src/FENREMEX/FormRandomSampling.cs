@@ -138,6 +138,7 @@ namespace FENREMEX
         /// </summary>
         private int ReportByQuantity(double itemQuantity, double sampleInterval, string sampleUnits, List<double> results)
         {
+            PdfFontResolver.Install();
             // Create the PDF object - A4 size, Orientation = Portrait
             PdfDocument theDocument = new PdfDocument();
             // The page and XGraphics from this first document are used only to measure strings for
@@ -293,8 +294,8 @@ namespace FENREMEX
                     XStringFormats.TopLeft);
 
                 // DRAW THE TEXT BOX AROUND THE WARNING STRING                
-                g.DrawPolygon(new XPen(XColor.FromName("Black"), 1),
-                    new Point[] { new Point((int)iLeftOfChar, (int)leftTopOfChart), new Point((int)iRightOfChart, (int)leftTopOfChart), new Point((int)iRightOfChart, (int)warningBoxBottom), new Point((int)iLeftOfChar, (int)warningBoxBottom) }
+                g.DrawPolygon(new XPen(XColors.Black, 1),
+                    new XPoint[] { new XPoint((int)iLeftOfChar, (int)leftTopOfChart), new XPoint((int)iRightOfChart, (int)leftTopOfChart), new XPoint((int)iRightOfChart, (int)warningBoxBottom), new XPoint((int)iLeftOfChar, (int)warningBoxBottom) }
                     );
 
                 // DRAW THE WARNING
@@ -686,8 +687,8 @@ namespace FENREMEX
                     XStringFormats.TopLeft);
 
                 // DRAW THE TEXT BOX AROUND THE WARNING STRING                
-                g.DrawPolygon(new XPen(XColor.FromName("Black"), 1),
-                    new Point[] { new Point((int)iLeftOfChar, (int)yPos), new Point((int)iRightOfChart, (int)yPos), new Point((int)iRightOfChart, (int)yBox), new Point((int)iLeftOfChar, (int)yBox) }
+                g.DrawPolygon(new XPen(XColors.Black, 1),
+                    new XPoint[] { new XPoint((int)iLeftOfChar, (int)yPos), new XPoint((int)iRightOfChart, (int)yPos), new XPoint((int)iRightOfChart, (int)yBox), new XPoint((int)iLeftOfChar, (int)yBox) }
                     );
 
                 // DRAW THE WARNING

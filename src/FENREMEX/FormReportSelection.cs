@@ -12,7 +12,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
-using DataClasses;
+using static FENREMEX.DataClasses;
 
 namespace FENREMEX
 {

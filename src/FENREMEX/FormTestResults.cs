@@ -13,7 +13,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using DataClasses;
+using static FENREMEX.DataClasses;
 
 namespace FENREMEX
 {

@@ -10,7 +10,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data.SQLite;
 using MigraDoc.DocumentObjectModel.Tables;
-using FENREMEX.DataClasses;
+using static FENREMEX.DataClasses;
 using MigraDoc.DocumentObjectModel.Shapes;
 using PdfSharp.Pdf;
 
@@ -18,7 +18,7 @@ namespace FENREMEX {
     /// <summary>
     /// Implementations hold the single open database link that every member works against.
     /// </summary>
-    public interface IDatabaseInterface {
+    public partial interface IDatabaseInterface {
 
         /// <param name="databaseFileName">Name of the file on disk</param>
         /// <returns>success</returns>

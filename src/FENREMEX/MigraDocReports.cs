@@ -78,6 +78,7 @@ namespace FENREMEX
         /// </summary>
         public MigraDocReports()
         {
+            PdfFontResolver.Install();
             mainFontName = "Heading1";
             mainFontBoldName = "Heading2";
 
@@ -106,14 +107,13 @@ namespace FENREMEX
         }
 
         /// <summary>
-        /// The first renderer argument asks for Unicode text. Layout happens inside RenderDocument,
-        /// so sections added after this call are not in the file, and an existing file at filePath
-        /// is overwritten.
+        /// Layout happens inside RenderDocument, so sections added after this call are not in the
+        /// file, and an existing file at filePath is overwritten.
         /// </summary>
         public void SaveDocument(string filePath)
         {
             // Create our pdf renderer for printing and saving
-            PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true, PdfSharp.Pdf.PdfFontEmbedding.Default);
+            PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer();
             pdfRenderer.Document = workingDocument;
             // Print to the pdf
             pdfRenderer.RenderDocument();
@@ -176,7 +176,7 @@ namespace FENREMEX
             }
 
             // Create the pdf renderer
-            PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true, PdfSharp.Pdf.PdfFontEmbedding.Default);
+            PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer();
             pdfRenderer.Document = testDoc;
             pdfRenderer.RenderDocument();
 
@@ -383,14 +383,13 @@ namespace FENREMEX
             Document frameDoc = new Document();
             DefineStyles(listDoc);
             DefineStyles(frameDoc);
-            // Taller than in the quantity schedule because the project table here has five rows
-            // instead of three.
-            frameDoc.DefaultPageSetup.TopMargin = "5.2cm";
-            frameDoc.DefaultPageSetup.BottomMargin = "3.1cm";
-
             // Header with the project and roadway details
             Section section = frameDoc.AddSection();
             section.PageSetup = frameDoc.DefaultPageSetup.Clone();
+            // Taller than in the quantity schedule because the project table here has five rows
+            // instead of three. Set on the section, as the document's default setup is fixed.
+            section.PageSetup.TopMargin = "5.2cm";
+            section.PageSetup.BottomMargin = "3.1cm";
             double textWidth = (float)section.PageSetup.PageWidth - (float)section.PageSetup.LeftMargin - (float)section.PageSetup.RightMargin;
             Table headerTable = section.Headers.Primary.AddTable();
             headerTable.AddColumn();
@@ -430,7 +429,7 @@ namespace FENREMEX
             Section listSection = listDoc.AddSection();
             listSection.PageSetup = listDoc.DefaultPageSetup.Clone();
             listSection.PageSetup.TopMargin = listSection.PageSetup.LeftMargin = listSection.PageSetup.RightMargin = listSection.PageSetup.BottomMargin = "0cm";
-            listSection.PageSetup.PageHeight = (float)frameDoc.DefaultPageSetup.PageHeight - (float)frameDoc.DefaultPageSetup.TopMargin - (float)frameDoc.DefaultPageSetup.BottomMargin;
+            listSection.PageSetup.PageHeight = (float)section.PageSetup.PageHeight - (float)section.PageSetup.TopMargin - (float)section.PageSetup.BottomMargin;
             // Three columns of one-sixth text width, so two list pages side by side fill the text
             // width.
             listSection.PageSetup.PageWidth = 3 * colWidth;
@@ -496,7 +495,7 @@ namespace FENREMEX
                 }
                 // Strip x positions: the left margin for the first strip, the left margin plus
                 // three columns, i.e. half the text width, for the second.
-                XRect destRect = new XRect((double)frameDoc.DefaultPageSetup.LeftMargin + 3 * colWidth * (page % 2), (double)frameDoc.DefaultPageSetup.TopMargin,
+                XRect destRect = new XRect((double)section.PageSetup.LeftMargin + 3 * colWidth * (page % 2), (double)section.PageSetup.TopMargin,
                     colWidth * 2, (double)listDoc.DefaultPageSetup.PageHeight);
                 XRect srcRect = new XRect(0, 0, colWidth * 2, (double)listDoc.DefaultPageSetup.PageHeight);
                 container = gfx.BeginContainer(destRect, srcRect, XGraphicsUnit.Point);
@@ -704,11 +703,11 @@ namespace FENREMEX
                 {
                     // Only reached with at least three entries for the property; e.g. two entries
                     // leave mean, deviation, pay factor and level all null.
-                    decimal tempMean;
-                    decimal tempStandardDev;
+                    decimal tempMean = 0;
+                    decimal tempStandardDev = 0;
 
                     // Calculate the mean and standard deviations computing normally, not using the approximations
-                    CalculatePayFactor.MeanAndStandardDeviation((currEntries.Select(x => Convert.ToDecimal(x.EntryValue))).ToList(), out tempMean, out tempStandardDev);
+                    CalculatePayFactor.MeanAndStandardDeviation((currEntries.Select(x => Convert.ToDecimal(x.EntryValue))).ToList(), ref tempMean, ref tempStandardDev);
                     // Copied now because the pay factor call below reuses tempMean and
                     // tempStandardDev as out targets; the stored figures are those of
                     // MeanAndStandardDeviation.
@@ -724,7 +723,7 @@ namespace FENREMEX
                         // Calculate the pay factor
                         decimal tempPayFactor = CalculatePayFactor.BasicPayFactor(requestedProperties[i],
                             (currEntries.Select(x => Convert.ToDecimal(x.EntryValue))).ToList(),
-                            out tempQL, out tempMean, out tempStandardDev);
+                            ref tempQL, ref tempMean, ref tempStandardDev);
                         // Set only for properties that IsValidPayFactorProp accepts; other
                         // properties keep their mean and deviation but show no pay factor or
                         // level.
@@ -763,8 +762,8 @@ namespace FENREMEX
             List<DataClasses.Sample> currSamples = new List<DataClasses.Sample>();
             // Both calls fill out parameters, so the empty lists created above are replaced by
             // what the database returns.
-            dbAccess.GetSampleEntriesOnSampleGroupID(set.SampleGroupID, out entries);
-            dbAccess.GetSampleInfoOnSampleGroupID(set.SampleGroupID, out currSamples);
+            dbAccess.GetSampleEntriesOnSampleGroupID(set.SampleGroupID, ref entries);
+            dbAccess.GetSampleInfoOnSampleGroupID(set.SampleGroupID, ref currSamples);
             // Non-numeric entries go first, then entries excluded by their sample, leaving only
             // values that Convert.ToDecimal is expected to read.
             entries = CalculatePayFactor.FilterNonNumericEntries(entries);
@@ -794,14 +793,14 @@ namespace FENREMEX
 
             // Get the requested properties
             List<int> eligibleInds = requestedProperties.Where(x => !AsphaltBinderCases.IsABProperty(x) && entries.Count(y => y.RequestedPropertyID == x.RequestedPropertyID) > 2 && CalculatePayFactor.IsValidPayFactorProp(x)).Select(x => requestedProperties.IndexOf(x)).ToList();
-            decimal PWLAverage;
-            decimal standardDeviationPooled;
+            decimal PWLAverage = 0;
+            decimal standardDeviationPooled = 0;
             // Calculate the pay factor and quality level for each one
             for (int i = 0; i < eligibleInds.Count; i++)
             {
                 DataClasses.RequestedProperty currProp = requestedProperties[eligibleInds[i]];
                 int qualLevel = 0;
-                decimal pf = CalculatePayFactor.BasicPayFactor(currProp, CalculatePayFactor.GetEntriesByRequestedProp(entries, currProp), out qualLevel, out PWLAverage, out standardDeviationPooled);
+                decimal pf = CalculatePayFactor.BasicPayFactor(currProp, CalculatePayFactor.GetEntriesByRequestedProp(entries, currProp), ref qualLevel, ref PWLAverage, ref standardDeviationPooled);
 
                 // The binder and non-binder index lists exclude each other, so a slot filled in
                 // the binder loop is never overwritten here.
@@ -884,8 +883,8 @@ namespace FENREMEX
                 // entries, gives the actual sample counts.
                 List<DataClasses.SamplePropertyEntry> currEntries = new List<DataClasses.SamplePropertyEntry>();
                 List<DataClasses.SamplePropertyEntry> currEntriesDirect = new List<DataClasses.SamplePropertyEntry>();
-                dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[setInd].SampleGroupID, out currSamples);
-                dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[setInd].SampleGroupID, out currEntriesDirect);
+                dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[setInd].SampleGroupID, ref currSamples);
+                dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[setInd].SampleGroupID, ref currEntriesDirect);
                 currEntries = CalculatePayFactor.FilterIgnoredEntries(currEntriesDirect, currSamples);
                 currEntries = CalculatePayFactor.FilterNonNumericEntries(currEntries);
 
@@ -1109,8 +1108,8 @@ namespace FENREMEX
                 // Need these values from the database
                 List<DataClasses.SamplePropertyEntry> currEntries = new List<DataClasses.SamplePropertyEntry>();
                 List<DataClasses.Sample> currSamples = new List<DataClasses.Sample>();
-                dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[setInd].SampleGroupID, out currEntries);
-                dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[setInd].SampleGroupID, out currSamples);
+                dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[setInd].SampleGroupID, ref currEntries);
+                dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[setInd].SampleGroupID, ref currSamples);
                 currEntries = CalculatePayFactor.FilterNonNumericEntries(currEntries);
                 currEntries = CalculatePayFactor.FilterIgnoredEntries(currEntries, currSamples);
 
@@ -1430,7 +1429,7 @@ namespace FENREMEX
                 entries = new List<DataClasses.SamplePropertyEntry>();
                 // Raw entries; only the numeric check in the filter below is applied, not the
                 // ignored-sample filter.
-                dbAccess.GetSampleEntriesOnSampleGroupID(sets[i].SampleGroupID, out entries);
+                dbAccess.GetSampleEntriesOnSampleGroupID(sets[i].SampleGroupID, ref entries);
 
                 // Get the pay factors and quality levels
                 List<decimal?> payFactors = new List<decimal?>();
@@ -1481,9 +1480,9 @@ namespace FENREMEX
                         // TryParse and Convert.ToDecimal both use the current culture, so every
                         // value that passed the filter converts here.
                         currVals = currentEntries.Select(x => Convert.ToDecimal(x.EntryValue)).ToList();
-                        decimal mean;
-                        decimal stdDev;
-                        CalculatePayFactor.MeanAndStandardDeviation(currVals, out mean, out stdDev);
+                        decimal mean = 0;
+                        decimal stdDev = 0;
+                        CalculatePayFactor.MeanAndStandardDeviation(currVals, ref mean, ref stdDev);
 
                         // Either statistic may come back null and then prints as "---".
                         decimal? skew = CalculatePayFactor.Skewness(currVals);
@@ -1494,14 +1493,14 @@ namespace FENREMEX
                         decimal max = currVals.Max();
                         #region Histogram
                         // Bin for showing deviance
-                        List<decimal> histLegend;
-                        List<int> histVals;
-                        decimal histityStep;
-                        int sigfigs;
+                        List<decimal> histLegend = new List<decimal>();
+                        List<int> histVals = new List<int>();
+                        decimal histityStep = 0;
+                        int sigfigs = 0;
 
                         // Returns bin labels and counts of matching length, the bin step and the
                         // number of decimals the labels need.
-                        CalculatePayFactor.HistogramBinning(currVals, out histLegend, out histVals, out histityStep, out sigfigs);
+                        CalculatePayFactor.HistogramBinning(currVals, ref histLegend, ref histVals, ref histityStep, ref sigfigs);
 
                         // Builds a pattern with sigfigs decimals: 0 gives "0" and 2 gives "0.00",
                         // so a label of 12.5 with sigfigs 2 reads "12.50".
@@ -1632,12 +1631,12 @@ namespace FENREMEX
             List<DataClasses.SamplePropertyEntry> currEntries2 = new List<DataClasses.SamplePropertyEntry>();
             List<DataClasses.Sample> altLabSamples = new List<DataClasses.Sample>();
             string altLabName = sampleSets[1].LabName;
-            dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[0].SampleGroupID, out currEntries);
-            dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[0].SampleGroupID, out mainLabSamples);
+            dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[0].SampleGroupID, ref currEntries);
+            dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[0].SampleGroupID, ref mainLabSamples);
             currEntries = CalculatePayFactor.FilterIgnoredEntries(currEntries, mainLabSamples);
             currEntries = CalculatePayFactor.FilterNonNumericEntries(currEntries);
-            dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[1].SampleGroupID, out currEntries2);
-            dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[1].SampleGroupID, out altLabSamples);
+            dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[1].SampleGroupID, ref currEntries2);
+            dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[1].SampleGroupID, ref altLabSamples);
             currEntries2 = CalculatePayFactor.FilterIgnoredEntries(currEntries2, altLabSamples);
             currEntries2 = CalculatePayFactor.FilterNonNumericEntries(currEntries2);
 
@@ -1684,8 +1683,8 @@ namespace FENREMEX
 
                 // Each test returns its statistic and hands back the critical value through an out
                 // parameter; either may be null and then prints as "---".
-                FTestNumber = CalculatePayFactor.Calculate_F_Test(currVals, currVals2, out FTestCriticalValue);
-                TTestNumber = CalculatePayFactor.Calculate_Paired_T(currVals, currVals2, out TTestCriticalValue);
+                FTestNumber = CalculatePayFactor.Calculate_F_Test(currVals, currVals2, ref FTestCriticalValue);
+                TTestNumber = CalculatePayFactor.Calculate_Paired_T(currVals, currVals2, ref TTestCriticalValue);
                 pairedFCritVals.Add(FTestCriticalValue); pairedFVals.Add(FTestNumber); pairedTCritVals.Add(TTestCriticalValue); pairedTVals.Add(TTestNumber);
 
                 // Cleared so no paired figure carries over into the independent tests.
@@ -1699,7 +1698,7 @@ namespace FENREMEX
                 currVals2 = altLabEntriesWithSampleNumber.Where(x => x.RequestedPropertyID == requestedProperties[i].RequestedPropertyID && altLabUnpairedNumbers.Contains(x.SampleID))
                     .Select(x => Convert.ToDecimal(x.EntryValue)).ToList();
 
-                FTestNumber = CalculatePayFactor.Calculate_F_Test(currVals, currVals2, out FTestCriticalValue);
+                FTestNumber = CalculatePayFactor.Calculate_F_Test(currVals, currVals2, ref FTestCriticalValue);
 
                 // Without both F figures no t test runs and both t values stay null. F strictly
                 // below its critical value selects the equal-variance test, anything else the
@@ -1708,9 +1707,9 @@ namespace FENREMEX
                 {
                     // F below its critical value means the variances are similar
                     if (FTestCriticalValue.Value > FTestNumber.Value)
-                        TTestNumber = CalculatePayFactor.CalcTwoSample_T_EqualVariance(currVals, currVals2, out TTestCriticalValue);
+                        TTestNumber = CalculatePayFactor.CalcTwoSample_T_EqualVariance(currVals, currVals2, ref TTestCriticalValue);
                     else
-                        TTestNumber = CalculatePayFactor.CalcTwoSample_T_DiffVariance(currVals, currVals2, out TTestCriticalValue);
+                        TTestNumber = CalculatePayFactor.CalcTwoSample_T_DiffVariance(currVals, currVals2, ref TTestCriticalValue);
                 }
 
                 independentFCritVals.Add(FTestCriticalValue);
@@ -1942,8 +1941,8 @@ namespace FENREMEX
                 // Need some entryinfo
                 List<DataClasses.Sample> currSamples = new List<DataClasses.Sample>();
                 List<DataClasses.SamplePropertyEntry> currEntries = new List<DataClasses.SamplePropertyEntry>();
-                dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[i].SampleGroupID, out currSamples);
-                dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[i].SampleGroupID, out currEntries);
+                dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[i].SampleGroupID, ref currSamples);
+                dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[i].SampleGroupID, ref currEntries);
                 currEntries = CalculatePayFactor.FilterIgnoredEntries(currEntries, currSamples);
                 currEntries = CalculatePayFactor.FilterNonNumericEntries(currEntries);
 
@@ -2036,12 +2035,12 @@ namespace FENREMEX
             List<DataClasses.SamplePropertyEntry> currEntries2 = new List<DataClasses.SamplePropertyEntry>();
             List<DataClasses.Sample> altLabSamples = new List<DataClasses.Sample>();
             string altLabName = sampleSets[1].LabName;
-            dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[0].SampleGroupID, out currEntries);
-            dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[0].SampleGroupID, out mainLabSamples);
+            dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[0].SampleGroupID, ref currEntries);
+            dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[0].SampleGroupID, ref mainLabSamples);
             currEntries = CalculatePayFactor.FilterIgnoredEntries(currEntries, mainLabSamples);
             currEntries = CalculatePayFactor.FilterNonNumericEntries(currEntries);
-            dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[1].SampleGroupID, out currEntries2);
-            dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[1].SampleGroupID, out altLabSamples);
+            dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[1].SampleGroupID, ref currEntries2);
+            dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[1].SampleGroupID, ref altLabSamples);
             currEntries2 = CalculatePayFactor.FilterIgnoredEntries(currEntries2, altLabSamples);
             currEntries2 = CalculatePayFactor.FilterNonNumericEntries(currEntries2);
 
@@ -2115,12 +2114,12 @@ namespace FENREMEX
                 {
                     // Mean and deviation come from the main lab's values; for binder properties no
                     // quality level is produced, so qlMain keeps 0.
-                    CalculatePayFactor.MeanAndStandardDeviation(currPropList.Select(x => Convert.ToDecimal(x.EntryValue)).ToList(), out mainMean, out mainStdDev);
+                    CalculatePayFactor.MeanAndStandardDeviation(currPropList.Select(x => Convert.ToDecimal(x.EntryValue)).ToList(), ref mainMean, ref mainStdDev);
                     if (AsphaltBinderCases.IsABProperty(requestedProperties[i]))
                         CalculatePayFactor.AsphaltBinderPayFactor(requestedProperties[i], currPropList.Select(x => Convert.ToDecimal(x.EntryValue)).ToList());
                     else
-                        CalculatePayFactor.BasicPayFactor(requestedProperties[i], currPropList.Select(x => Convert.ToDecimal(x.EntryValue)).ToList(), out qlMain,
-                            out PWLAverage, out pooledStandDev);
+                        CalculatePayFactor.BasicPayFactor(requestedProperties[i], currPropList.Select(x => Convert.ToDecimal(x.EntryValue)).ToList(), ref qlMain,
+                            ref PWLAverage, ref pooledStandDev);
 
                 }
 
@@ -2129,13 +2128,13 @@ namespace FENREMEX
                 {
                     // The alternate lab's figures are computed the same way into the alt
                     // variables.
-                    CalculatePayFactor.MeanAndStandardDeviation(currPropList2.Select(x => Convert.ToDecimal(x.EntryValue)).ToList(), out altMean, out altStdDev);
+                    CalculatePayFactor.MeanAndStandardDeviation(currPropList2.Select(x => Convert.ToDecimal(x.EntryValue)).ToList(), ref altMean, ref altStdDev);
 
                     if (AsphaltBinderCases.IsABProperty(requestedProperties[i]))
                         CalculatePayFactor.AsphaltBinderPayFactor(requestedProperties[i], currPropList2.Select(x => Convert.ToDecimal(x.EntryValue)).ToList());
                     else
-                        CalculatePayFactor.BasicPayFactor(requestedProperties[i], currPropList2.Select(x => Convert.ToDecimal(x.EntryValue)).ToList(), out qlAlt,
-                            out PWLAverage, out pooledStandDev);
+                        CalculatePayFactor.BasicPayFactor(requestedProperties[i], currPropList2.Select(x => Convert.ToDecimal(x.EntryValue)).ToList(), ref qlAlt,
+                            ref PWLAverage, ref pooledStandDev);
                 }
 
 
@@ -2315,12 +2314,12 @@ namespace FENREMEX
             List<DataClasses.SamplePropertyEntry> currEntries2 = new List<DataClasses.SamplePropertyEntry>();
             List<DataClasses.Sample> altLabSamples = new List<DataClasses.Sample>();
             string altLabName = sampleSets[1].LabName;
-            dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[0].SampleGroupID, out currEntries);
-            dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[0].SampleGroupID, out mainLabSamples);
+            dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[0].SampleGroupID, ref currEntries);
+            dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[0].SampleGroupID, ref mainLabSamples);
             currEntries = CalculatePayFactor.FilterIgnoredEntries(currEntries, mainLabSamples);
             currEntries = CalculatePayFactor.FilterNonNumericEntries(currEntries);
-            dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[1].SampleGroupID, out currEntries2);
-            dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[1].SampleGroupID, out altLabSamples);
+            dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[1].SampleGroupID, ref currEntries2);
+            dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[1].SampleGroupID, ref altLabSamples);
             currEntries2 = CalculatePayFactor.FilterIgnoredEntries(currEntries2, altLabSamples);
             currEntries2 = CalculatePayFactor.FilterNonNumericEntries(currEntries2);
 
@@ -2501,8 +2500,8 @@ namespace FENREMEX
             {
                 List<DataClasses.SamplePropertyEntry> currEntries = new List<DataClasses.SamplePropertyEntry>();
                 List<DataClasses.Sample> currSamples = new List<DataClasses.Sample>();
-                dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[indSet].SampleGroupID, out currSamples);
-                dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[indSet].SampleGroupID, out currEntries);
+                dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[indSet].SampleGroupID, ref currSamples);
+                dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[indSet].SampleGroupID, ref currEntries);
                 currEntries = CalculatePayFactor.FilterIgnoredEntries(currEntries, currSamples);
                 currEntries = CalculatePayFactor.FilterNonNumericEntries(currEntries);
 
@@ -2512,7 +2511,7 @@ namespace FENREMEX
                 List<DataClasses.RequestedProperty> currRequestedProps = new List<DataClasses.RequestedProperty>();
                 // Requested properties come per lot, so sets sharing a lot add the same ones
                 // again; the grouping that follows drops the repeats.
-                dbAccess.GetRequestedPropInfoOnLotID(sampleSets[indSet].LotID, out currRequestedProps);
+                dbAccess.GetRequestedPropInfoOnLotID(sampleSets[indSet].LotID, ref currRequestedProps);
                 allRequestedProps.AddRange(currRequestedProps);
             }
 
@@ -2557,7 +2556,7 @@ namespace FENREMEX
                 // computed over all the group's values taken together.
                 if (propEntries.Count > 1)
                 {
-                    CalculatePayFactor.MeanAndStandardDeviation(currVals, out mean, out stdDev);
+                    CalculatePayFactor.MeanAndStandardDeviation(currVals, ref mean, ref stdDev);
                     pooledSD = stdDev;
                 }
                 pooledSDs.Add(pooledSD);
@@ -2577,8 +2576,8 @@ namespace FENREMEX
                     // Same threshold as the other reports: at least three values.
                     if (localEntries.Count > 2)
                     {
-                        decimal currPF, PWLAverage1;
-                        decimal stdDev1;
+                        decimal currPF, PWLAverage1 = 0;
+                        decimal stdDev1 = 0;
                         int ql = 0;
                         // Binder properties add a pay factor only; the others add both a pay
                         // factor and a quality level.
@@ -2589,7 +2588,7 @@ namespace FENREMEX
                         }
                         else
                         {
-                            currPF = CalculatePayFactor.BasicPayFactor(currReqProps[subPropInd], localEntries, out ql, out PWLAverage1, out stdDev1);
+                            currPF = CalculatePayFactor.BasicPayFactor(currReqProps[subPropInd], localEntries, ref ql, ref PWLAverage1, ref stdDev1);
                             payFactors.Add(currPF);
                             qualityLevels.Add(ql);
                         }
@@ -2671,7 +2670,7 @@ namespace FENREMEX
                 List<DataClasses.RequestedProperty> currRequestedProps = new List<DataClasses.RequestedProperty>();
                 // Requested properties are read per set from its lot rather than passed in, so
                 // each set shows its own specification.
-                dbAccess.GetRequestedPropInfoOnLotID(sampleSets[indSet].LotID, out currRequestedProps);
+                dbAccess.GetRequestedPropInfoOnLotID(sampleSets[indSet].LotID, ref currRequestedProps);
                 // Separate out binder props
                 List<DataClasses.RequestedProperty> displayedProperties = currRequestedProps.Where(x => !AsphaltBinderCases.IsABProperty(x)).ToList();
                 List<DataClasses.RequestedProperty> aBinderProperties = currRequestedProps.Where(x => AsphaltBinderCases.IsABProperty(x)).ToList();
@@ -2697,8 +2696,8 @@ namespace FENREMEX
                 //  - first, get the entries
                 List<DataClasses.SamplePropertyEntry> currEntries = new List<DataClasses.SamplePropertyEntry>();
                 List<DataClasses.Sample> currSamples = new List<DataClasses.Sample>();
-                dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[indSet].SampleGroupID, out currEntries);
-                dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[indSet].SampleGroupID, out currSamples);
+                dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[indSet].SampleGroupID, ref currEntries);
+                dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[indSet].SampleGroupID, ref currSamples);
                 currEntries = CalculatePayFactor.FilterNonNumericEntries(currEntries);
                 // Same filtering as the other reports, non-numeric entries first, then entries
                 // excluded by their sample.
@@ -2931,8 +2930,8 @@ namespace FENREMEX
             {
                 List<DataClasses.SamplePropertyEntry> currEntries = new List<DataClasses.SamplePropertyEntry>();
                 List<DataClasses.Sample> currSamples = new List<DataClasses.Sample>();
-                dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[indSet].SampleGroupID, out currSamples);
-                dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[indSet].SampleGroupID, out currEntries);
+                dbAccess.GetSampleInfoOnSampleGroupID(sampleSets[indSet].SampleGroupID, ref currSamples);
+                dbAccess.GetSampleEntriesOnSampleGroupID(sampleSets[indSet].SampleGroupID, ref currEntries);
                 currEntries = CalculatePayFactor.FilterIgnoredEntries(currEntries, currSamples);
                 currEntries = CalculatePayFactor.FilterNonNumericEntries(currEntries);
 
@@ -2940,7 +2939,7 @@ namespace FENREMEX
 
                 // Get all the requested props on this lot id
                 List<DataClasses.RequestedProperty> currRequestedProps = new List<DataClasses.RequestedProperty>();
-                dbAccess.GetRequestedPropInfoOnLotID(sampleSets[indSet].LotID, out currRequestedProps);
+                dbAccess.GetRequestedPropInfoOnLotID(sampleSets[indSet].LotID, ref currRequestedProps);
                 allRequestedProps.AddRange(currRequestedProps);
             }
 
@@ -2997,7 +2996,7 @@ namespace FENREMEX
                     // A deviation needs at least two values; with one it prints "---".
                     if (nBr > 1)
                     {
-                        CalculatePayFactor.MeanAndStandardDeviation(currVals, out mean, out stdDev);
+                        CalculatePayFactor.MeanAndStandardDeviation(currVals, ref mean, ref stdDev);
                         pooledStandDev = stdDev;
                     }
 
@@ -3019,13 +3018,13 @@ namespace FENREMEX
 
                     #region Histogram
                     // Bin for showing deviance
-                    List<decimal> histLegend;
-                    List<int> histVals;
-                    decimal histityStep;
-                    int sigfigs;
+                    List<decimal> histLegend = new List<decimal>();
+                    List<int> histVals = new List<int>();
+                    decimal histityStep = 0;
+                    int sigfigs = 0;
 
                     // Same binning as DoHistograms, applied to the values of all sets together.
-                    CalculatePayFactor.HistogramBinning(currVals, out histLegend, out histVals, out histityStep, out sigfigs);
+                    CalculatePayFactor.HistogramBinning(currVals, ref histLegend, ref histVals, ref histityStep, ref sigfigs);
 
                     // Builds a pattern with sigfigs decimals, e.g. "0.0" for sigfigs 1.
                     string formatString = "0";

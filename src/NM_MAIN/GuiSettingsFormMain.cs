@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 
-using NM_QLPF_FORMS;
-
 namespace NM_MAIN
 {
 	internal class GuiSettingsFormMain

@@ -1,4 +1,3 @@
-using NM_QLPF_FORMS;
 
 namespace NM_MAIN
 {
