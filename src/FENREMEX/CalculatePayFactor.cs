@@ -51,9 +51,9 @@ namespace FENREMEX
         #endregion
 
         /// <summary>
-        /// Uses the one-pass formula with an n−1 divisor, so callers pass at least two values; for
-        /// {2,4,6} the sum is 12 and the sum of squares 56, giving mean 4, variance (56−48)/2 = 4
-        /// and deviation 2.
+        /// Uses the one-pass formula with an n−1 divisor; for {2,4,6} the sum is 12 and the sum of
+        /// squares 56, giving mean 4, variance (56−48)/2 = 4 and deviation 2. A single value has
+        /// no spread, so its deviation is 0.
         /// </summary>
         public static void MeanAndStandardDeviation(List<decimal> entries,
                     ref decimal mean, ref decimal standardDev)
@@ -61,7 +61,7 @@ namespace FENREMEX
             decimal sum = entries.Sum();
             decimal SumOfSquares = entries.Sum(x => x * x);
             mean = sum / entries.Count;
-            decimal variance = (SumOfSquares - sum * sum / entries.Count) / (entries.Count - 1);
+            decimal variance = entries.Count > 1 ? (SumOfSquares - sum * sum / entries.Count) / (entries.Count - 1) : 0;
             standardDev = (decimal)Math.Sqrt((double)variance);
             return;
         }
@@ -382,8 +382,8 @@ namespace FENREMEX
         }
 
         /// <summary>
-        /// Splits values into ten equal bins. With fewer than two values it returns early and
-        /// leaves every ref argument unchanged.
+        /// Splits values into ten equal bins. With no values it returns early and leaves every ref
+        /// argument unchanged; a single value lands in the first bin.
         /// </summary>
         public static void HistogramBinning(List<decimal> values,
                         ref List<decimal> binStarts, ref List<int> binCounts,
@@ -392,21 +392,13 @@ namespace FENREMEX
 
             int numberOfBins = 10;
 
-            if (values.Count < 2)
+            if (values.Count < 1)
                 return;
 
             decimal maximum = values.Max();
             decimal minimum = values.Min();
             decimal range = maximum - minimum;
             decimal baseBinSize = range / numberOfBins;
-            StringBuilder message = new StringBuilder();
-            foreach (decimal value in values)
-            {
-                message.Append(value.ToString() + ",  "); // DEBUG 
-            }
-            message.Append("\r\n    max |" + maximum.ToString()
-                    + "| min |" + minimum.ToString() + "| \r\n  range |" + range.ToString()
-                    + "| baseBinSize |" + baseBinSize.ToString() + "| \r\n");
             // Candidate widths, ascending; the smallest one wider than range/10 whose ten bins,
             // starting at the floored minimum, reach past the maximum is chosen.
             List<decimal> binSizeTable =
@@ -433,22 +425,10 @@ namespace FENREMEX
             if (binSizeTable.Exists(x => (baseBinSize < x) && (Math.Floor(minimum / x) * x + (x * numberOfBins)) > maximum))
             {
                 selectedBinSize = binSizeTable.Where(x => (baseBinSize < x) && (Math.Floor(minimum / x) * x + (x * numberOfBins)) > maximum).Min();
-                int binSizeIndex = binSizeTable.IndexOf(selectedBinSize);
-                message.Clear();                                                              // DEBUG
-                message.Append("\r\n selectedBinSize |" + selectedBinSize.ToString() + 
-                                           "| binSizeIndex |" + binSizeIndex.ToString() + "|"); // DEBUG
-                MessageBox.Show(message.ToString(), " binSizeTable Calculation " ,MessageBoxButtons.OK);    // DEBUG
-                // Widths below 1 get decimals from the index: indexes 0–2 give 4, 3–5 give 3, 6–8
-                // give 2, and 9–11 give 1. Index 12 (0.5) is folded into 11, so index 10 gives 4 −
-                // 3 = 1. Larger widths keep 0.
-                if (binSizeIndex <= 12)
-                {
-                    if (binSizeIndex == 12)
-                        binSizeIndex--;
-                    int remainder = binSizeIndex / 3;
-                    numberDecimalsToReport = 4 - remainder;
-                       
-                }
+                // Labels get as many decimals as the width has: 0.25 gives 2, 0.2 and 1.5 give 1,
+                // 5 gives 0.
+                while (Math.Round(selectedBinSize, numberDecimalsToReport) != selectedBinSize)
+                    numberDecimalsToReport++;
             }
             // Bin edges start at the multiple of the width at or below the minimum, 1.2 in the
             // example above.

@@ -717,7 +717,8 @@ namespace FENREMEX
                 && isLabEvent == allValidationEvents[validationEventIndex].isLabEvent)
             {
                 UpdateValidationState(false);
-                if (isLabEvent && allValidationEvents[validationEventIndex].newLotEvent)
+                if (isLabEvent && allValidationEvents.Count > validationEventIndex
+                    && allValidationEvents[validationEventIndex].newLotEvent)
                     break;
             }
         }

@@ -682,7 +682,7 @@ namespace FENREMEX
             payFactors = new List<decimal?>();
             qualityLevels = new List<int?>();
 
-            CalculatePayFactor.FilterNonNumericEntries(CalculatePayFactor.FilterIgnoredEntries(entries, samples));
+            entries = CalculatePayFactor.FilterNonNumericEntries(CalculatePayFactor.FilterIgnoredEntries(entries, samples));
 
             // Look at each requested property and calculate all the important metrics for printing
             for (int i = 0; i < requestedProperties.Count; i++)
@@ -975,8 +975,8 @@ namespace FENREMEX
                         else if (currRequestedProps[j].TargetType == "+/-dev") targetVal = currRequestedProps[j].TargetValue.ToString();
                         // The leading blank lines push each value down to line up with the last
                         // line of its label.
-                        thisPageTable.Rows[2].Cells[colOffset].AddParagraph(String.Format(" \r\n \r\n{0}", targetVal));
-                        thisPageTable.Rows[3].Cells[colOffset].AddParagraph(String.Format(" \r\n \r\n{0}", currRequestedProps[j].TargetType));
+                        thisPageTable.Rows[3].Cells[colOffset].AddParagraph(String.Format(" \r\n \r\n{0}", targetVal));
+                        thisPageTable.Rows[2].Cells[colOffset].AddParagraph(String.Format(" \r\n \r\n{0}", currRequestedProps[j].TargetType));
                         thisPageTable.Rows[4].Cells[colOffset].AddParagraph(String.Format(" \r\n \r\n{0}", currRequestedProps[j].AllDev.ToString()));
                         thisPageTable.Rows[5].Cells[colOffset].AddParagraph(String.Format(" \r\n \r\n{0}", currRequestedProps[j].EstimatedNr.ToString()));
                         thisPageTable.Rows[6].Cells[colOffset].AddParagraph(String.Format(" \r\n \r\n{0}", currRequestedProps[j].CriticalLevel.ToString()));
@@ -1581,11 +1581,13 @@ namespace FENREMEX
         /// present in both sets feed a paired F test and a paired t test, while the remaining
         /// samples feed an independent F test whose outcome picks an equal-variance or
         /// unequal-variance two-sample t test. Results fill four tables, independent F, independent
-        /// t, paired F and paired t, each with a verdict column. sampleSets must hold at least two
-        /// sets, or indexing sampleSets[1] throws.
+        /// t, paired F and paired t, each with a verdict column. With fewer than two sets it adds
+        /// nothing.
         /// </summary>
         public void DoNullHypothesis(List<DataClasses.SampleSet> sampleSets, List<DataClasses.RequestedProperty> requestedProperties, IDatabaseInterface dbAccess)
         {
+            // A lot with a single lab has nothing to compare, so the report adds nothing.
+            if (sampleSets.Count < 2) return;
             Section section = workingDocument.AddSection();
             // Set the defaults
             section.PageSetup = workingDocument.DefaultPageSetup.Clone();
@@ -2014,6 +2016,8 @@ namespace FENREMEX
         /// </summary>
         public void DoControlChart(List<DataClasses.SampleSet> sampleSets, List<DataClasses.RequestedProperty> requestedProperties, IDatabaseInterface dbAccess)
         {
+            // A lot with a single lab has nothing to compare, so the report adds nothing.
+            if (sampleSets.Count < 2) return;
             Section section = workingDocument.AddSection();
             // Set the defaults
             section.PageSetup = workingDocument.DefaultPageSetup.Clone();
@@ -2272,6 +2276,8 @@ namespace FENREMEX
         /// </summary>
         public void DoSampleSetDifferences(List<DataClasses.SampleSet> sampleSets, List<DataClasses.RequestedProperty> requestedProperties, IDatabaseInterface dbAccess)
         {
+            // A lot with a single lab has nothing to compare, so the report adds nothing.
+            if (sampleSets.Count < 2) return;
             Section section = workingDocument.AddSection();
             // Set the defaults
             section.PageSetup = workingDocument.DefaultPageSetup.Clone();
