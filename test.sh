@@ -2,7 +2,7 @@
 # Builds the program and its tests, then runs the tests under Mono in a virtual display.
 set -uo pipefail
 cd "$(dirname "$0")"
-dotnet build tests/JALTENO.Tests.csproj -nologo -v q || exit 1
+dotnet build tests/JALTENO.Tests.csproj -nologo -v q -clp:ErrorsOnly || exit 1
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/net48/JALTENO.Tests.dll -noshadow | tee /tmp/jalteno-tests.log
 status=${PIPESTATUS[0]}
