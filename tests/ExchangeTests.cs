@@ -31,7 +31,7 @@ namespace FENREMEX.Tests
   </Lot>
 </JALTENO>";
 
-        private static string WriteFile(string text)
+        internal static string WriteFile(string text)
         {
             string path = TestSupport.TempFile(".xml");
             File.WriteAllText(path, text);
@@ -42,7 +42,7 @@ namespace FENREMEX.Tests
         /// Opens the import window as the File menu does and answers every step with the button
         /// given, "Do this for all" checked, as often as steps remain.
         /// </summary>
-        private static void Import(IDatabaseInterface db, string file, string button)
+        internal static void Import(IDatabaseInterface db, string file, string button)
         {
             FormImport form = new FormImport(file, db);
             form.Show();
@@ -51,7 +51,7 @@ namespace FENREMEX.Tests
                 TestSupport.Find<Button>(form, button).PerformClick();
         }
 
-        private static List<DataClasses.SampleSet> Sets(IDatabaseInterface db)
+        internal static List<DataClasses.SampleSet> Sets(IDatabaseInterface db)
         {
             List<DataClasses.SampleSet> sets = new List<DataClasses.SampleSet>();
             db.GetSampleSetList(ref sets);

@@ -77,7 +77,13 @@ namespace FENREMEX.Tests
 
         public static void OnMessageBox(Action<string> seen)
         {
-            OnDialog(f => f.GetType().Name.Contains("MessageBox"), f => { seen(f.Controls.Cast<Control>().Select(c => c.Text).FirstOrDefault(t => t.Length > 20) ?? f.Text); f.Close(); });
+            // Mono's message box paints its text itself, so the text is read from its fields.
+            OnDialog(f => f.GetType().Name.Contains("MessageBox"), f =>
+            {
+                seen(string.Join("\n", f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f))));
+                f.Close();
+            });
         }
 
         public static T Find<T>(Control parent, string name) where T : Control

@@ -34,7 +34,7 @@ namespace FENREMEX
             if (this.checkBoxHistograms.Checked) report.DoGrandSummaryHistograms(sets, dbAccess);
             string tempfile = Path.Combine(Path.GetTempPath(), string.Format("{0}.pdf", UtilityClasses.TimeStampString()));
             report.SaveDocument(tempfile);
-            Process.Start(tempfile);
+            UtilityClasses.OpenDocument(tempfile);
         }
 
         private void ButtonCancel_Click(object sender, EventArgs e)

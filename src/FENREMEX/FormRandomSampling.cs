@@ -333,9 +333,9 @@ namespace FENREMEX
             // writes a new file instead of overwriting a report that is still open.
             filename += string.Format("{0}.pdf", UtilityClasses.TimeStampString());
             document.Save(filename);
-            // Process.Start on a .pdf path opens it with whatever program the shell associates
-            // with that extension.
-            Process.Start(filename);
+            // OpenDocument opens the .pdf with whatever program the desktop associates with that
+            // extension.
+            UtilityClasses.OpenDocument(filename);
             return 0;
         }
 
@@ -725,7 +725,7 @@ namespace FENREMEX
             document.Save(filename);
             // The document is saved under a timestamped temp name and opened with the associated
             // viewer, the same way as the quantity report.
-            Process.Start(filename);
+            UtilityClasses.OpenDocument(filename);
         }
 
         //Events

@@ -111,8 +111,8 @@ namespace FENREMEX
                 Path.GetTempPath(), string.Format("{0}.pdf", UtilityClasses.TimeStampString()));
             documentGenerator.SaveDocument(pathTempFile);
 
-            // Process.Start on a file path opens it with the program registered for PDF files.
-            Process.Start(pathTempFile); // view it!
+            // OpenDocument opens the file with the program registered for PDF files.
+            UtilityClasses.OpenDocument(pathTempFile); // view it!
         }
 
         private void ButtonClearSelection_Click(object sender, EventArgs e)
@@ -192,7 +192,7 @@ namespace FENREMEX
             string pathTempFile = Path.Combine(Path.GetTempPath(), string.Format("{0}.pdf", UtilityClasses.TimeStampString()));
             documentGenerator.SaveDocument(pathTempFile);
 
-            Process.Start(pathTempFile);
+            UtilityClasses.OpenDocument(pathTempFile);
         }
 
         /// <summary>

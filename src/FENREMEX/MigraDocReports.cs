@@ -185,7 +185,7 @@ namespace FENREMEX
             string filename = "test.pdf";
             pdfRenderer.PdfDocument.Save(filename);
             // Starting a process on a file path opens it in the program associated with PDF files.
-            Process.Start(filename);
+            UtilityClasses.OpenDocument(filename);
         }
         #endregion // Test Stuff
 
@@ -364,7 +364,7 @@ namespace FENREMEX
             // Written to the working directory, replacing any earlier file of that name, then
             // opened with the associated program.
             pdf.Save("test.pdf");
-            Process.Start("test.pdf");
+            UtilityClasses.OpenDocument("test.pdf");
         }
 
         /// <summary>
@@ -506,7 +506,7 @@ namespace FENREMEX
             // Same output file name as the quantity schedule, so running one replaces the other's
             // file.
             pdf.Save("test.pdf");
-            Process.Start("test.pdf");
+            UtilityClasses.OpenDocument("test.pdf");
         }
         #endregion // Random Sampling
 
@@ -1581,13 +1581,11 @@ namespace FENREMEX
         /// present in both sets feed a paired F test and a paired t test, while the remaining
         /// samples feed an independent F test whose outcome picks an equal-variance or
         /// unequal-variance two-sample t test. Results fill four tables, independent F, independent
-        /// t, paired F and paired t, each with a verdict column. With fewer than two sets it adds
-        /// nothing.
+        /// t, paired F and paired t, each with a verdict column. With fewer than two sets only the
+        /// titles are printed.
         /// </summary>
         public void DoNullHypothesis(List<DataClasses.SampleSet> sampleSets, List<DataClasses.RequestedProperty> requestedProperties, IDatabaseInterface dbAccess)
         {
-            // A lot with a single lab has nothing to compare, so the report adds nothing.
-            if (sampleSets.Count < 2) return;
             Section section = workingDocument.AddSection();
             // Set the defaults
             section.PageSetup = workingDocument.DefaultPageSetup.Clone();
@@ -1611,6 +1609,8 @@ namespace FENREMEX
             mainHeader.Style = mainFontBoldName;
             mainHeader.AddText("\r\nNULL HYPOTHESIS TEST (0.01 SIGNIFICANCE LEVEL)\r\n");
             mainHeader.Format.Alignment = ParagraphAlignment.Center;
+            // A lot with a single lab has nothing to compare: the page keeps its titles only.
+            if (sampleSets.Count < 2) return;
             // Assume only two sample sets, for labs
             mainHeader = section.Headers.Primary.AddParagraph();
             // The first set is treated as the main lab and the second as the alternate throughout.
@@ -2016,8 +2016,6 @@ namespace FENREMEX
         /// </summary>
         public void DoControlChart(List<DataClasses.SampleSet> sampleSets, List<DataClasses.RequestedProperty> requestedProperties, IDatabaseInterface dbAccess)
         {
-            // A lot with a single lab has nothing to compare, so the report adds nothing.
-            if (sampleSets.Count < 2) return;
             Section section = workingDocument.AddSection();
             // Set the defaults
             section.PageSetup = workingDocument.DefaultPageSetup.Clone();
@@ -2029,6 +2027,8 @@ namespace FENREMEX
             // Project details in the header come from the first set.
             GetSetInfo(section, sampleSets[0], workingDocument.Styles[mainFontName], ref setInfo0);
 
+            // A lot with a single lab has nothing to compare: the page keeps its titles only.
+            if (sampleSets.Count < 2) return;
             // appended to all tempgraph names
             int count = 0;
 
@@ -2276,8 +2276,6 @@ namespace FENREMEX
         /// </summary>
         public void DoSampleSetDifferences(List<DataClasses.SampleSet> sampleSets, List<DataClasses.RequestedProperty> requestedProperties, IDatabaseInterface dbAccess)
         {
-            // A lot with a single lab has nothing to compare, so the report adds nothing.
-            if (sampleSets.Count < 2) return;
             Section section = workingDocument.AddSection();
             // Set the defaults
             section.PageSetup = workingDocument.DefaultPageSetup.Clone();
@@ -2309,6 +2307,8 @@ namespace FENREMEX
             setInfoTable.Rows[1].Cells[1].AddParagraph(String.Format("Lot Number: {0}", sampleSets[0].LotName));
             setInfoTable.Rows[2].Cells[0].AddParagraph(String.Format("Project ID: {0}", sampleSets[0].ProjectID));
             setInfoTable.Rows[2].Cells[1].AddParagraph(String.Format("Primary Lab: {0}", sampleSets[0].LabName));
+            // A lot with a single lab has nothing to compare: the page keeps its titles only.
+            if (sampleSets.Count < 2) return;
             // Only the alternate lab comes from the second set; the left cell of this row stays
             // empty.
             setInfoTable.Rows[3].Cells[1].AddParagraph(String.Format("Alternate Lab: {0}", sampleSets[1].LabName));

@@ -1,8 +1,9 @@
 /*
- * Small helpers shared by the forms: an exception dump for the crash handlers, and time stamps
- * that name the temporary PDF files of the reports.
+ * Small helpers shared by the forms: an exception dump for the crash handlers, time stamps that
+ * name the temporary PDF files of the reports, and opening a finished report in its viewer.
  */
 using System;
+using System.Diagnostics;
 using System.IO;
 
 namespace FENREMEX
@@ -34,6 +35,18 @@ namespace FENREMEX
             }
             settings.intCurrentDateCount++;
             return String.Format("{0:yyyyMMdd-HHmmss}-{1}", now, settings.intCurrentDateCount);
+        }
+
+        /// <summary>
+        /// Opens a file with the program the desktop has for it. Mono's shell execute does not
+        /// hand a document on to xdg-open, so there it is called by name.
+        /// </summary>
+        public static void OpenDocument(string path)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + path + "\"");
+            else
+                Process.Start(path);
         }
     }
 }
