@@ -29,6 +29,8 @@ namespace FENREMEX.Tests
             File.WriteAllText(viewer, "#!/bin/sh\necho \"$1\" >> '" + openedLog + "'\n");
             System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
             Environment.SetEnvironmentVariable("PATH", folder + ":" + Environment.GetEnvironmentVariable("PATH"));
+            // The station plan writes test.pdf into the working folder.
+            Environment.CurrentDirectory = folder;
         }
 
         public static string TempFile(string extension)

@@ -93,8 +93,8 @@ namespace FENREMEX
         /// <summary>
         /// Splits the quantity into consecutive sample intervals starting at zero and draws one
         /// uniform random value inside each, so the k-th result lies in [k*interval,
-        /// (k+1)*interval). The list passed by ref is replaced rather than appended to, and the
-        /// sample count is returned.
+        /// (k+1)*interval), the last one cut off at the quantity. The list passed by ref is
+        /// replaced rather than appended to, and the sample count is returned.
         /// </summary>
         private int CalculateByQuantity(double itemQuantity, double sampleInterval,  ref List<double> results)
         {
@@ -118,9 +118,9 @@ namespace FENREMEX
             {
 
                 // NextDouble returns a value in [0, 1), so after scaling the sample falls inside
-                // its interval and never on the next interval's start.
+                // its interval and never on the next interval's start, nor past the quantity.
                 double rdm = rand.NextDouble();
-                rdm *= sampleInterval;
+                rdm *= Math.Min(sampleInterval, itemQuantity - startInterval);
 
                 results.Add(startInterval + rdm);
 
@@ -176,16 +176,16 @@ namespace FENREMEX
             // Places the right-hand header two thirds of the way across the span between the left
             // margin and a point 54 points from the right edge, moving it further left when its
             // measured width would run past that point.
-            double itemX = Math.Min(marginRight + 2 * ((page.Width.Point - marginRight - marginBottom) / 3), page.Width.Point - marginBottom - g.MeasureString(sampleITemString, headerFont).Width);
+            double itemX = Math.Min(marginRight + 2 * ((page.Width.Point - marginRight - marginBottom) / 3), page.Width.Point - marginBottom - MeasureLines(g, sampleITemString, headerFont).Width);
             double itemY = marginLeft;
 
             // compute height where the table is to be drawn
-            double leftTopOfChart = leftY + g.MeasureString(leftHeaderString, headerFont).Height + 10;
+            double leftTopOfChart = leftY + MeasureLines(g, leftHeaderString, headerFont).Height + 10;
             double iLeftOfChar = marginRight;
             double iRightOfChart = page.Width.Point - marginBottom;
 
             // Warning String Box
-            double warningBoxBottom = leftTopOfChart + g.MeasureString(warningString, smallFont).Height + 10;  
+            double warningBoxBottom = leftTopOfChart + MeasureLines(g, warningString, smallFont).Height + 10;  
             // The table starts 10 points below the bottom edge of the warning box.
             double boundingHeightX = warningBoxBottom + 10;
 
@@ -198,7 +198,7 @@ namespace FENREMEX
             // Counts how many table-font lines fit in the table height by growing a probe string
             // until it no longer fits; afterwards CNTValue is the largest line count whose height
             // stays below heightForTable.
-            while (g.MeasureString(CNT, tableFont).Height < heightForTable)
+            while (MeasureLines(g, CNT, tableFont).Height < heightForTable)
             {
                 CNTValue += 1;
                 CNT = CNT + "\r\ntest";
@@ -340,6 +340,15 @@ namespace FENREMEX
         }
 
         /// <summary>
+        /// Size of a text of several lines, as the text formatter lays it out: the widest line by
+        /// the font's line height per line. XGraphics.MeasureString measures a single line.
+        /// </summary>
+        private static XSize MeasureLines(XGraphics g, string text, XFont font)
+        {
+            string[] lines = text.Split(new[] { "\r\n" }, StringSplitOptions.None);
+            return new XSize(lines.Max(x => g.MeasureString(x, font).Width), lines.Length * font.GetHeight());
+        }
+
         /// Reads the station inputs, converts the stations to plain distances, draws random
         /// stations and offsets, then passes the same results to two reports: MigraDocReports gets
         /// preformatted strings, and ReportByStation gets the raw numbers, which it formats itself.
@@ -383,13 +392,22 @@ namespace FENREMEX
                 return;
             }
 
+            double sampleInterval;
+            double width;
+            bool invalidInterval = !double.TryParse(sampleIntervalString, out sampleInterval);
+            if (invalidInterval || !double.TryParse(widthString, out width))
+            {
+                MessageBox.Show(invalidInterval ? "Invalid entry: Sample Interval" : "Invalid entry: Width");
+                return;
+            }
+
             List<double> sampleLocationsUnits = new List<double>();
             List<double> sampleLocationsWidths = new List<double>();
 
             // The long station distances convert implicitly to the double parameters of
             // CalculateByStation.
             CalculateByStation(beginningStation, endingStation,
-                Convert.ToDouble(sampleIntervalString), Convert.ToDouble(widthString),
+                sampleInterval, width,
                 both, isMetric, ref sampleLocationsUnits, ref sampleLocationsWidths);
 
             // convert sampleLocations (distances) -> formatted station strings
@@ -583,16 +601,16 @@ namespace FENREMEX
             string sampleITemString = "Item Number: " + selectedSampleSet.ItemName + "\r\nItem Units: " + (isMetric ?"meters" : "feet" ) + "\r\nLane: " + lanes + "\r\nWidth: " + roadWidth + "\r\nLift Position: " + liftPosition;
             // The right header places the text the same way as the quantity report; units print as
             // meters or feet depending on isMetric.
-            double itemX = Math.Min(marginRight + 2 * ((page.Width.Point - marginRight - marginBottom) / 3), page.Width.Point - marginBottom - g.MeasureString(sampleITemString, headerFont).Width);
+            double itemX = Math.Min(marginRight + 2 * ((page.Width.Point - marginRight - marginBottom) / 3), page.Width.Point - marginBottom - MeasureLines(g, sampleITemString, headerFont).Width);
             double itemY = marginLeft;
 
             // Upper boundary of the warning box and horizontal extent of the table
-            double yPos = leftY + g.MeasureString(leftHeaderString, headerFont).Height + 10;
+            double yPos = leftY + MeasureLines(g, leftHeaderString, headerFont).Height + 10;
             double iLeftOfChar = marginRight;
             double iRightOfChart = page.Width.Point - marginBottom;
 
             // Warning String
-            double yBox = yPos + g.MeasureString(warningString, smallFont).Height + 10;
+            double yBox = yPos + MeasureLines(g, warningString, smallFont).Height + 10;
             // The table begins 10 points below the warning box.
             double boundingHeightX = yBox + 10;
 
@@ -604,7 +622,7 @@ namespace FENREMEX
             int CNTValue = 0;
             // Same line-fitting probe as the quantity report: CNTValue ends as the number of
             // table-font lines that fit in bbb1.
-            while (g.MeasureString(CNT, tableFont).Height < bbb1)
+            while (MeasureLines(g, CNT, tableFont).Height < bbb1)
             {
                 CNTValue += 1;
                 CNT = CNT + "\r\ntest";
