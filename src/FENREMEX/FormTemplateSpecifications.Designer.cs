@@ -215,6 +215,7 @@ namespace FENREMEX
             this.MinimumSize = new System.Drawing.Size(920, 550);
             this.Name = "FormTemplateSpecifications";
             this.Text = "Template Specifications";
+            this.Load += new System.EventHandler(this.FormTemplateSpecifications_Load);
             this.groupBoxPropertySpecifications.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewProperties)).EndInit();
             this.ResumeLayout(false);

@@ -58,11 +58,18 @@ namespace FENREMEX
             // inside UpdateTemplateComboBox is what keeps the first selection from reaching that
             // null source.
             UpdateTemplateComboBox();
+            finalProperties.Clear();
+        }
+
+        /// <summary>
+        /// The grid is bound once the form has its binding context: binding it earlier, Mono
+        /// rebinds it when the form is shown and drops the columns, as generation is off by then.
+        /// </summary>
+        private void FormTemplateSpecifications_Load(object sender, EventArgs e)
+        {
             // Must follow the creation of finalProperties, since the grid binds to it and builds
             // its columns from the RequestedProperty members.
             PrepareAndFormatDataGrid();
-
-            finalProperties.Clear();
         }
         #endregion Public Constructor
 
@@ -88,8 +95,11 @@ namespace FENREMEX
 
             // ComboBoxTemplateList_SelectedIndexChanged reads the text box value through
             // GetItemText, so this member is also what ends up as the editable template name.
-            comboBoxTemplateList.DisplayMember = "templateName"; //This can only be set after the list has been set
+            comboBoxTemplateList.DisplayMember = "TemplateName"; //This can only be set after the list has been set
             comboBoxTemplateList.DropDownStyle = ComboBoxStyle.DropDownList;
+            // Binding selects the first template without loading it; with nothing selected, picking
+            // any template, the first one too, loads it.
+            comboBoxTemplateList.SelectedIndex = -1;
             comboBoxTemplateList.SelectedIndexChanged += new EventHandler(ComboBoxTemplateList_SelectedIndexChanged); 
         }
 
@@ -105,37 +115,37 @@ namespace FENREMEX
             dataGridViewProperties.DataSource = datatableBindingSource;
             
             //Hide Unwanted Columns
-            dataGridViewProperties.Columns["requestedPropertyID"].Visible = false;
-            dataGridViewProperties.Columns["propertyID"].Visible = false;
+            dataGridViewProperties.Columns["RequestedPropertyID"].Visible = false;
+            dataGridViewProperties.Columns["PropertyID"].Visible = false;
             // Hidden columns stay bound, which lets the save routine write displayOrder through a
             // cell.
-            dataGridViewProperties.Columns["displayOrder"].Visible = false;
+            dataGridViewProperties.Columns["DisplayOrder"].Visible = false;
 
             // Columns already exist at this point; turning generation off keeps later changes to
             // the data source from rebuilding them and undoing the layout below.
             dataGridViewProperties.AutoGenerateColumns = false;
 
             //Change The Order Of Columns
-            dataGridViewProperties.Columns["propertyName"].DisplayIndex = 0;
+            dataGridViewProperties.Columns["PropertyName"].DisplayIndex = 0;
             // DisplayIndex changes only the on-screen order, not the order of items in
             // finalProperties.
-            dataGridViewProperties.Columns["criticalLevel"].DisplayIndex = 1;
-            dataGridViewProperties.Columns["targetType"].DisplayIndex = 2;
-            dataGridViewProperties.Columns["targetValue"].DisplayIndex = 3;
-            dataGridViewProperties.Columns["allDev"].DisplayIndex = 4;
-            dataGridViewProperties.Columns["loVal"].DisplayIndex = 5;
-            dataGridViewProperties.Columns["hiVal"].DisplayIndex = 6;
-            dataGridViewProperties.Columns["estimatedNr"].DisplayIndex = 7;
+            dataGridViewProperties.Columns["CriticalLevel"].DisplayIndex = 1;
+            dataGridViewProperties.Columns["TargetType"].DisplayIndex = 2;
+            dataGridViewProperties.Columns["TargetValue"].DisplayIndex = 3;
+            dataGridViewProperties.Columns["AllDev"].DisplayIndex = 4;
+            dataGridViewProperties.Columns["LoVal"].DisplayIndex = 5;
+            dataGridViewProperties.Columns["HiVal"].DisplayIndex = 6;
+            dataGridViewProperties.Columns["EstimatedNr"].DisplayIndex = 7;
 
             //Change The Header Text, Prettify It So To Speak
-            dataGridViewProperties.Columns["propertyName"].HeaderText = "Property";
-            dataGridViewProperties.Columns["criticalLevel"].HeaderText = "Category (1 or 2)";
-            dataGridViewProperties.Columns["targetType"].HeaderText = "Target Type";
-            dataGridViewProperties.Columns["targetValue"].HeaderText = "Target Value";
-            dataGridViewProperties.Columns["allDev"].HeaderText = "+, -";
-            dataGridViewProperties.Columns["loVal"].HeaderText = "Low Value";
-            dataGridViewProperties.Columns["hiVal"].HeaderText = "High Value";
-            dataGridViewProperties.Columns["estimatedNr"].HeaderText = "Estimated # Tests";
+            dataGridViewProperties.Columns["PropertyName"].HeaderText = "Property";
+            dataGridViewProperties.Columns["CriticalLevel"].HeaderText = "Category (1 or 2)";
+            dataGridViewProperties.Columns["TargetType"].HeaderText = "Target Type";
+            dataGridViewProperties.Columns["TargetValue"].HeaderText = "Target Value";
+            dataGridViewProperties.Columns["AllDev"].HeaderText = "+, -";
+            dataGridViewProperties.Columns["LoVal"].HeaderText = "Low Value";
+            dataGridViewProperties.Columns["HiVal"].HeaderText = "High Value";
+            dataGridViewProperties.Columns["EstimatedNr"].HeaderText = "Estimated # Tests";
 
             dataGridViewProperties.Refresh();
         }
@@ -166,7 +176,7 @@ namespace FENREMEX
             {
                 // Rows follow list order, so this numbers the items 0 to n-1 in the order shown;
                 // for example, moving a property to the third row gives it displayOrder 2.
-                dataGridViewProperties.Rows[j].Cells["displayOrder"].Value = j;
+                dataGridViewProperties.Rows[j].Cells["DisplayOrder"].Value = j;
             }
 
             //Save the template and list of properties
@@ -249,14 +259,15 @@ namespace FENREMEX
         {
             // Each selected cell removes its own row, so a row with several selected cells is
             // targeted more than once; the catch absorbs the removals that fail after the row has
-            // gone. Removing a grid row also removes the item from finalProperties.
+            // gone. Rows follow the list's order, so removing at the row's index through the
+            // binding source takes the item out of finalProperties and the grid alike.
             foreach (DataGridViewCell nextCell in dataGridViewProperties.SelectedCells) //For Each Cell
             {
                 if (nextCell.Selected)
                 {  //That's Actually Selected
                     try
                     { //Remove The Current Row
-                        dataGridViewProperties.Rows.RemoveAt(nextCell.RowIndex);
+                        datatableBindingSource.RemoveAt(nextCell.RowIndex);
                     }
                     catch (Exception) //Could throw an exception if we're clearing all the rows or something
                     {
