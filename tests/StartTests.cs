@@ -14,6 +14,7 @@ namespace FENREMEX.Tests
             {
                 MainApplicationContext first = new MainApplicationContext();
                 first.MainForm.Close();
+                Assert.Equal("Example Organization", new Properties.Settings().stringOrganizationName);
 
                 DatabaseV7Access db = new DatabaseV7Access();
                 db.OpenAndLink(path);

@@ -17,6 +17,17 @@ namespace FENREMEX.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// Mono writes a setting that still holds its default as an empty value, which reads back
+        /// as an empty text; giving every setting its own value first makes it write them all.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsProperty property in Properties)
+                this[property.Name] = this[property.Name];
+            base.Save();
+        }
+
         [UserScopedSetting]
         [DefaultSettingValue("100,100")]
         public System.Drawing.Point formImportLocation
