@@ -77,8 +77,9 @@ namespace FENREMEX
 
         private void TestResultsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (CurrentSampleSet() == null) return;
-            new FormTestResults(CurrentSampleSet(), dbAccess).ShowDialog();
+            DataClasses.SampleSet currentSet = CurrentSampleSet();
+            if (currentSet == null) return;
+            new FormTestResults(currentSet, dbAccess).ShowDialog();
         }
 
         private void DataGridViewSampleSets_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -89,20 +90,23 @@ namespace FENREMEX
 
         private void RandomSamplingToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (CurrentSampleSet() == null) return;
-            new FormRandomSampling(CurrentSampleSet()).ShowDialog();
+            DataClasses.SampleSet currentSet = CurrentSampleSet();
+            if (currentSet == null) return;
+            new FormRandomSampling(currentSet).ShowDialog();
         }
 
         private void GrandSummaryToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (SelectedSampleSets().Count == 0) return;
-            new FormGrandSummary(SelectedSampleSets(), dbAccess).ShowDialog();
+            List<DataClasses.SampleSet> selectedSets = SelectedSampleSets();
+            if (selectedSets.Count == 0) return;
+            new FormGrandSummary(selectedSets, dbAccess).ShowDialog();
         }
 
         private void ProjectListToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (SelectedSampleSets().Count == 0) return;
-            FormReportSelection.ListSampleSets(SelectedSampleSets(), dbAccess);
+            List<DataClasses.SampleSet> selectedSets = SelectedSampleSets();
+            if (selectedSets.Count == 0) return;
+            FormReportSelection.ListSampleSets(selectedSets, dbAccess);
         }
 
         private void DeleteSelectedToolStripMenuItem_Click(object sender, EventArgs e)
