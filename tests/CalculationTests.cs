@@ -69,6 +69,9 @@ namespace FENREMEX.Tests
             Assert.Equal(0M, CalculatePayFactor.CalcTwoSample_T_EqualVariance(new List<decimal> { 1, 2, 3 }, new List<decimal> { 3, 2, 1 }, ref critical));
             Assert.Equal(tables.GetTwoTailed_T_ValueAtAlpha001(4), critical);
             Assert.Equal(CalculatePayFactor.MAX_T, CalculatePayFactor.CalcTwoSample_T_DiffVariance(new List<decimal> { 1, 1 }, new List<decimal> { 2, 2 }, ref critical));
+            // Constant sets leave no pooled variance to divide by.
+            Assert.Equal(CalculatePayFactor.MAX_T, CalculatePayFactor.CalcTwoSample_T_EqualVariance(new List<decimal> { 2, 2, 2 }, new List<decimal> { 3, 3, 3 }, ref critical));
+            Assert.Equal(0M, CalculatePayFactor.CalcTwoSample_T_EqualVariance(new List<decimal> { 2, 2, 2 }, new List<decimal> { 2, 2, 2 }, ref critical));
         }
 
         [Fact]
@@ -102,6 +105,11 @@ namespace FENREMEX.Tests
             CalculatePayFactor.HistogramBinning(new List<decimal> { 7.5M }, ref starts, ref counts, ref width, ref decimals);
             Assert.Equal(10, counts.Count);
             Assert.Equal(1, counts.Sum());
+
+            decimal mean = -1, standardDev = -1;
+            CalculatePayFactor.MeanAndStandardDeviation(new List<decimal>(), ref mean, ref standardDev);
+            Assert.Equal(0M, mean);
+            Assert.Equal(0M, standardDev);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -119,6 +120,26 @@ namespace FENREMEX.Tests
             Assert.True(form.IsDisposed || !form.Visible);
 
             Assert.Equal(before, string.Join("\n", Sets(db).Select(x => Describe(db, x))));
+        }
+
+        [Fact]
+        public void ImportWhereACommaSeparatesDecimalsStoresNewAndUpdatedSpecifications()
+        {
+            DatabaseV7Access db = TestSupport.NewDatabase();
+            string file = WriteFile(twoLots.Replace("5.1</loval>", "5,1</loval>").Replace("1.5</dev>", "1,5</dev>"));
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                foreach (string pass in new[] { "new", "stored" })
+                {
+                    Import(db, file, "buttonAccept");
+                    List<DataClasses.RequestedProperty> props = new List<DataClasses.RequestedProperty>();
+                    db.GetRequestedPropInfoOnLotID(Sets(db)[0].LotID, ref props);
+                    Assert.Equal("5.1|1.5", string.Join("|", props.OrderBy(p => p.DisplayOrder).Select(p => (p.LoVal ?? p.AllDev).Value.ToString(CultureInfo.InvariantCulture))));
+                }
+            }
+            finally { CultureInfo.CurrentCulture = culture; }
         }
 
         [Fact]

@@ -75,6 +75,13 @@ namespace FENREMEX.Tests
                 Assert.InRange(stations[4], 12000, 12499);
                 Assert.All(offsets, x => Assert.InRange(x, 1.0 / 3, fullWidth ? 3.6 - 1.0 / 3 : 3.6));
             }
+            // A range shorter than the interval still keeps its one station inside the range.
+            for (int run = 0; run < 5; run++)
+            {
+                object[] shortRange = { 10000.0, 10010.0, 500.0, 3.6, false, true, null, null };
+                TestSupport.Call(form, "CalculateByStation", shortRange);
+                Assert.InRange(Assert.Single((List<double>)shortRange[6]), 10001, 10009);
+            }
             form.Close();
         }
 
@@ -98,21 +105,25 @@ namespace FENREMEX.Tests
             Assert.Equal(2, opened.Count);
             Assert.All(opened, x => Assert.Equal(1, TestSupport.PdfPageCount(Path.GetFullPath(x))));
 
-            foreach (string[] bad in new[] { new[] { "textBoxSampleInterval_Station", "" }, new[] { "textBoxEndingStation", "12-500" } })
+            foreach (string[] bad in new[] { new[] { "textBoxEndingStation", "9+000", "no sample fits" }, new[] { "textBoxSampleInterval_Station", "0", "Invalid entry: Sample Interval" },
+                new[] { "textBoxSampleInterval_Station", "", "Invalid entry: Sample Interval" }, new[] { "textBoxEndingStation", "12-500", "Station values must be of format 0+0" } })
             {
                 TestSupport.Find<TextBox>(form, bad[0]).Text = bad[1];
                 string message = null;
                 TestSupport.OnMessageBox(text => message = text);
                 generate.PerformClick();
-                Assert.Contains(bad[1] == "" ? "Invalid entry: Sample Interval" : "Station values must be of format 0+0", message);
+                Assert.Contains(bad[2], message);
             }
 
             TestSupport.Find<RadioButton>(form, "radioButtonIntervalQuantity").Checked = true;
-            TestSupport.Find<TextBox>(form, "textBoxItemQuantity").Text = "";
-            string quantityMessage = null;
-            TestSupport.OnMessageBox(text => quantityMessage = text);
-            generate.PerformClick();
-            Assert.Contains("Invalid entry: Item Quantity", quantityMessage);
+            foreach (string[] bad in new[] { new[] { "textBoxSampleInterval_Quantity", "0", "Sample Interval" }, new[] { "textBoxItemQuantity", "", "Item Quantity" } })
+            {
+                TestSupport.Find<TextBox>(form, bad[0]).Text = bad[1];
+                string quantityMessage = null;
+                TestSupport.OnMessageBox(text => quantityMessage = text);
+                generate.PerformClick();
+                Assert.Contains("Invalid entry: " + bad[2], quantityMessage);
+            }
             Assert.Empty(TestSupport.OpenedFiles());
             form.Close();
         }

@@ -58,7 +58,8 @@ namespace FENREMEX.Tests
             grid.Rows[3].Cells["number"].Value = "3";
             string message = null;
             TestSupport.OnMessageBox(text => message = text);
-            TestSupport.Find<Button>(form, "buttonSave").PerformClick();
+            TestSupport.Find<Button>(form, "buttonSaveClose").PerformClick();
+            Assert.True(form.Visible, "a refused save keeps the window and its edits");
             Assert.Contains("integer", message);
             Assert.Contains("unique", message);
             Assert.Equal(Color.Red, grid.Rows[1].Cells["number"].Style.BackColor);
@@ -72,6 +73,13 @@ namespace FENREMEX.Tests
             List<DataClasses.SamplePropertyEntry> entries = new List<DataClasses.SamplePropertyEntry>();
             db.GetSampleEntriesOnSampleGroupID(north.SampleGroupID, ref entries);
             Assert.DoesNotContain(entries, x => x.EntryValue == "6.5");
+
+            // Saving the same samples twice escapes a remark's apostrophes only once.
+            samples[0].Remark = "5' x 2'";
+            db.SaveSamples(north.SampleGroupID, samples);
+            db.SaveSamples(north.SampleGroupID, samples);
+            db.GetSampleInfoOnSampleGroupID(north.SampleGroupID, ref samples);
+            Assert.Contains(samples, x => x.Remark == "5' x 2'");
         }
 
         [Fact]

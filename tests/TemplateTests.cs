@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -78,6 +79,16 @@ namespace FENREMEX.Tests
             List<DataClasses.RequestedProperty> rows = new List<DataClasses.RequestedProperty>();
             db.GetTemplateOnTemplateID(Assert.Single(stored).TemplateID, ref rows);
             Assert.Equal(new[] { "AC-m", "VOIDS" }, rows.OrderBy(r => r.DisplayOrder).Select(r => r.PropertyName));
+
+            // Rows read back keep their IDs and are saved again whole, also where a comma
+            // separates decimals.
+            DataClasses.Template template = stored[0];
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try { db.SaveTemplate(ref template, rows); }
+            finally { CultureInfo.CurrentCulture = culture; }
+            db.GetTemplateOnTemplateID(template.TemplateID, ref rows);
+            Assert.Equal("AC-m,5.1|VOIDS,1.5", string.Join("|", rows.OrderBy(r => r.DisplayOrder).Select(r => r.PropertyName + "," + (r.LoVal ?? r.AllDev))));
 
             TestSupport.Find<Button>(form, "buttonDeleteTemplate").PerformClick();
             db.GetTemplateList(ref stored);

@@ -32,12 +32,12 @@ namespace FENREMEX
         /// </summary>
         public static decimal minimumVariance = minimumStandardDev * minimumStandardDev;
         /// <summary>
-        /// Mean differences under this are reported as t = 0 by CalcTwoSample_T_EqualVariance.
+        /// Mean differences under this are reported as t = 0 by both two-sample t tests.
         /// </summary>
         public static decimal MIN_DIFF = 0.001M;
         /// <summary>
-        /// Equals 9999.999, the t returned by CalcTwoSample_T_DiffVariance when both variances are
-        /// zero.
+        /// Equals 9999.999, the t returned by the two-sample t tests when neither set has any spread
+        /// and the means differ.
         /// </summary>
         public static decimal MAX_T = 9999999M / 1000;
 
@@ -51,14 +51,14 @@ namespace FENREMEX
         /// <summary>
         /// Uses the one-pass formula with an n−1 divisor; for {2,4,6} the sum is 12 and the sum of
         /// squares 56, giving mean 4, variance (56−48)/2 = 4 and deviation 2. A single value has
-        /// no spread, so its deviation is 0.
+        /// no spread, so its deviation is 0; an empty list gives mean 0 as well.
         /// </summary>
         public static void MeanAndStandardDeviation(List<decimal> entries,
                     ref decimal mean, ref decimal standardDev)
         {
             decimal sum = entries.Sum();
             decimal SumOfSquares = entries.Sum(x => x * x);
-            mean = sum / entries.Count;
+            mean = entries.Count > 0 ? sum / entries.Count : 0;
             decimal variance = entries.Count > 1 ? (SumOfSquares - sum * sum / entries.Count) / (entries.Count - 1) : 0;
             standardDev = (decimal)Math.Sqrt((double)variance);
             return;
@@ -608,8 +608,10 @@ namespace FENREMEX
             decimal sy2 = sy * sy;
             decimal sp2 = (sx2 * (firstSet.Count - 1) + sy2 * (secondSet.Count - 1)) / degFreedom;
 
-            decimal? tStat = Math.Abs(xBar - yBar) / ((decimal)Math.Sqrt((double)(sp2 / firstSet.Count + sp2 / secondSet.Count)));
-            // Mean differences under MIN_DIFF are reported as no difference.
+            // With no spread in either set, any mean difference gives the largest reportable t, as
+            // in CalcTwoSample_T_DiffVariance; mean differences under MIN_DIFF are reported as no
+            // difference.
+            decimal? tStat = sp2 > 0 ? Math.Abs(xBar - yBar) / ((decimal)Math.Sqrt((double)(sp2 / firstSet.Count + sp2 / secondSet.Count))) : MAX_T;
             if (Math.Abs(xBar - yBar) < MIN_DIFF)
                 tStat = 0.0M;
             return (tStat);
@@ -641,9 +643,9 @@ namespace FENREMEX
             }
             else
             {
-                // Both variances zero means any mean difference is treated as the largest
-                // reportable t.
-                tStat = CalculatePayFactor.MAX_T;
+                // Both variances zero means any mean difference of at least MIN_DIFF is treated as
+                // the largest reportable t; equal means give 0.
+                tStat = Math.Abs(xBar - yBar) < MIN_DIFF ? 0.0M : CalculatePayFactor.MAX_T;
             }
             // Degrees of freedom = (a+b)²/(a²/(n1+1) + b²/(n2+1)) − 2, where a = s1²/n1 and b =
             // s2²/n2, floored with a minimum of 1. For n1 = n2 = 5 and unit variances:

@@ -1,7 +1,8 @@
 /*
  * Implements the database operations over one SQLite connection, which OpenAndLink opens and every
  * other method reuses from a field. Each call builds its SQL as text, escaping text values with
- * PrepareString and writing numbers directly. It then runs the statement and maps the rows onto
+ * PrepareString and writing numbers directly, decimals in the invariant culture so that a comma
+ * separator cannot split a value. It then runs the statement and maps the rows onto
  * DataClasses objects. Most saves delete the old rows of a record kind and insert the new set in
  * one multi-row INSERT, so the list passed in is the complete new state. New rows get their IDs
  * from AUTOINCREMENT and are found again through the UNIQUE keys declared in CreateAllV7Tables. No
@@ -9,6 +10,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Data.SQLite;
 using System.Windows.Forms;
@@ -682,12 +684,9 @@ namespace FENREMEX
                 (TemplateID, PropertyID, DisplayOrder, TargetType, CriticalLevel, EstimatedNr, TargetValue, AllDev, LoVal, HiVal) 
                 VALUES ";
             String prefix = "";
-            // Only entries with a negative RequestedPropertyID are written. Entries with an ID of
-            // 0 or more are skipped, and since the old rows were deleted above, they are not kept
-            // either.
-            foreach (RequestedProperty reqProp in (from x in requestedProperties
-                                                   where x.RequestedPropertyID < 0
-                                                   select x))
+            // Every entry is written, whatever its RequestedPropertyID: rows loaded from the
+            // database carry their IDs, and the old rows were all deleted above.
+            foreach (RequestedProperty reqProp in requestedProperties)
             {
                 String targetType = reqProp.TargetType;
                 PrepareString(ref targetType);
@@ -702,10 +701,10 @@ namespace FENREMEX
                         + reqProp.CriticalLevel.ToString() + ", "
 
                         + (reqProp.EstimatedNr.HasValue ? reqProp.EstimatedNr.ToString() : "NULL") + ", "
-                        + (reqProp.TargetValue.HasValue ? reqProp.TargetValue.ToString() : "NULL") + ", "
-                        + (reqProp.AllDev.HasValue ? reqProp.AllDev.ToString() : "NULL") + ", "
-                        + (reqProp.LoVal.HasValue ? reqProp.LoVal.ToString() : "NULL") + ", "
-                        + (reqProp.HiVal.HasValue ? reqProp.HiVal.ToString() : "NULL") + ")";
+                        + (reqProp.TargetValue.HasValue ? reqProp.TargetValue.Value.ToString(CultureInfo.InvariantCulture) : "NULL") + ", "
+                        + (reqProp.AllDev.HasValue ? reqProp.AllDev.Value.ToString(CultureInfo.InvariantCulture) : "NULL") + ", "
+                        + (reqProp.LoVal.HasValue ? reqProp.LoVal.Value.ToString(CultureInfo.InvariantCulture) : "NULL") + ", "
+                        + (reqProp.HiVal.HasValue ? reqProp.HiVal.Value.ToString(CultureInfo.InvariantCulture) : "NULL") + ")";
                 entryFound = true;
                 prefix = ", ";
             }
@@ -731,23 +730,19 @@ namespace FENREMEX
             (new SQLiteCommand(commandStr, dbConnection)).ExecuteNonQuery();
             commandStr = "DELETE FROM Sample WHERE SampleGroupID = " + sampleGroupID.ToString() + ";";
             (new SQLiteCommand(commandStr, dbConnection)).ExecuteNonQuery();
-            // The escaped remark is written back into the caller's Sample objects, so after this
-            // call their Remark holds the doubled apostrophes.
-            foreach (Sample sample in samples)
-            {
-                String remark = sample.Remark;
-                PrepareString(ref remark);
-                sample.Remark = remark;
-            }
             bool entryFound = false;
             commandStr = @"INSERT INTO Sample (SampleGroupID, Number, IsExclude, Remark) VALUES ";
             String prefix = "";
             foreach (Sample sample in samples)
             {
+                // The remark is escaped into a copy, so the caller's Sample objects keep their
+                // text and saving them again escapes it only once.
+                String remark = sample.Remark;
+                PrepareString(ref remark);
                 // IsExclude is stored as the text True or False from bool.ToString. An empty list
                 // inserts nothing but has still cleared the group's samples and entries above.
                 commandStr += prefix + "(" + sampleGroupID.ToString() + ", " + sample.Number.ToString() +
-                        ", '" + sample.IsExclude.ToString() + "', '" + sample.Remark + "')";
+                        ", '" + sample.IsExclude.ToString() + "', '" + remark + "')";
                 entryFound = true;
                 prefix = ", ";
             }
@@ -911,10 +906,10 @@ namespace FENREMEX
                         + reqProp.CriticalLevel.ToString() + ", "
 
                         + (reqProp.EstimatedNr.HasValue ? reqProp.EstimatedNr.ToString() : "NULL") + ", "
-                        + (reqProp.TargetValue.HasValue ? reqProp.TargetValue.ToString() : "NULL") + ", "
-                        + (reqProp.AllDev.HasValue ? reqProp.AllDev.ToString() : "NULL") + ", "
-                        + (reqProp.LoVal.HasValue ? reqProp.LoVal.ToString() : "NULL") + ", "
-                        + (reqProp.HiVal.HasValue ? reqProp.HiVal.ToString() : "NULL") + ")";
+                        + (reqProp.TargetValue.HasValue ? reqProp.TargetValue.Value.ToString(CultureInfo.InvariantCulture) : "NULL") + ", "
+                        + (reqProp.AllDev.HasValue ? reqProp.AllDev.Value.ToString(CultureInfo.InvariantCulture) : "NULL") + ", "
+                        + (reqProp.LoVal.HasValue ? reqProp.LoVal.Value.ToString(CultureInfo.InvariantCulture) : "NULL") + ", "
+                        + (reqProp.HiVal.HasValue ? reqProp.HiVal.Value.ToString(CultureInfo.InvariantCulture) : "NULL") + ")";
                 entryFound = true;
                 prefix = ", ";
             }
@@ -947,10 +942,10 @@ namespace FENREMEX
                         + reqProp.CriticalLevel.ToString() + ", "
 
                         + (reqProp.EstimatedNr.HasValue ? reqProp.EstimatedNr.ToString() : "NULL") + ", "
-                        + (reqProp.TargetValue.HasValue ? reqProp.TargetValue.ToString() : "NULL") + ", "
-                        + (reqProp.AllDev.HasValue ? reqProp.AllDev.ToString() : "NULL") + ", "
-                        + (reqProp.LoVal.HasValue ? reqProp.LoVal.ToString() : "NULL") + ", "
-                        + (reqProp.HiVal.HasValue ? reqProp.HiVal.ToString() : "NULL") + ")";
+                        + (reqProp.TargetValue.HasValue ? reqProp.TargetValue.Value.ToString(CultureInfo.InvariantCulture) : "NULL") + ", "
+                        + (reqProp.AllDev.HasValue ? reqProp.AllDev.Value.ToString(CultureInfo.InvariantCulture) : "NULL") + ", "
+                        + (reqProp.LoVal.HasValue ? reqProp.LoVal.Value.ToString(CultureInfo.InvariantCulture) : "NULL") + ", "
+                        + (reqProp.HiVal.HasValue ? reqProp.HiVal.Value.ToString(CultureInfo.InvariantCulture) : "NULL") + ")";
                 entryFound = true;
                 prefix = ", ";
             }

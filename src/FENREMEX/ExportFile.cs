@@ -29,35 +29,38 @@ namespace FENREMEX
         public void RunExport()
         {
             // FileMode.Create overwrites a file that already exists at that path.
-            XmlTextWriter textWriter = new XmlTextWriter(new StreamWriter(new FileStream(outputFileName, FileMode.Create)));
-            textWriter.Formatting = Formatting.Indented;
-            textWriter.Indentation = 4;
-            // true makes the XML declaration carry standalone="yes".
-            textWriter.WriteStartDocument(true);
-            textWriter.WriteStartElement(this.nameJALTENO);
-            textWriter.WriteAttributeString(nameVersion, version);
-            textWriter.WriteComment(comment);
-
-            // Runs one database lookup per sample set, even when several sets share a lot.
-            List<DataClasses.Lot> lots = new List<DataClasses.Lot>();
-            sampleSetsToExport.ForEach(x =>
-                {
-                    DataClasses.Lot lot = new DataClasses.Lot();
-                    dbAccess.GetLotInfoOnID(x.LotID, ref lot);
-                    lots.Add(lot);
-                });
-            // Keeps the first Lot for each LotID, in order of first appearance. For sets with
-            // LotIDs 3, 5, 3 this makes three lookups and leaves lots [3, 5].
-            lots = lots.GroupBy(x => x.LotID).Select(group => group.First()).ToList();
-            foreach (DataClasses.Lot currLot in lots)
+            // The using block closes the writer and its file even when a lookup below throws.
+            using (XmlTextWriter textWriter = new XmlTextWriter(new StreamWriter(new FileStream(outputFileName, FileMode.Create))))
             {
-                // Each lot receives only its own sets, in the order they had in the input list.
-                ExportLot(currLot, sampleSetsToExport.Where(x => x.LotID == currLot.LotID).ToList(), textWriter);
+                textWriter.Formatting = Formatting.Indented;
+                textWriter.Indentation = 4;
+                // true makes the XML declaration carry standalone="yes".
+                textWriter.WriteStartDocument(true);
+                textWriter.WriteStartElement(this.nameJALTENO);
+                textWriter.WriteAttributeString(nameVersion, version);
+                textWriter.WriteComment(comment);
+
+                // Runs one database lookup per sample set, even when several sets share a lot.
+                List<DataClasses.Lot> lots = new List<DataClasses.Lot>();
+                sampleSetsToExport.ForEach(x =>
+                    {
+                        DataClasses.Lot lot = new DataClasses.Lot();
+                        dbAccess.GetLotInfoOnID(x.LotID, ref lot);
+                        lots.Add(lot);
+                    });
+                // Keeps the first Lot for each LotID, in order of first appearance. For sets with
+                // LotIDs 3, 5, 3 this makes three lookups and leaves lots [3, 5].
+                lots = lots.GroupBy(x => x.LotID).Select(group => group.First()).ToList();
+                foreach (DataClasses.Lot currLot in lots)
+                {
+                    // Each lot receives only its own sets, in the order they had in the input list.
+                    ExportLot(currLot, sampleSetsToExport.Where(x => x.LotID == currLot.LotID).ToList(), textWriter);
+                }
+                textWriter.WriteEndElement();
+                // Closing the writer flushes the output and closes the underlying stream, and only
+                // then is the file complete.
+                textWriter.Close();
             }
-            textWriter.WriteEndElement();
-            // Closing the writer flushes the output and closes the underlying stream, and only
-            // then is the file complete.
-            textWriter.Close();
         }
 
         private bool ExportLot(DataClasses.Lot lot, List<DataClasses.SampleSet> sampleSets, XmlTextWriter writer)

@@ -76,9 +76,9 @@ namespace FENREMEX
             double itemQuantity;
             double sampleInterval;
             // Quantity is parsed first, so when both entries are bad the message names only the
-            // item quantity.
-            bool invalidQuantity = !double.TryParse(textBoxItemQuantity.Text, out itemQuantity);
-            if (invalidQuantity || !double.TryParse(textBoxSampleInterval_Quantity.Text, out sampleInterval))
+            // item quantity. Both must be above zero, or there would be no sample to print.
+            bool invalidQuantity = !double.TryParse(textBoxItemQuantity.Text, out itemQuantity) || itemQuantity <= 0;
+            if (invalidQuantity || !double.TryParse(textBoxSampleInterval_Quantity.Text, out sampleInterval) || sampleInterval <= 0)
             {
                 MessageBox.Show(invalidQuantity ? "Invalid entry: Item Quantity" : "Invalid entry: Sample Interval");
                 return;
@@ -394,7 +394,8 @@ namespace FENREMEX
 
             double sampleInterval;
             double width;
-            bool invalidInterval = !double.TryParse(sampleIntervalString, out sampleInterval);
+            // An interval of zero or less would never advance through the stations.
+            bool invalidInterval = !double.TryParse(sampleIntervalString, out sampleInterval) || sampleInterval <= 0;
             if (invalidInterval || !double.TryParse(widthString, out width))
             {
                 MessageBox.Show(invalidInterval ? "Invalid entry: Sample Interval" : "Invalid entry: Width");
@@ -409,6 +410,13 @@ namespace FENREMEX
             CalculateByStation(beginningStation, endingStation,
                 sampleInterval, width,
                 both, isMetric, ref sampleLocationsUnits, ref sampleLocationsWidths);
+            // Stations that are reversed or too close leave no room for a sample, and a plan
+            // without samples has no page to print.
+            if (sampleLocationsUnits.Count == 0)
+            {
+                MessageBox.Show("Invalid Entry, no sample fits between the Beginning and Ending Station");
+                return;
+            }
 
             // convert sampleLocations (distances) -> formatted station strings
             List<string> sampleLocationsString = sampleLocationsUnits.Select(x => ConvertDistanceToStation((long)Math.Ceiling(x), isMetric ? 1000 : 100)).ToList();
@@ -514,13 +522,14 @@ namespace FENREMEX
 
             // LOOP TO COMPUTE
             double startSampleInterval = startLocation + sampleInterval;
-            // The first sample lies between start+1 and start+interval. With start 1000, end 2000
-            // and interval 300, that is [1001, 1300).
+            // The first sample lies between start+1 and start+interval, or the upper bound below
+            // when that comes first. With start 1000, end 2000 and interval 300, that is [1001,
+            // 1300); with end 1100, it is [1001, 1099).
             double endSampleInterval = startLocation + startOffset;
-            double beforeFirstIntervalsWidth = startSampleInterval - endSampleInterval;
+            double beforeFirstIntervalsWidth = Math.Min(startSampleInterval, endLocation - startOffset) - endSampleInterval;
 
-            // Skipped when the interval is 1 or less, since the first window would then be empty
-            // or reversed.
+            // Skipped when the window from start+1 to the nearer bound is empty or reversed: an
+            // interval of 1 or less, or an ending station at most 2 past the beginning.
             if (beforeFirstIntervalsWidth > 0)
             {
                 sampleDistanceLocations.Add(rand.NextDouble() * beforeFirstIntervalsWidth + endSampleInterval);

@@ -197,6 +197,7 @@ namespace FENREMEX
             // The dialog is modal and fills newPropertyList, so the loop below only sees the
             // chosen properties after it closes; an empty choice adds nothing.
             passForm.ShowDialog();
+            passForm.Dispose();
             foreach (var nextProperty in newPropertyList)
             {
                 // Incrementing the index keeps the picks together and in their chosen order:
@@ -246,6 +247,7 @@ namespace FENREMEX
                 // finalProperties, and the refresh afterwards shows them.
                 var targetSpecifier = new FormPropertySpecification(dataGridViewProperties.CurrentRow.DataBoundItem as DataClasses.RequestedProperty); //Bring up the Target Specifications Thing
                 targetSpecifier.ShowDialog();
+                targetSpecifier.Dispose();
                 dataGridViewProperties.Refresh();
             }
         }

@@ -322,7 +322,7 @@ namespace FENREMEX
         /// <summary>
         /// The report handlers differ only in the seven flags they pass. Each also passes this
         /// set's SampleGroupID and the same database interface, and ShowDialog blocks this window
-        /// until the report dialog closes.
+        /// until the report dialog closes; the closed dialog is then disposed.
         /// </summary>
         private void ReportsGeneralToolStripMenuItem_Click( object sender, EventArgs e )
         {
@@ -331,6 +331,7 @@ namespace FENREMEX
             //************************************************************
             FormReportSelection thisForm = new FormReportSelection( false, false, false, false, false, false, true, this.currentSampleSet.SampleGroupID, this.databaseAccess );
             thisForm.ShowDialog();
+            thisForm.Dispose();
         }
 
         private void LongAnalysisToolStripMenuItem_Click( object sender, EventArgs e )
@@ -341,6 +342,7 @@ namespace FENREMEX
 
             FormReportSelection thisForm = new FormReportSelection( true, true, true, true, true, true, false, this.currentSampleSet.SampleGroupID, this.databaseAccess );
             thisForm.ShowDialog();
+            thisForm.Dispose();
         }
 
         private void ShortAnalysisToolStripMenuItem_Click( object sender, EventArgs e )
@@ -351,6 +353,7 @@ namespace FENREMEX
 
             FormReportSelection thisForm = new FormReportSelection( true, true, false, true, false, false, false, this.currentSampleSet.SampleGroupID, databaseAccess );
             thisForm.ShowDialog();
+            thisForm.Dispose();
         }
 
         private void PayFactorToolStripMenuItem_Click( object sender, EventArgs e )
@@ -360,6 +363,7 @@ namespace FENREMEX
             //*****************************************************************
             FormReportSelection thisForm = new FormReportSelection( false, true, false, false, false, false, false, this.currentSampleSet.SampleGroupID, databaseAccess );
             thisForm.ShowDialog();
+            thisForm.Dispose();
         }
         private void ControlChartsToolStripMenuItem_Click( object sender, EventArgs e )
         {
@@ -368,6 +372,7 @@ namespace FENREMEX
             //**************************************************************
             FormReportSelection thisForm = new FormReportSelection( false, false, false, false, false, true, false, this.currentSampleSet.SampleGroupID, databaseAccess );
             thisForm.ShowDialog();
+            thisForm.Dispose();
         }
 
         /// <summary>
@@ -446,9 +451,10 @@ namespace FENREMEX
 
         /// <summary>
         /// The order matters: samples are saved and read back first, because the entries need the
-        /// SampleID of each saved sample.
+        /// SampleID of each saved sample. Returns false, having written nothing, when validation
+        /// fails.
         /// </summary>
-        private void SaveData()
+        private bool SaveData()
         {
             //***********************************
             // Save the Datagridview data to the database
@@ -459,7 +465,7 @@ namespace FENREMEX
             {
                 // Nothing is written when validation fails, and the red cells stay visible for
                 // correction.
-                return;
+                return false;
             }
 
             //***********************
@@ -526,6 +532,7 @@ namespace FENREMEX
             // Called only after every row has been scanned, so the whole set of entries is written
             // in one call.
             this.databaseAccess.SaveSamplePropertyEntries( this.currentSampleSet.SampleGroupID, this.samplePropEntries );
+            return true;
 
         } //End SaveData()
 
@@ -540,12 +547,12 @@ namespace FENREMEX
         }
 
         /// <summary>
-        /// Close runs whether or not SaveData passed validation.
+        /// Closes only when SaveData passed validation, so the edits stay open for correction.
         /// </summary>
         private void SaveAndCloseToolStripMenuItem_Click( object sender, EventArgs e )
         {
-            SaveData();
-            Close();
+            if ( SaveData() )
+                Close();
         }
 
         /// <summary>
@@ -553,8 +560,8 @@ namespace FENREMEX
         /// </summary>
         private void ButtonSaveClose_Click( object sender, EventArgs e )
         {
-            SaveData();
-            Close();
+            if ( SaveData() )
+                Close();
         }
 
         private void QuitToolStripMenuItem_Click( object sender, EventArgs e )

@@ -2021,6 +2021,9 @@ namespace FENREMEX
             section.PageSetup = workingDocument.DefaultPageSetup.Clone();
             ClearMainHeader(section);
             PrepMainHeader(section);
+            // PageSetup belongs to the whole section, so this margin applies to every page of it;
+            // 5 cm clears the header with its title and project table.
+            section.PageSetup.TopMargin = "5cm";
 
             // Assume only one set in the list
             Table setInfo0 = section.Headers.Primary.AddTable();
@@ -2064,9 +2067,6 @@ namespace FENREMEX
                 if (i != 0)
                 {
                     section.AddPageBreak();
-                    // PageSetup belongs to the whole section, so this margin applies to every page
-                    // of it, the first included.
-                    section.PageSetup.TopMargin = "5cm";
                 }
 
                 // Get all the points for each sample set with this requested prop
@@ -2222,10 +2222,12 @@ namespace FENREMEX
                 htmlGraph.Update();
                 htmlGraph.Refresh();
 
-                // Files are named by position within this call: tempgraph0.png, tempgraph1.png and
-                // so on.
-                String graphPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), String.Format("tempgraph{0}.png", count.ToString()));
-                htmlGraph.GetImage().Save(graphPath);
+                // Files are named by position within this call and a name of their own, so a second
+                // call before SaveDocument does not overwrite the first one's charts.
+                String graphPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), String.Format("tempgraph{0}-{1}.png", count.ToString(), Guid.NewGuid().ToString("N")));
+                using (System.Drawing.Image image = htmlGraph.GetImage())
+                    image.Save(graphPath);
+                htmlGraph.Dispose();
                 // MigraDoc stores only the path here and reads the file when the document is
                 // rendered, so the PNG must still exist when SaveDocument runs.
                 section.AddImage(graphPath);
@@ -2261,8 +2263,9 @@ namespace FENREMEX
                 decimal? min, max;
                 // Range across both labs: e.g. alternate values from 3.1 to 4.0 and main values
                 // from 2.9 to 3.8 print "Range  2.9,  4.0".
-                min = min0 < min1 ? min0 : min1;
-                max = max0 > max1 ? max0 : max1;
+                // A lab without values gives null, and then the other lab's figure is taken.
+                min = min1 == null || min0 < min1 ? min0 : min1;
+                max = max1 == null || max0 > max1 ? max0 : max1;
                 graphRow2.Cells[2].AddParagraph(String.Format("Range  {0},  {1}", (min == null ? "---" : min.Value.ToString()), (max == null ? "---" : max.Value.ToString())));
 
             }
@@ -2478,11 +2481,11 @@ namespace FENREMEX
                         if (currPropVal != null && currPropVal2 != null)
                             currPropDiff = currPropVal - currPropVal2;
 
-                        // A null value's ToString is an empty string, so a missing value leaves
-                        // its cell blank.
-                        sampleTable.Rows[sampInd + 3].Cells[(j * 3) + 1].AddParagraph(String.Format("{0:0.###}", currPropVal.ToString()));
-                        sampleTable.Rows[sampInd + 3].Cells[(j * 3) + 2].AddParagraph(String.Format("{0:0.###}", currPropVal2.ToString()));
-                        sampleTable.Rows[sampInd + 3].Cells[(j * 3) + 3].AddParagraph(String.Format("{0:0.###}", currPropDiff.ToString()));
+                        // A null value formats as an empty string, so a missing value leaves its
+                        // cell blank; the others are rounded to three decimals.
+                        sampleTable.Rows[sampInd + 3].Cells[(j * 3) + 1].AddParagraph(String.Format("{0:0.###}", currPropVal));
+                        sampleTable.Rows[sampInd + 3].Cells[(j * 3) + 2].AddParagraph(String.Format("{0:0.###}", currPropVal2));
+                        sampleTable.Rows[sampInd + 3].Cells[(j * 3) + 3].AddParagraph(String.Format("{0:0.###}", currPropDiff));
                     } // End for each sample
                 } // End for each property on this page
             } // End for property list done in groups of 3
