@@ -264,9 +264,9 @@ unsafe partial class Module1
         *(double*)((int)e + 176) = ysmlcharheight;
 
         // Worked numbers: with a full page height of 1100 and a small char height of 100, the
-        // value is (1100 - 50) / 11 = 95.45, so eleven rows of it plus the 100 header band fill
-        // the rest of the page.
-        double yhistheight = (*(double*)((int)e + 72) - ysmlcharheight * 0.5) / 11.0;
+        // value is (1100 - 100) / 11 = 90.91, so eleven rows of it plus the 100 header band fill
+        // the page.
+        double yhistheight = (*(double*)((int)e + 72) - ysmlcharheight) / 11.0;
         *(double*)((int)e + 200) = yhistheight;
 
         *(double*)((int)e + 184) = yhistheight * 11.0 + ysmlcharheight;
@@ -460,7 +460,7 @@ unsafe partial class Module1
             projnr = (sbyte*)crunch;
         }
 
-        *(int*)((int)e + 60) = (int)projnr;
+        *(int*)((int)e + 64) = (int)projnr;
 
         crunch = (std.bo*)((int)labhd + 184);
 
@@ -473,7 +473,7 @@ unsafe partial class Module1
             projid = (sbyte*)crunch;
         }
 
-        *(int*)((int)e + 64) = (int)projid;
+        *(int*)((int)e + 68) = (int)projid;
 
         crunch = (std.bo*)((int)labhd + 88);
         if (16u <= (uint)*(int*)((int)crunch + 20))
@@ -485,7 +485,7 @@ unsafe partial class Module1
             projname = (sbyte*)crunch;
         }
 
-        *(int*)((int)e + 68) = (int)projname;
+        *(int*)((int)e + 60) = (int)projname;
 
         crunch = (std.bo*)((int)labhd + 112);
 

@@ -644,9 +644,9 @@ internal partial class Module1
 					{
 						critical = Module1.T_table(pairs - 1);
 						double meanDiff = *(double*)((uint)prop + 168u + 24u);
-						// Only a mean difference above bug gives a non-zero t; smaller ones count
-						// as no difference.
-						if (meanDiff > Module1.bug)
+						// Only a mean difference above bug in size, of either sign, gives a
+						// non-zero t; smaller ones count as no difference.
+						if (System.Math.Abs(meanDiff) > Module1.bug)
 						{
 							double stdDev = *(double*)((uint)prop + 168u + 16u);
 							if (stdDev >= 0.0001)

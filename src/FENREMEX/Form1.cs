@@ -56,7 +56,8 @@ namespace FENREMEX
             OpenFileDialog dialog = new OpenFileDialog { Filter = "XML files (*.xml)|*.xml|All files (*.*)|*.*", InitialDirectory = Properties.Settings.Default.pathDefaultImport };
             if (dialog.ShowDialog() != DialogResult.OK) return;
             Properties.Settings.Default.pathDefaultImport = Path.GetDirectoryName(dialog.FileName);
-            new FormImport(dialog.FileName, dbAccess).ShowDialog();
+            using (FormImport form = new FormImport(dialog.FileName, dbAccess))
+                form.ShowDialog();
             LoadSampleSets();
         }
 
@@ -79,7 +80,8 @@ namespace FENREMEX
         {
             DataClasses.SampleSet currentSet = CurrentSampleSet();
             if (currentSet == null) return;
-            new FormTestResults(currentSet, dbAccess).ShowDialog();
+            using (FormTestResults form = new FormTestResults(currentSet, dbAccess))
+                form.ShowDialog();
         }
 
         private void DataGridViewSampleSets_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -92,14 +94,16 @@ namespace FENREMEX
         {
             DataClasses.SampleSet currentSet = CurrentSampleSet();
             if (currentSet == null) return;
-            new FormRandomSampling(currentSet).ShowDialog();
+            using (FormRandomSampling form = new FormRandomSampling(currentSet))
+                form.ShowDialog();
         }
 
         private void GrandSummaryToolStripMenuItem_Click(object sender, EventArgs e)
         {
             List<DataClasses.SampleSet> selectedSets = SelectedSampleSets();
             if (selectedSets.Count == 0) return;
-            new FormGrandSummary(selectedSets, dbAccess).ShowDialog();
+            using (FormGrandSummary form = new FormGrandSummary(selectedSets, dbAccess))
+                form.ShowDialog();
         }
 
         private void ProjectListToolStripMenuItem_Click(object sender, EventArgs e)
@@ -121,7 +125,8 @@ namespace FENREMEX
 
         private void TemplateSpecificationsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new FormTemplateSpecifications(dbAccess).ShowDialog();
+            using (FormTemplateSpecifications form = new FormTemplateSpecifications(dbAccess))
+                form.ShowDialog();
         }
 
         private void Form1_Load(object sender, EventArgs e)

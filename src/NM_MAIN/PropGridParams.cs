@@ -21,6 +21,17 @@ namespace NM_MAIN
         // one width per column plus a trailing "widths saved" flag
         private unsafe int* m_acolwidths = (int*)Marshal.AllocHGlobal(((int)PropCols.nPropCols + 1) * sizeof(int));
 
+        // AllocHGlobal leaves the memory as it was: no width and no saved flag before a save.
+        public unsafe PropGridParams() {
+            for (int i = 0; i <= (int)PropCols.nPropCols; i++) {
+                m_acolwidths[i] = 0;
+            }
+        }
+
+        unsafe ~PropGridParams() {
+            Marshal.FreeHGlobal((System.IntPtr)m_acolwidths);
+        }
+
         public static PropGridParams acqPropGridParams() {
             return GuiSettingsFormLotspec.acqPropGridParams();
         }

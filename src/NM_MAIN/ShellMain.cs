@@ -320,21 +320,17 @@ namespace NM_MAIN {
 
 		unsafe void sscpytblflds()
 		{
-			int ind;
+			DataRowView rowview;
 			string company1,item,lot,lab;
 
 			DataGridView sset=_frm.getGrdSs();
-			LabsetTblInfo ssets=_labsetTblInfo;
 
-			// With no current row nothing is copied.
-			ind=sset.CurrentRow != null ? sset.CurrentRow.Index : -1;
-			if(ind >= 0)
+			// With no current row, or the new-row placeholder, nothing is copied.
+			rowview=sset.CurrentRow != null ? (DataRowView)sset.CurrentRow.DataBoundItem : null;
+			if(rowview != null)
 			{
-				DataTable ss=ssets.getaSsets();
-				// Assumes the grid row index equals the position in ss.Select(); a grid order that
-				// differs from the table order picks another record.
-				DataRow[] rows=ss.Select();
-				DataRow row=rows[ind];
+				// The bound record of the row, whatever order the grid is sorted in.
+				DataRow row=rowview.Row;
 			
 				// Fills all six native fields, then reads the four shown ones back into the form.
 				DataRowToLabSrFlds(row,_srflds);
@@ -388,6 +384,7 @@ namespace NM_MAIN {
 
 			dlg.setVersionSecondPart(strb.ToString());
 			dlg.ShowDialog();
+			dlg.Dispose();
 
 		}
 
@@ -504,7 +501,7 @@ namespace NM_MAIN {
 			/// </summary>
 			public int ini()
 			{
-				int n;
+				int n = 0;
 				int cnt = 0;
 				if(_ssets.getaSsets().Select().Length > 0)
 				{
@@ -520,8 +517,10 @@ namespace NM_MAIN {
 							i = i + 1;
 						}while(i < n);
 				}
+				// step walks the whole array and skips the unbound rows itself, so an unbound row
+				// ahead of bound ones does not cut off the last of them.
 				_xsel=0;
-				_nSels=cnt;
+				_nSels=n;
 				return cnt;
 			}
 
