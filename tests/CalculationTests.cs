@@ -50,6 +50,11 @@ namespace FENREMEX.Tests
             payFactor = CalculatePayFactor.BasicPayFactor(property, new List<decimal> { 4, 4, 4, 4, 4 }, ref percentInSpec, ref mean, ref standardDev);
             Assert.Equal(0, percentInSpec);
             Assert.Equal(0.70M, payFactor);
+
+            // No results at all: no mean to divide out, and no spread.
+            CalculatePayFactor.MeanAndStandardDeviation(new List<decimal>(), ref mean, ref standardDev);
+            Assert.Equal(0M, mean);
+            Assert.Equal(0M, standardDev);
         }
 
         [Fact]
@@ -105,11 +110,6 @@ namespace FENREMEX.Tests
             CalculatePayFactor.HistogramBinning(new List<decimal> { 7.5M }, ref starts, ref counts, ref width, ref decimals);
             Assert.Equal(10, counts.Count);
             Assert.Equal(1, counts.Sum());
-
-            decimal mean = -1, standardDev = -1;
-            CalculatePayFactor.MeanAndStandardDeviation(new List<decimal>(), ref mean, ref standardDev);
-            Assert.Equal(0M, mean);
-            Assert.Equal(0M, standardDev);
         }
     }
 }
