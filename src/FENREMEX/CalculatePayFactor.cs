@@ -39,7 +39,7 @@ namespace FENREMEX
         /// Equals 9999.999, the t returned by the two-sample t tests when neither set has any spread
         /// and the means differ.
         /// </summary>
-        public static decimal MAX_T = 9999999M / 1000;
+        public static decimal MAX_T = 9999.999M;
 
         /// <summary>
         /// Shared by every method for percent-in-limits, pay factor and critical-value lookups.
@@ -61,7 +61,6 @@ namespace FENREMEX
             mean = entries.Count > 0 ? sum / entries.Count : 0;
             decimal variance = entries.Count > 1 ? (SumOfSquares - sum * sum / entries.Count) / (entries.Count - 1) : 0;
             standardDev = (decimal)Math.Sqrt((double)variance);
-            return;
         }
 
         /// <summary>
@@ -270,7 +269,7 @@ namespace FENREMEX
                 int percentInSpec = 0;
                 // Keeps this property's entries whose text parses as a decimal, in their original
                 // order; dummyDecimal only serves as the TryParse target.
-                List<decimal> justTheResults = sampleEntries.Where(x => x.RequestedPropertyID == properties[propInd].RequestedPropertyID).ToList().Select(x => x.EntryValue).Where(x => decimal.TryParse(x, out dummyDecimal)).ToList().Select(x => Convert.ToDecimal(x)).ToList();
+                List<decimal> justTheResults = sampleEntries.Where(x => x.RequestedPropertyID == properties[propInd].RequestedPropertyID).Select(x => x.EntryValue).Where(x => decimal.TryParse(x, out dummyDecimal)).Select(x => Convert.ToDecimal(x)).ToList();
                 decimal individualPayFactor = BasicPayFactor(properties[propInd], justTheResults,
                                                         ref percentInSpec, ref mean, ref standardDev);
                 individualPayFactors.Add(individualPayFactor);
@@ -350,8 +349,7 @@ namespace FENREMEX
             // Rejects near-constant data, whose s³ would make the ratio blow up.
             if (denom < minimalValue)
                 return null;
-            decimal skew = N / ((N - 1) * (N - 2)) * (entries.Sum(x => (decimal)Math.Pow((double)(x - mean), 3)) / (decimal)Math.Pow((double)stdDev, 3));
-            return skew;
+            return N / ((N - 1) * (N - 2)) * (entries.Sum(x => (decimal)Math.Pow((double)(x - mean), 3)) / (decimal)Math.Pow((double)stdDev, 3));
         }
 
         /// <summary>
@@ -375,8 +373,7 @@ namespace FENREMEX
             decimal mid = 3.0M * (decimal)Math.Pow((double)(N - 1), 2) / ((N - 2) * (N - 3));
             if (std < minimalValue)
                 return null;
-            decimal kurt = coef * (sum / std) - mid;
-            return kurt;
+            return coef * (sum / std) - mid;
         }
 
         /// <summary>
@@ -503,7 +500,7 @@ namespace FENREMEX
             // Removals below act on new lists, so the caller's properties and factors are left
             // untouched.
             List<RequestedProperty> props = properties.Select(x => x.Copy()).ToList();
-            List<decimal?> entries = payFactors.Select(x => x == null? null : x).ToList();
+            List<decimal?> entries = payFactors.ToList();
             if (props.Count != entries.Count)
             {
                 return null;
@@ -579,7 +576,7 @@ namespace FENREMEX
             // dividing by zero.
             if (standardDev < minimalValue)
             {
-                criticalValue = (decimal?)null;
+                criticalValue = null;
                 return null;
             }
             criticalValue = table.GetTwoTailed_T_ValueAtAlpha001(differences.Count - 1);
@@ -645,7 +642,7 @@ namespace FENREMEX
             {
                 // Both variances zero means any mean difference of at least MIN_DIFF is treated as
                 // the largest reportable t; equal means give 0.
-                tStat = Math.Abs(xBar - yBar) < MIN_DIFF ? 0.0M : CalculatePayFactor.MAX_T;
+                tStat = Math.Abs(xBar - yBar) < MIN_DIFF ? 0.0M : MAX_T;
             }
             // Degrees of freedom = (a+b)²/(a²/(n1+1) + b²/(n2+1)) − 2, where a = s1²/n1 and b =
             // s2²/n2, floored with a minimum of 1. For n1 = n2 = 5 and unit variances:
@@ -691,8 +688,8 @@ namespace FENREMEX
                 criticalValue = null;
                 return null;
             }
-            decimal DegFreedomNumerator;
-            decimal DegFreedomDenominator;
+            int DegFreedomNumerator;
+            int DegFreedomDenominator;
             decimal maxSample;
             decimal minSample;
             if (sx2 > sy2)
@@ -710,7 +707,7 @@ namespace FENREMEX
                 minSample = sx2;
             }
 
-            criticalValue = table.GetTwoTailed_F_ValueAtAlpha001((int)DegFreedomNumerator - 1, (int)DegFreedomDenominator - 1);
+            criticalValue = table.GetTwoTailed_F_ValueAtAlpha001(DegFreedomNumerator - 1, DegFreedomDenominator - 1);
             return (maxSample / minSample);
 
         }

@@ -28,7 +28,7 @@ namespace FENREMEX
         /// <summary>
         /// File name of the executable, fixed at compile time like the version string.
         /// </summary>
-        public const string jaltenoExcutable = "JALTENO.exe";
+        public const string jaltenoExecutable = "JALTENO.exe";
 
         public static void LoadConfigurationFromFile()
         {

@@ -114,15 +114,15 @@ namespace FENREMEX
             // A new Random with the default constructor is seeded from the system clock, so each
             // click gives a different set of positions.
             Random rand = new Random();
-            for (int iii = 0; iii < numSamplesInt; ++iii)
+            for (int sampleIndex = 0; sampleIndex < numSamplesInt; ++sampleIndex)
             {
 
                 // NextDouble returns a value in [0, 1), so after scaling the sample falls inside
                 // its interval and never on the next interval's start, nor past the quantity.
-                double rdm = rand.NextDouble();
-                rdm *= Math.Min(sampleInterval, itemQuantity - startInterval);
+                double offsetInInterval = rand.NextDouble();
+                offsetInInterval *= Math.Min(sampleInterval, itemQuantity - startInterval);
 
-                results.Add(startInterval + rdm);
+                results.Add(startInterval + offsetInInterval);
 
                 startInterval += sampleInterval;
 
@@ -157,91 +157,90 @@ namespace FENREMEX
             tf.Alignment = XParagraphAlignment.Left;
 
             // PDFsharp works in points, 72 to the inch, so these margins are 1 inch and 0.75 inch.
-            double inchOffset = 72;
-            double marginLeft = 1 * inchOffset;
-            double marginTop = 0.75 * inchOffset;
-            double marginRight = 1 * inchOffset;
-            double marginBottom = 0.75 * inchOffset;
+            double pointsPerInch = 72;
+            double marginLeft = 1 * pointsPerInch;
+            double marginTop = 1 * pointsPerInch;
+            double marginRight = 0.75 * pointsPerInch;
+            double marginBottom = 0.75 * pointsPerInch;
 
             // Report A String - heading information
             // Top Left Aligned
             string leftHeaderString = "Project Name: " + selectedSampleSet.ProjectName + "\r\nProject Number: " + selectedSampleSet.ProjectID + "\r\nSample Interval: " + sampleInterval.ToString();
             // Both header blocks start 72 points from the left edge and from the top of the page.
-            double leftX = marginRight;
-            double leftY = marginLeft;
+            double leftX = marginLeft;
+            double leftY = marginTop;
 
             // Report B String - heading information
             // Top Right Aligned
-            string sampleITemString = "Item Number: " + selectedSampleSet.ItemName + "\r\nItem Units: " + sampleUnits + "\r\nItem Quantity: " + itemQuantity.ToString();
+            string itemHeaderString = "Item Number: " + selectedSampleSet.ItemName + "\r\nItem Units: " + sampleUnits + "\r\nItem Quantity: " + itemQuantity.ToString();
             // Places the right-hand header two thirds of the way across the span between the left
             // margin and a point 54 points from the right edge, moving it further left when its
             // measured width would run past that point.
-            double itemX = Math.Min(marginRight + 2 * ((page.Width.Point - marginRight - marginBottom) / 3), page.Width.Point - marginBottom - MeasureLines(g, sampleITemString, headerFont).Width);
-            double itemY = marginLeft;
+            double itemX = Math.Min(marginLeft + 2 * ((page.Width.Point - marginLeft - marginRight) / 3), page.Width.Point - marginRight - MeasureLines(g, itemHeaderString, headerFont).Width);
+            double itemY = marginTop;
 
             // compute height where the table is to be drawn
             double leftTopOfChart = leftY + MeasureLines(g, leftHeaderString, headerFont).Height + 10;
-            double iLeftOfChar = marginRight;
-            double iRightOfChart = page.Width.Point - marginBottom;
+            double leftOfChart = marginLeft;
+            double rightOfChart = page.Width.Point - marginRight;
 
             // Warning String Box
             double warningBoxBottom = leftTopOfChart + MeasureLines(g, warningString, smallFont).Height + 10;  
             // The table starts 10 points below the bottom edge of the warning box.
             double boundingHeightX = warningBoxBottom + 10;
 
-            // Leaves a band equal to marginTop at the foot of the page.
-            double heightForTable = page.Height.Point - marginTop - boundingHeightX;
+            // Leaves a band equal to marginBottom at the foot of the page.
+            double heightForTable = page.Height.Point - marginBottom - boundingHeightX;
 
             // CREATE TABLE HEADERS
-            string CNT = "test";
-            int CNTValue = 0;
+            string probeText = "test";
+            int linesThatFit = 0;
             // Counts how many table-font lines fit in the table height by growing a probe string
-            // until it no longer fits; afterwards CNTValue is the largest line count whose height
+            // until it no longer fits; afterwards linesThatFit is the largest line count whose height
             // stays below heightForTable.
-            while (MeasureLines(g, CNT, tableFont).Height < heightForTable)
+            while (MeasureLines(g, probeText, tableFont).Height < heightForTable)
             {
-                CNTValue += 1;
-                CNT = CNT + "\r\ntest";
+                linesThatFit += 1;
+                probeText = probeText + "\r\ntest";
             }
 
             // Two lines are reserved for the two-line column heading. Example: if 40 lines fit,
             // each column holds 38 samples and a page holds 114.
-            int countPerRow = CNTValue - 2;
+            int countPerRow = linesThatFit - 2;
             int countPerPage = countPerRow * 3;
             // Rounds up so that a partly filled last page is still produced; for example, 120
             // samples at 114 per page give 2 pages.
-            int iPages = (int)Math.Ceiling((double)results.Count / (double)countPerPage);
+            int pageCount = (int)Math.Ceiling((double)results.Count / countPerPage);
 
             string head_Number = "Sample\r\nNumber";
             string head_Position = "Randomized\r\nQuantity";
 
             // The table width is cut into six equal slices, one for each column.
-            double widthOfEachElement = (iRightOfChart - iLeftOfChar) / 6;
+            double widthOfEachElement = (rightOfChart - leftOfChart) / 6;
             // Each column's rectangle is two slices wide and text is drawn right-aligned, so
-            // column k's text ends at iLeftOfChar + (k+1) slices. The first column therefore
+            // column k's text ends at leftOfChart + (k+1) slices. The first column therefore
             // starts one slice left of the margin but still ends inside it, and the sixth ends
-            // exactly at iRightOfChart.
-            double widthA = iLeftOfChar - widthOfEachElement;
+            // exactly at rightOfChart.
+            double widthA = leftOfChart - widthOfEachElement;
             double widthB = widthA + widthOfEachElement;
             double widthC = widthB + widthOfEachElement;
             double widthD = widthC + widthOfEachElement;
             double widthE = widthD + widthOfEachElement;
             double widthF = widthE + widthOfEachElement;
-            List<string> aList = new List<string>() { head_Number, head_Position, head_Number, head_Position, head_Number, head_Position };
 
             // Create the reports
             PdfDocument document = new PdfDocument();
             // Every page gets its own XGraphics and XTextFormatter, because each is bound to the
             // page it was created from.
-            for (int iii = 0; iii < iPages; ++iii)
+            for (int pageIndex = 0; pageIndex < pageCount; ++pageIndex)
             {
 
                 page = document.AddPage();
-                g = PdfSharp.Drawing.XGraphics.FromPdfPage(page);
+                g = XGraphics.FromPdfPage(page);
 
                 // create the text formatter object
-                tf = new PdfSharp.Drawing.Layout.XTextFormatter(g);
-                tf.Alignment = PdfSharp.Drawing.Layout.XParagraphAlignment.Left;
+                tf = new XTextFormatter(g);
+                tf.Alignment = XParagraphAlignment.Left;
 
                 // CREATE HEADERS
                 string headerNumber = head_Number;
@@ -251,56 +250,56 @@ namespace FENREMEX
                 // p*countPerPage + (c+1)*countPerRow), clipped at results.Count. With 38 rows,
                 // page index 1 shows indices 114 to 151 in its first group, printed as sample
                 // numbers 115 to 152.
-                for (int jjj = iii * countPerPage; jjj < (iii * countPerPage + countPerRow) && jjj < results.Count; ++jjj)
+                for (int resultIndex = pageIndex * countPerPage; resultIndex < (pageIndex * countPerPage + countPerRow) && resultIndex < results.Count; ++resultIndex)
                 {
                     // log what we are adding
-                    headerNumber = headerNumber + "\r\n" + (jjj + 1).ToString();
+                    headerNumber = headerNumber + "\r\n" + (resultIndex + 1).ToString();
                     // Values are rounded up to whole units for printing, so 12.3 prints as 13, and
                     // a draw of 0.2 prints as 1 rather than 0.
-                    headerQuantity = headerQuantity + "\r\n" + ((long)Math.Ceiling(results[jjj])).ToString();
+                    headerQuantity = headerQuantity + "\r\n" + ((long)Math.Ceiling(results[resultIndex])).ToString();
                 }
                 headerNumberB = head_Number;
                 headerQuantityB = head_Position;
                 // The second group continues exactly where the first stops, so groups on a short
                 // last page may be empty and show only the heading.
-                for (int jjj = iii * countPerPage + countPerRow; jjj < (iii * countPerPage + 2 * countPerRow) && jjj < results.Count; ++jjj)
+                for (int resultIndex = pageIndex * countPerPage + countPerRow; resultIndex < (pageIndex * countPerPage + 2 * countPerRow) && resultIndex < results.Count; ++resultIndex)
                 {
                     // log what we are adding
-                    headerNumberB = headerNumberB + "\r\n" + (jjj + 1).ToString();
-                    headerQuantityB = headerQuantityB + "\r\n" + ((long)Math.Ceiling(results[jjj])).ToString();
+                    headerNumberB = headerNumberB + "\r\n" + (resultIndex + 1).ToString();
+                    headerQuantityB = headerQuantityB + "\r\n" + ((long)Math.Ceiling(results[resultIndex])).ToString();
                 }
                 headerNumberC = head_Number;
                 headerQuantityC = head_Position;
                 // The third group ends at 3*countPerRow, which matches countPerPage, so the next
                 // page starts with the following index.
-                for (int jjj = iii * countPerPage + 2 * countPerRow; jjj < (iii * countPerPage + 3 * countPerRow) && jjj < results.Count; ++jjj)
+                for (int resultIndex = pageIndex * countPerPage + 2 * countPerRow; resultIndex < (pageIndex * countPerPage + 3 * countPerRow) && resultIndex < results.Count; ++resultIndex)
                 {
                     // log what we are adding
-                    headerNumberC = headerNumberC + "\r\n" + (jjj + 1).ToString();
-                    headerQuantityC = headerQuantityC + "\r\n" + ((long)Math.Ceiling(results[jjj])).ToString();
+                    headerNumberC = headerNumberC + "\r\n" + (resultIndex + 1).ToString();
+                    headerQuantityC = headerQuantityC + "\r\n" + ((long)Math.Ceiling(results[resultIndex])).ToString();
                 }
 
                 // Redo each time just in case we decide to change font per page
                 // It only takes a second.
-                aList = new List<string>() { headerNumber, headerQuantity, headerNumberB, headerQuantityB, headerNumberC, headerQuantityC };
+                List<string> columnTexts = new List<string>() { headerNumber, headerQuantity, headerNumberB, headerQuantityB, headerNumberC, headerQuantityC };
 
                 // DRAW THE STRING - upper left
                 tf.DrawString(leftHeaderString, headerFont, XBrushes.Black,
                     new XRect(leftX, leftY, page.Width, page.Height), XStringFormats.TopLeft);
 
                 // DRAW THE STRING - upper right
-                tf.DrawString(sampleITemString, headerFont, XBrushes.Black,
+                tf.DrawString(itemHeaderString, headerFont, XBrushes.Black,
                     new XRect(itemX, itemY, page.Width, page.Height),
                     XStringFormats.TopLeft);
 
                 // DRAW THE TEXT BOX AROUND THE WARNING STRING                
                 g.DrawPolygon(new XPen(XColors.Black, 1),
-                    new XPoint[] { new XPoint((int)iLeftOfChar, (int)leftTopOfChart), new XPoint((int)iRightOfChart, (int)leftTopOfChart), new XPoint((int)iRightOfChart, (int)warningBoxBottom), new XPoint((int)iLeftOfChar, (int)warningBoxBottom) }
+                    new XPoint[] { new XPoint((int)leftOfChart, (int)leftTopOfChart), new XPoint((int)rightOfChart, (int)leftTopOfChart), new XPoint((int)rightOfChart, (int)warningBoxBottom), new XPoint((int)leftOfChart, (int)warningBoxBottom) }
                     );
 
                 // DRAW THE WARNING
                 tf.DrawString(warningString, smallFont, XBrushes.Black,
-                    new XRect((double)iLeftOfChar + 5, (double)leftTopOfChart + 5, iRightOfChart - iLeftOfChar, (double)warningBoxBottom - (double)leftTopOfChart)
+                    new XRect(leftOfChart + 5, leftTopOfChart + 5, rightOfChart - leftOfChart, warningBoxBottom - leftTopOfChart)
                     );
 
                 // DRAW THE HEADER INFORMATION LEFT
@@ -308,27 +307,27 @@ namespace FENREMEX
                 // The Right alignment set just above applies to all six columns. Each new page's
                 // formatter starts as Left, so the header blocks and warning are always drawn
                 // left-aligned.
-                tf.DrawString(aList[0], tableFont, XBrushes.Black,
+                tf.DrawString(columnTexts[0], tableFont, XBrushes.Black,
                     new XRect(widthA, boundingHeightX, widthOfEachElement * 2, heightForTable));
                 // DRAW THE HEADER INFORMATION RIGHT
-                tf.DrawString(aList[1], tableFont, XBrushes.Black,
+                tf.DrawString(columnTexts[1], tableFont, XBrushes.Black,
                     new XRect(widthB, boundingHeightX, widthOfEachElement * 2, heightForTable));
                 // DRAW THE HEADER INFORMATION SECOND LEFT
-                tf.DrawString(aList[2], tableFont, XBrushes.Black,
+                tf.DrawString(columnTexts[2], tableFont, XBrushes.Black,
                     new XRect(widthC, boundingHeightX, widthOfEachElement * 2, heightForTable));
                 // DRAW THE HEADER INFORMATION SECOND RIGHT
-                tf.DrawString(aList[3], tableFont, XBrushes.Black,
+                tf.DrawString(columnTexts[3], tableFont, XBrushes.Black,
                     new XRect(widthD, boundingHeightX, widthOfEachElement * 2, heightForTable));
                 // DRAW THE HEADER INFORMATION THIRD LEFT
-                tf.DrawString(aList[4], tableFont, XBrushes.Black,
+                tf.DrawString(columnTexts[4], tableFont, XBrushes.Black,
                     new XRect(widthE, boundingHeightX, widthOfEachElement * 2, heightForTable));
                 // DRAW THE HEADER INFORMATION THIRD RIGHT
-                tf.DrawString(aList[5], tableFont, XBrushes.Black,
+                tf.DrawString(columnTexts[5], tableFont, XBrushes.Black,
                     new XRect(widthF, boundingHeightX, widthOfEachElement * 2, heightForTable));
             }
 
             // save the document
-            string filename = System.IO.Path.GetTempPath();
+            string filename = Path.GetTempPath();
             // The file name is the temp folder plus a timestamp from UtilityClasses, so each run
             // writes a new file instead of overwriting a report that is still open.
             filename += string.Format("{0}.pdf", UtilityClasses.TimeStampString());
@@ -366,19 +365,19 @@ namespace FENREMEX
             // Only one of the two station buttons can be checked when this method runs, so the
             // multiplier is 1000 or 100 here and never 0.
             long currentTransMultiplier = GetCurrentMultiplier();
-            string jankString;
+            string lanes;
             bool both = false;
             // Full width makes CalculateByStation keep the edge margin on both sides of the road;
             // Left and Right differ only in the label printed on the report.
             if (radioButtonLaneFullWidth.Checked)
             {
-                jankString = "Full Width";
+                lanes = "Full Width";
                 both = true;
             }
             else if (radioButtonLaneLeft.Checked)
-                jankString = "Left";
+                lanes = "Left";
             else
-                jankString = "Right";
+                lanes = "Right";
 
             // INPUT INTO CALCULATION
             long beginningStation;
@@ -419,21 +418,21 @@ namespace FENREMEX
             }
 
             // convert sampleLocations (distances) -> formatted station strings
-            List<string> sampleLocationsString = sampleLocationsUnits.Select(x => ConvertDistanceToStation((long)Math.Ceiling(x), isMetric ? 1000 : 100)).ToList();
+            List<string> sampleLocationsString = sampleLocationsUnits.Select(x => ConvertDistanceToStation((long)Math.Ceiling(x), currentTransMultiplier)).ToList();
             // Metric offsets keep one decimal place (2.37 prints as 2.4); customary offsets are
             // whole numbers (7.6 prints as 8).
-            List<string> sampleWidthsString = sampleLocationsWidths.Select(x => String.Format( radioButtonIntervalMetric.Checked ? "{0:0.0}" : "{0:0}", x)).ToList();
+            List<string> sampleWidthsString = sampleLocationsWidths.Select(x => String.Format(isMetric ? "{0:0.0}" : "{0:0}", x)).ToList();
 
             // REPORT - USES FORMATTED STATIONS NOT DISTANCES
-            MigraDocReports outAriel = new MigraDocReports();
+            MigraDocReports report = new MigraDocReports();
             // The lift position is passed straight from the text box without checking; the
             // remaining station inputs are passed as the raw strings the user typed.
-            outAriel.DoRandomSamplesByStation(selectedSampleSet, beginningStationString, endingStationString, sampleIntervalString, widthString, jankString, isMetric, textBoxLiftPosition.Text,
+            report.DoRandomSamplesByStation(selectedSampleSet, beginningStationString, endingStationString, sampleIntervalString, widthString, lanes, isMetric, textBoxLiftPosition.Text,
                 sampleLocationsString, sampleWidthsString);
 
             // Uses the unformatted lists so that ReportByStation can apply its own rounding and
             // station formatting.
-            ReportByStation(beginningStationString, endingStationString, sampleIntervalString, widthString, jankString, isMetric, textBoxLiftPosition.Text, sampleLocationsUnits, sampleLocationsWidths);
+            ReportByStation(beginningStationString, endingStationString, sampleIntervalString, widthString, lanes, isMetric, textBoxLiftPosition.Text, sampleLocationsUnits, sampleLocationsWidths);
         }
         /// <summary>
         /// Maps the station radio button to the value of the part before the '+': 1000 for
@@ -442,9 +441,9 @@ namespace FENREMEX
         private long GetCurrentMultiplier()
         {
             if (radioButtonIntervalMetric.Checked)
-                return (long)1000;
+                return 1000;
             else if (radioButtonIntervalCustomary.Checked)
-                return (long)100;
+                return 100;
 
             // Returned only when neither station button is checked.
             return 0;
@@ -457,13 +456,12 @@ namespace FENREMEX
         /// </summary>
         private bool ConvertStationToInt(string station, long multiplier, out long distance)
         {
-            List<char> sep = new List<char> { '+' };
             // Splitting on '+' must yield exactly two parts, so "1250", "12+50+3" and "+50" are
             // all rejected by the count check or the parse.
-            List<string> results = station.Split(sep.ToArray()).ToList();
+            string[] parts = station.Split('+');
 
-            long resultA, resultZ;
-            if (results.Count != 2 || !long.TryParse(results[0], out resultA) || !long.TryParse(results[1], out resultZ))
+            long wholeStations, remainder;
+            if (parts.Length != 2 || !long.TryParse(parts[0], out wholeStations) || !long.TryParse(parts[1], out remainder))
             {
                 distance = -1; // invalid input
                 return false;
@@ -471,7 +469,7 @@ namespace FENREMEX
 
             // B is added as is and is not checked against the multiplier, so "12+150" at 100 gives
             // 1350.
-            distance = (multiplier * resultA) + resultZ;
+            distance = (multiplier * wholeStations) + remainder;
             return true;
         }
         /// <summary>
@@ -481,19 +479,12 @@ namespace FENREMEX
         /// </summary>
         private string ConvertDistanceToStation(long distance, long multiplier)
         {
-            string station = "";
-            long remaining;
+            // Integer division truncates toward zero, so wholeStations is the whole-station count
+            // and remainder is what is left below one multiplier.
+            long wholeStations = distance / multiplier;
+            long remainder = distance - (wholeStations * multiplier);
 
-            remaining = distance;
-            // Integer division truncates toward zero, so num is the whole-station count and
-            // newRemaining is what is left below one multiplier.
-            long num = remaining / multiplier;
-            long newRemaining = remaining - (num * multiplier);
-
-            station += num.ToString() + "+";
-            station += newRemaining.ToString();
-
-            return station;
+            return wholeStations.ToString() + "+" + remainder.ToString();
         }
 
         /// <summary>
@@ -562,7 +553,7 @@ namespace FENREMEX
 
 
             // Process the width positions
-            for (int iii = 0; iii < sampleDistanceLocations.Count; ++iii)
+            for (int sampleIndex = 0; sampleIndex < sampleDistanceLocations.Count; ++sampleIndex)
             {
                 // One offset per station keeps the two lists index-aligned, which the report
                 // relies on when it prints them row by row.
@@ -592,31 +583,31 @@ namespace FENREMEX
             tf.Alignment = XParagraphAlignment.Left;
 
             // Page Margins
-            double inchOffset = 72;
-            double marginLeft = 1 * inchOffset;
-            double marginTop = 0.75 * inchOffset;
-            double marginRight = 1 * inchOffset;
-            double marginBottom = 0.75 * inchOffset;
+            double pointsPerInch = 72;
+            double marginLeft = 1 * pointsPerInch;
+            double marginTop = 1 * pointsPerInch;
+            double marginRight = 0.75 * pointsPerInch;
+            double marginBottom = 0.75 * pointsPerInch;
 
             // Record String - heading information
             // Top Left
             string leftHeaderString = "Project Name: " + selectedSampleSet.ProjectName + "\r\nProject Number: " + selectedSampleSet.ProjectID + "\r\nSample Interval: " + sampleInterval.ToString() 
                 + "\r\nBeginning Station: " + startLocation + "\r\nEnding Station: " + endLocation;
-            double leftX = marginRight;
-            double leftY = marginLeft;
+            double leftX = marginLeft;
+            double leftY = marginTop;
 
             // Heading String
             // Top Right
-            string sampleITemString = "Item Number: " + selectedSampleSet.ItemName + "\r\nItem Units: " + (isMetric ?"meters" : "feet" ) + "\r\nLane: " + lanes + "\r\nWidth: " + roadWidth + "\r\nLift Position: " + liftPosition;
+            string itemHeaderString = "Item Number: " + selectedSampleSet.ItemName + "\r\nItem Units: " + (isMetric ?"meters" : "feet" ) + "\r\nLane: " + lanes + "\r\nWidth: " + roadWidth + "\r\nLift Position: " + liftPosition;
             // The right header places the text the same way as the quantity report; units print as
             // meters or feet depending on isMetric.
-            double itemX = Math.Min(marginRight + 2 * ((page.Width.Point - marginRight - marginBottom) / 3), page.Width.Point - marginBottom - MeasureLines(g, sampleITemString, headerFont).Width);
-            double itemY = marginLeft;
+            double itemX = Math.Min(marginLeft + 2 * ((page.Width.Point - marginLeft - marginRight) / 3), page.Width.Point - marginRight - MeasureLines(g, itemHeaderString, headerFont).Width);
+            double itemY = marginTop;
 
             // Upper boundary of the warning box and horizontal extent of the table
             double yPos = leftY + MeasureLines(g, leftHeaderString, headerFont).Height + 10;
-            double iLeftOfChar = marginRight;
-            double iRightOfChart = page.Width.Point - marginBottom;
+            double leftOfChart = marginLeft;
+            double rightOfChart = page.Width.Point - marginRight;
 
             // Warning String
             double yBox = yPos + MeasureLines(g, warningString, smallFont).Height + 10;
@@ -624,25 +615,25 @@ namespace FENREMEX
             double boundingHeightX = yBox + 10;
 
             // Height available for the table
-            double bbb1 = page.Height.Point - marginTop - boundingHeightX;
+            double heightForTable = page.Height.Point - marginBottom - boundingHeightX;
 
             // CREATE TABLE HEADERS
-            string CNT = "test";
-            int CNTValue = 0;
-            // Same line-fitting probe as the quantity report: CNTValue ends as the number of
-            // table-font lines that fit in bbb1.
-            while (MeasureLines(g, CNT, tableFont).Height < bbb1)
+            string probeText = "test";
+            int linesThatFit = 0;
+            // Same line-fitting probe as the quantity report: linesThatFit ends as the number of
+            // table-font lines that fit in heightForTable.
+            while (MeasureLines(g, probeText, tableFont).Height < heightForTable)
             {
-                CNTValue += 1;
-                CNT = CNT + "\r\ntest";
+                linesThatFit += 1;
+                probeText = probeText + "\r\ntest";
             }
 
             // Two lines go to the two-line column headings.
-            int countPerRow = CNTValue - 2;
+            int countPerRow = linesThatFit - 2;
             // Only two column groups fit across the six slices here, because each row has three
             // columns.
             int countPerPage = countPerRow * 2;
-            int iPages = (int)Math.Ceiling((double)sampleDistanceLocations.Count / (double)countPerPage);
+            int pageCount = (int)Math.Ceiling((double)sampleDistanceLocations.Count / countPerPage);
 
             string head_Number = "Sample\r\nNumber";
             string head_Position = "Roadway\r\nStation";
@@ -650,8 +641,8 @@ namespace FENREMEX
 
             // Same right-aligned slicing as the quantity report; here columns 1 to 3 and 4 to 6
             // form the first and second groups.
-            double widthOfEachElement = (iRightOfChart - iLeftOfChar) / 6;
-            double widthA = iLeftOfChar - widthOfEachElement;
+            double widthOfEachElement = (rightOfChart - leftOfChart) / 6;
+            double widthA = leftOfChart - widthOfEachElement;
             double widthB = widthA + widthOfEachElement;
             double widthC = widthB + widthOfEachElement;
             double widthD = widthC + widthOfEachElement;
@@ -664,90 +655,90 @@ namespace FENREMEX
             // Create the reports
             PdfDocument document = new PdfDocument();
             // One iteration per page, with a new XGraphics and formatter each time.
-            for (int iii = 0; iii < iPages; ++iii)
+            for (int pageIndex = 0; pageIndex < pageCount; ++pageIndex)
             {
 
                 page = document.AddPage();
-                g = PdfSharp.Drawing.XGraphics.FromPdfPage(page);
+                g = XGraphics.FromPdfPage(page);
 
                 // create the text formatter object
-                tf = new PdfSharp.Drawing.Layout.XTextFormatter(g);
-                tf.Alignment = PdfSharp.Drawing.Layout.XParagraphAlignment.Left;
+                tf = new XTextFormatter(g);
+                tf.Alignment = XParagraphAlignment.Left;
 
                 // CREATE HEADERS
                 string header_Number = head_Number, header_Position = head_Position, header_Second = head_Second;
                 string header_Number_B, header_Position_B, header_Second_B;
                 // Covers indices [p*countPerPage, p*countPerPage + countPerRow), clipped to the
                 // number of samples.
-                for (int jjj = iii * countPerPage; jjj < (iii * countPerPage + countPerRow) && jjj < sampleDistanceLocations.Count; ++jjj)
+                for (int resultIndex = pageIndex * countPerPage; resultIndex < (pageIndex * countPerPage + countPerRow) && resultIndex < sampleDistanceLocations.Count; ++resultIndex)
                 {
                     // log what we are adding
-                    header_Number = header_Number + "\r\n" + (jjj + 1).ToString();
+                    header_Number = header_Number + "\r\n" + (resultIndex + 1).ToString();
                     // Rounded up before formatting, so 1249.2 with multiplier 100 prints as 12+50.
-                    header_Position = header_Position + "\r\n" + ConvertDistanceToStation((long)Math.Ceiling(sampleDistanceLocations[jjj]), multiplier );
-                    header_Second = header_Second + "\r\n" + String.Format(radioButtonIntervalMetric.Checked ? "{0:0.0}" : "{0:0}", sampleWidthLocations[jjj]);
+                    header_Position = header_Position + "\r\n" + ConvertDistanceToStation((long)Math.Ceiling(sampleDistanceLocations[resultIndex]), multiplier );
+                    header_Second = header_Second + "\r\n" + String.Format(isMetric ? "{0:0.0}" : "{0:0}", sampleWidthLocations[resultIndex]);
                 }
                 header_Number_B = head_Number;
                 header_Position_B = head_Position;
                 header_Second_B = head_Second;
                 // The second group starts right after the first; on a short last page it may hold
                 // only the headings.
-                for (int jjj = iii * countPerPage + countPerRow; jjj < (iii * countPerPage + 2 * countPerRow) && jjj < sampleDistanceLocations.Count; ++jjj)
+                for (int resultIndex = pageIndex * countPerPage + countPerRow; resultIndex < (pageIndex * countPerPage + 2 * countPerRow) && resultIndex < sampleDistanceLocations.Count; ++resultIndex)
                 {
                     // log what we are adding
-                    header_Number_B = header_Number_B + "\r\n" + (jjj + 1).ToString();
-                    header_Position_B = header_Position_B + "\r\n" + ConvertDistanceToStation((long)Math.Ceiling(sampleDistanceLocations[jjj]), multiplier);
-                    header_Second_B = header_Second_B + "\r\n" + String.Format(radioButtonIntervalMetric.Checked ? "{0:0.0}" : "{0:0}", sampleWidthLocations[jjj]);
+                    header_Number_B = header_Number_B + "\r\n" + (resultIndex + 1).ToString();
+                    header_Position_B = header_Position_B + "\r\n" + ConvertDistanceToStation((long)Math.Ceiling(sampleDistanceLocations[resultIndex]), multiplier);
+                    header_Second_B = header_Second_B + "\r\n" + String.Format(isMetric ? "{0:0.0}" : "{0:0}", sampleWidthLocations[resultIndex]);
                 }
 
                 // Redo each time just in case we decide to change font per page
                 // It only takes a second.
-                List<string> aList = new List<string>() { header_Number, header_Position, header_Second, header_Number_B, header_Position_B, header_Second_B };
+                List<string> columnTexts = new List<string>() { header_Number, header_Position, header_Second, header_Number_B, header_Position_B, header_Second_B };
 
                 // DRAW THE STRING - upper left
                 tf.DrawString(leftHeaderString, headerFont, XBrushes.Black,
                     new XRect(leftX, leftY, page.Width, page.Height), XStringFormats.TopLeft);
 
                 // DRAW THE STRING - upper right
-                tf.DrawString(sampleITemString, headerFont, XBrushes.Black,
+                tf.DrawString(itemHeaderString, headerFont, XBrushes.Black,
                     new XRect(itemX, itemY, page.Width, page.Height),
                     XStringFormats.TopLeft);
 
                 // DRAW THE TEXT BOX AROUND THE WARNING STRING                
                 g.DrawPolygon(new XPen(XColors.Black, 1),
-                    new XPoint[] { new XPoint((int)iLeftOfChar, (int)yPos), new XPoint((int)iRightOfChart, (int)yPos), new XPoint((int)iRightOfChart, (int)yBox), new XPoint((int)iLeftOfChar, (int)yBox) }
+                    new XPoint[] { new XPoint((int)leftOfChart, (int)yPos), new XPoint((int)rightOfChart, (int)yPos), new XPoint((int)rightOfChart, (int)yBox), new XPoint((int)leftOfChart, (int)yBox) }
                     );
 
                 // DRAW THE WARNING
                 tf.DrawString(warningString, smallFont, XBrushes.Black,
-                    new XRect((double)iLeftOfChar + 5, (double)yPos + 5, iRightOfChart - iLeftOfChar, (double)yBox - (double)yPos)
+                    new XRect(leftOfChart + 5, yPos + 5, rightOfChart - leftOfChart, yBox - yPos)
                     );
 
                 // DRAW THE HEADER INFORMATION LEFT
                 tf.Alignment = XParagraphAlignment.Right;
                 // The Right alignment set above applies to every column, so numbers line up on the
                 // right edge of each column.
-                tf.DrawString(aList[0], tableFont, XBrushes.Black,
-                    new XRect(widthA, boundingHeightX, widthOfEachElement * 2, bbb1));
+                tf.DrawString(columnTexts[0], tableFont, XBrushes.Black,
+                    new XRect(widthA, boundingHeightX, widthOfEachElement * 2, heightForTable));
                 // DRAW THE HEADER INFORMATION MIDDLE
-                tf.DrawString(aList[1], tableFont, XBrushes.Black,
-                    new XRect(widthB, boundingHeightX, widthOfEachElement * 2, bbb1));
+                tf.DrawString(columnTexts[1], tableFont, XBrushes.Black,
+                    new XRect(widthB, boundingHeightX, widthOfEachElement * 2, heightForTable));
                 // DRAW THE HEADER INFORMATION RIGHT
-                tf.DrawString(aList[2], tableFont, XBrushes.Black,
-                    new XRect(widthC, boundingHeightX, widthOfEachElement * 2, bbb1));
+                tf.DrawString(columnTexts[2], tableFont, XBrushes.Black,
+                    new XRect(widthC, boundingHeightX, widthOfEachElement * 2, heightForTable));
                 // DRAW THE HEADER INFORMATION SECOND LEFT
-                tf.DrawString(aList[3], tableFont, XBrushes.Black,
-                    new XRect(widthD, boundingHeightX, widthOfEachElement * 2, bbb1));
+                tf.DrawString(columnTexts[3], tableFont, XBrushes.Black,
+                    new XRect(widthD, boundingHeightX, widthOfEachElement * 2, heightForTable));
                 // DRAW THE HEADER INFORMATION SECOND MIDDLE
-                tf.DrawString(aList[4], tableFont, XBrushes.Black,
-                    new XRect(widthE, boundingHeightX, widthOfEachElement * 2, bbb1));
+                tf.DrawString(columnTexts[4], tableFont, XBrushes.Black,
+                    new XRect(widthE, boundingHeightX, widthOfEachElement * 2, heightForTable));
                 // DRAW THE HEADER INFORMATION SECOND RIGHT
-                tf.DrawString(aList[5], tableFont, XBrushes.Black,
-                    new XRect(widthF, boundingHeightX, widthOfEachElement * 2, bbb1));
+                tf.DrawString(columnTexts[5], tableFont, XBrushes.Black,
+                    new XRect(widthF, boundingHeightX, widthOfEachElement * 2, heightForTable));
             }
 
             // save the document
-            string filename = System.IO.Path.GetTempPath();
+            string filename = Path.GetTempPath();
             filename += string.Format("{0}.pdf", UtilityClasses.TimeStampString());
             document.Save(filename);
             // The document is saved under a timestamped temp name and opened with the associated

@@ -82,7 +82,7 @@ namespace FENREMEX
             mainFontName = "Heading1";
             mainFontBoldName = "Heading2";
 
-            jaltenoVersion = String.Format("QL-PAY 7, build {0}", "7.6.1");
+            jaltenoVersion = String.Format("QL-PAY 7, build {0}", ConfigurationInformation.jaltenoVersion);
             agency = FENREMEX.Properties.Settings.Default.stringOrganizationName;
             defaultTableEdgeWidth = 0.0;
 
@@ -793,14 +793,14 @@ namespace FENREMEX
 
             // Get the requested properties
             List<int> eligibleInds = requestedProperties.Where(x => !AsphaltBinderCases.IsABProperty(x) && entries.Count(y => y.RequestedPropertyID == x.RequestedPropertyID) > 2 && CalculatePayFactor.IsValidPayFactorProp(x)).Select(x => requestedProperties.IndexOf(x)).ToList();
-            decimal PWLAverage = 0;
-            decimal standardDeviationPooled = 0;
+            decimal mean = 0;
+            decimal standardDev = 0;
             // Calculate the pay factor and quality level for each one
             for (int i = 0; i < eligibleInds.Count; i++)
             {
                 DataClasses.RequestedProperty currProp = requestedProperties[eligibleInds[i]];
                 int qualLevel = 0;
-                decimal pf = CalculatePayFactor.BasicPayFactor(currProp, CalculatePayFactor.GetEntriesByRequestedProp(entries, currProp), ref qualLevel, ref PWLAverage, ref standardDeviationPooled);
+                decimal pf = CalculatePayFactor.BasicPayFactor(currProp, CalculatePayFactor.GetEntriesByRequestedProp(entries, currProp), ref qualLevel, ref mean, ref standardDev);
 
                 // The binder and non-binder index lists exclude each other, so a slot filled in
                 // the binder loop is never overwritten here.
@@ -1405,13 +1405,10 @@ namespace FENREMEX
         /// </summary>
         public void DoHistograms(List<DataClasses.SampleSet> sets, List<DataClasses.RequestedProperty> requestedProperties, IDatabaseInterface dbAccess)
         {
-            // The same list instance as requestedProperties, not a copy.
-            List<DataClasses.RequestedProperty> currRequestedProps = requestedProperties;
-
             // Get the properties and entries from the database first
             List<DataClasses.SamplePropertyEntry> entries = new List<DataClasses.SamplePropertyEntry>();
             // Needed only as the out target of TryParse in the filter below.
-            decimal nbr;
+            decimal parsedValue;
 
             // Section to print in
             Section section = workingDocument.AddSection();
@@ -1434,20 +1431,19 @@ namespace FENREMEX
                 // Get the pay factors and quality levels
                 List<decimal?> payFactors = new List<decimal?>();
                 List<int?> qualityLevels = new List<int?>();
-                // Lists come back parallel to currRequestedProps, so propInd indexes them
+                // Lists come back parallel to requestedProperties, so propInd indexes them
                 // directly.
-                CalcAllPayFactors(sets[i], currRequestedProps, dbAccess, out payFactors, out qualityLevels);
+                CalcAllPayFactors(sets[i], requestedProperties, dbAccess, out payFactors, out qualityLevels);
 
                 // For each requested prop
-                for (int propInd = 0; propInd < currRequestedProps.Count; propInd++)
+                for (int propInd = 0; propInd < requestedProperties.Count; propInd++)
                 {
                     // Get the entries of this sampleset and requested prop
-                    List<DataClasses.SamplePropertyEntry> currentEntries = entries.Where(x => x.RequestedPropertyID == currRequestedProps[propInd].RequestedPropertyID && 
-                        Decimal.TryParse(x.EntryValue, out nbr) /* FILTER NON NUMERIC */).ToList();
+                    List<DataClasses.SamplePropertyEntry> currentEntries = entries.Where(x => x.RequestedPropertyID == requestedProperties[propInd].RequestedPropertyID && 
+                        Decimal.TryParse(x.EntryValue, out parsedValue) /* FILTER NON NUMERIC */).ToList();
                     // Properties without any numeric entry get no page.
-                    int nBr;
-                    nBr = currentEntries.Count;
-                    if (nBr > 0)
+                    int entryCount = currentEntries.Count;
+                    if (entryCount > 0)
                     {
                         // create a new page for each plot
                         if (histCount != 0)
@@ -1460,8 +1456,6 @@ namespace FENREMEX
                         Paragraph thisPageHeader = section.AddParagraph();
                         thisPageHeader.Format.Alignment = ParagraphAlignment.Center;
                         thisPageHeader.Style = mainFontBoldName;
-                        // currRequestedProps and requestedProperties are one list, so both index
-                        // the same property.
                         thisPageHeader.AddText("HISTOGRAM FOR " + requestedProperties[propInd].PropertyName + " SAMPLES\r\n ");
 
                         // Add a space
@@ -1488,7 +1482,7 @@ namespace FENREMEX
                         decimal? skew = CalculatePayFactor.Skewness(currVals);
                         decimal? kurtosis = CalculatePayFactor.Kurtosis(currVals);
 
-                        // nBr > 0 guarantees a non-empty list, so Min and Max return values.
+                        // entryCount > 0 guarantees a non-empty list, so Min and Max return values.
                         decimal min = currVals.Min();
                         decimal max = currVals.Max();
                         #region Histogram
@@ -1537,35 +1531,35 @@ namespace FENREMEX
                         Table summaryStatsTable = section.AddTable();
                         // Three column templates; the blank lines put Skewness and Kurtosis on the
                         // same line in the first and third cells.
-                        string t0s0 = "\r\nNo of Samples {0}\r\nQuality Level {1}\r\n \r\nSkewness {2}";
-                        string t0s1 = "\r\nMean {0}\r\nStd Dev {1}";
-                        string t0s2 = "\r\n{0}\r\nRange {1} to {2}\r\n \r\nKurtosis {3}";
+                        string leftCellText = "\r\nNo of Samples {0}\r\nQuality Level {1}\r\n \r\nSkewness {2}";
+                        string middleCellText = "\r\nMean {0}\r\nStd Dev {1}";
+                        string rightCellText = "\r\n{0}\r\nRange {1} to {2}\r\n \r\nKurtosis {3}";
                         // The quality level is cast to int and printed with two decimals, e.g. 87
                         // becomes "87.00"; null prints "---".
-                        t0s0 = String.Format(t0s0, nBr.ToString("0"), (qualityLevels[propInd] != null ? ((int)qualityLevels[propInd].Value).ToString("0.00") : "---"),
+                        leftCellText = String.Format(leftCellText, entryCount.ToString("0"), (qualityLevels[propInd] != null ? ((int)qualityLevels[propInd].Value).ToString("0.00") : "---"),
                             (skew != null ? skew.Value.ToString("0.0000") : "---"));
-                        t0s1 = String.Format(t0s1, mean.ToString("0.000"), stdDev.ToString("0.000"));
+                        middleCellText = String.Format(middleCellText, mean.ToString("0.000"), stdDev.ToString("0.000"));
                         // The specification text is built from the property and this set's mean.
                         string targetStr = CalculatePayFactor.PropertySpecToString(requestedProperties[propInd], mean);
-                        t0s2 = String.Format(t0s2, targetStr, min.ToString("0.000"), max.ToString("0.000"),
+                        rightCellText = String.Format(rightCellText, targetStr, min.ToString("0.000"), max.ToString("0.000"),
                             (kurtosis != null ? kurtosis.Value.ToString("0.0000") : "---"));
                         double tableWidth = (float)section.PageSetup.PageWidth - (float)section.PageSetup.LeftMargin - (float)section.PageSetup.RightMargin;
                         // Three equal columns across the text width.
                         tableWidth /= 3;
                         summaryStatsTable.Borders.Width = defaultTableEdgeWidth;
-                        Column t0c0 = summaryStatsTable.AddColumn();
-                        t0c0.Format.Alignment = ParagraphAlignment.Left;
-                        t0c0.Width = tableWidth;
-                        Column t0c1 = summaryStatsTable.AddColumn();
-                        t0c1.Format.Alignment = ParagraphAlignment.Left;
-                        t0c1.Width = tableWidth;
-                        Column t0c2 = summaryStatsTable.AddColumn();
-                        t0c2.Format.Alignment = ParagraphAlignment.Left;
-                        t0c2.Width = tableWidth;
-                        Row t0r0 = summaryStatsTable.AddRow();
-                        t0r0.Cells[0].AddParagraph().AddText(t0s0);
-                        t0r0.Cells[1].AddParagraph().AddText(t0s1);
-                        t0r0.Cells[2].AddParagraph().AddText(t0s2);
+                        Column leftColumn = summaryStatsTable.AddColumn();
+                        leftColumn.Format.Alignment = ParagraphAlignment.Left;
+                        leftColumn.Width = tableWidth;
+                        Column middleColumn = summaryStatsTable.AddColumn();
+                        middleColumn.Format.Alignment = ParagraphAlignment.Left;
+                        middleColumn.Width = tableWidth;
+                        Column rightColumn = summaryStatsTable.AddColumn();
+                        rightColumn.Format.Alignment = ParagraphAlignment.Left;
+                        rightColumn.Width = tableWidth;
+                        Row statsRow = summaryStatsTable.AddRow();
+                        statsRow.Cells[0].AddParagraph().AddText(leftCellText);
+                        statsRow.Cells[1].AddParagraph().AddText(middleCellText);
+                        statsRow.Cells[2].AddParagraph().AddText(rightCellText);
                         // Boxes the single row across all three columns with
                         // defaultTableEdgeWidth.
                         summaryStatsTable.SetEdge(0, 0, 3, 1, Edge.Box, BorderStyle.Single, defaultTableEdgeWidth, Colors.Black);
@@ -1726,114 +1720,114 @@ namespace FENREMEX
 
             // Tables are placed in print order with page breaks between them, independent F and t,
             // then paired F and t, and are filled in only after all four exist.
-            Table t0t0 = section.AddTable();
+            Table independentFTable = section.AddTable();
             section.AddPageBreak();
-            Table t0t1 = section.AddTable();
+            Table independentTTable = section.AddTable();
             section.AddPageBreak();
 
             mainHeader = section.AddParagraph(" \r\n\r\n\r\n\r\nPAIRED DATA\r\n ");
             mainHeader.Format.Alignment = ParagraphAlignment.Center;
 
-            Table t1t0 = section.AddTable();
+            Table pairedFTable = section.AddTable();
             section.AddPageBreak();
-            Table t1t1 = section.AddTable();
+            Table pairedTTable = section.AddTable();
 
 
             // Add columns
-            t0t0.AddColumn(); t0t0.AddColumn(); t0t0.AddColumn(); t0t0.AddColumn();
-            t0t1.AddColumn(); t0t1.AddColumn(); t0t1.AddColumn(); t0t1.AddColumn();
-            t1t0.AddColumn(); t1t0.AddColumn(); t1t0.AddColumn(); t1t0.AddColumn();
-            t1t1.AddColumn(); t1t1.AddColumn(); t1t1.AddColumn(); t1t1.AddColumn();
+            independentFTable.AddColumn(); independentFTable.AddColumn(); independentFTable.AddColumn(); independentFTable.AddColumn();
+            independentTTable.AddColumn(); independentTTable.AddColumn(); independentTTable.AddColumn(); independentTTable.AddColumn();
+            pairedFTable.AddColumn(); pairedFTable.AddColumn(); pairedFTable.AddColumn(); pairedFTable.AddColumn();
+            pairedTTable.AddColumn(); pairedTTable.AddColumn(); pairedTTable.AddColumn(); pairedTTable.AddColumn();
 
             // The first three columns take one-sixth of the text width each and the verdict
             // column, set next, one half, so the four add up to the full width.
-            t0t0.Columns.Width = t0t1.Columns.Width = t1t0.Columns.Width = t1t1.Columns.Width =
+            independentFTable.Columns.Width = independentTTable.Columns.Width = pairedFTable.Columns.Width = pairedTTable.Columns.Width =
                 (((float)section.PageSetup.PageWidth - (float)section.PageSetup.LeftMargin - (float)section.PageSetup.RightMargin) / 6.0);
 
-            t1t0.Columns[3].Width = t1t1.Columns[3].Width = t0t0.Columns[3].Width = t0t1.Columns[3].Width =
+            pairedFTable.Columns[3].Width = pairedTTable.Columns[3].Width = independentFTable.Columns[3].Width = independentTTable.Columns[3].Width =
                 (((float)section.PageSetup.PageWidth - (float)section.PageSetup.LeftMargin - (float)section.PageSetup.RightMargin) / 2.0);
 
-            t0t0.AddRow(); t0t0.AddRow();
-            t0t1.AddRow(); t0t1.AddRow();
-            t1t0.AddRow(); t1t0.AddRow();
-            t1t1.AddRow(); t1t1.AddRow();
+            independentFTable.AddRow(); independentFTable.AddRow();
+            independentTTable.AddRow(); independentTTable.AddRow();
+            pairedFTable.AddRow(); pairedFTable.AddRow();
+            pairedTTable.AddRow(); pairedTTable.AddRow();
 
             // The title spans all four columns.
-            t0t0.Rows[0].Cells[0].MergeRight = 3;
-            t0t1.Rows[0].Cells[0].MergeRight = 3;
-            t1t0.Rows[0].Cells[0].MergeRight = 3;
-            t1t1.Rows[0].Cells[0].MergeRight = 3;
+            independentFTable.Rows[0].Cells[0].MergeRight = 3;
+            independentTTable.Rows[0].Cells[0].MergeRight = 3;
+            pairedFTable.Rows[0].Cells[0].MergeRight = 3;
+            pairedTTable.Rows[0].Cells[0].MergeRight = 3;
 
-            t0t0.Format.Alignment = ParagraphAlignment.Left;
-            t0t1.Format.Alignment = ParagraphAlignment.Left;
-            t1t0.Format.Alignment = ParagraphAlignment.Left;
-            t1t1.Format.Alignment = ParagraphAlignment.Left;
+            independentFTable.Format.Alignment = ParagraphAlignment.Left;
+            independentTTable.Format.Alignment = ParagraphAlignment.Left;
+            pairedFTable.Format.Alignment = ParagraphAlignment.Left;
+            pairedTTable.Format.Alignment = ParagraphAlignment.Left;
 
-            t0t0.Rows[0].Format.Alignment = ParagraphAlignment.Center;
-            t0t1.Rows[0].Format.Alignment = ParagraphAlignment.Center;
-            t1t0.Rows[0].Format.Alignment = ParagraphAlignment.Center;
-            t1t1.Rows[0].Format.Alignment = ParagraphAlignment.Center;
+            independentFTable.Rows[0].Format.Alignment = ParagraphAlignment.Center;
+            independentTTable.Rows[0].Format.Alignment = ParagraphAlignment.Center;
+            pairedFTable.Rows[0].Format.Alignment = ParagraphAlignment.Center;
+            pairedTTable.Rows[0].Format.Alignment = ParagraphAlignment.Center;
 
-            Row t0t0r0 = t0t0.Rows[0];
-            Row t0t1r0 = t0t1.Rows[0];
-            Row t1t0r0 = t1t0.Rows[0];
-            Row t1t1r0 = t1t1.Rows[0];
+            Row independentFTitleRow = independentFTable.Rows[0];
+            Row independentTTitleRow = independentTTable.Rows[0];
+            Row pairedFTitleRow = pairedFTable.Rows[0];
+            Row pairedTTitleRow = pairedTTable.Rows[0];
             // Both top rows are headings, so they repeat if a table runs past a page.
-            t0t0r0.HeadingFormat = t0t1r0.HeadingFormat = t1t0r0.HeadingFormat = t1t1r0.HeadingFormat = true;
+            independentFTitleRow.HeadingFormat = independentTTitleRow.HeadingFormat = pairedFTitleRow.HeadingFormat = pairedTTitleRow.HeadingFormat = true;
 
-            Row t0t0r1 = t0t0.Rows[1];
-            Row t0t1r1 = t0t1.Rows[1];
-            Row t1t0r1 = t1t0.Rows[1];
-            Row t1t1r1 = t1t1.Rows[1];
-            t0t0r1.HeadingFormat = t0t1r1.HeadingFormat = t1t0r1.HeadingFormat = t1t1r1.HeadingFormat = true;
+            Row independentFColumnRow = independentFTable.Rows[1];
+            Row independentTColumnRow = independentTTable.Rows[1];
+            Row pairedFColumnRow = pairedFTable.Rows[1];
+            Row pairedTColumnRow = pairedTTable.Rows[1];
+            independentFColumnRow.HeadingFormat = independentTColumnRow.HeadingFormat = pairedFColumnRow.HeadingFormat = pairedTColumnRow.HeadingFormat = true;
 
-            t0t0.Rows[0].Cells[0].AddParagraph("\r\nF-TEST\r\n\r\n");
-            t0t1.Rows[0].Cells[0].AddParagraph("\r\n\r\n\r\n\r\n\r\n\r\nINDEPENDENT T-STATISTIC\r\n\r\n");
-            t1t0.Rows[0].Cells[0].AddParagraph("\r\nF-TEST\r\n\r\n");
-            t1t1.Rows[0].Cells[0].AddParagraph("\r\n\r\n\r\n\r\n\r\n\r\nPAIRED T-STATISTIC\r\n\r\n");
+            independentFTable.Rows[0].Cells[0].AddParagraph("\r\nF-TEST\r\n\r\n");
+            independentTTable.Rows[0].Cells[0].AddParagraph("\r\n\r\n\r\n\r\n\r\n\r\nINDEPENDENT T-STATISTIC\r\n\r\n");
+            pairedFTable.Rows[0].Cells[0].AddParagraph("\r\nF-TEST\r\n\r\n");
+            pairedTTable.Rows[0].Cells[0].AddParagraph("\r\n\r\n\r\n\r\n\r\n\r\nPAIRED T-STATISTIC\r\n\r\n");
 
             // Column 0 of the second row stays empty above the property names, as does column 3
             // above the verdicts.
-            t0t0.Rows[1].Cells[1].AddParagraph("Critical \r\nF Value\r\n\r\n");
-            t1t0.Rows[1].Cells[1].AddParagraph("Critical \r\nF Value\r\n\r\n");
-            t0t0.Rows[1].Cells[2].AddParagraph("Computed \r\nF Value\r\n\r\n");
-            t1t0.Rows[1].Cells[2].AddParagraph("Computed \r\nF Value\r\n\r\n");
-            t0t1.Rows[1].Cells[1].AddParagraph("Critical \r\nt-value\r\n\r\n");
-            t1t1.Rows[1].Cells[1].AddParagraph("Critical \r\nt-value\r\n\r\n");
-            t0t1.Rows[1].Cells[2].AddParagraph("Computed \r\nt-value\r\n\r\n");
-            t1t1.Rows[1].Cells[2].AddParagraph("Computed \r\nt-value\r\n\r\n");
+            independentFTable.Rows[1].Cells[1].AddParagraph("Critical \r\nF Value\r\n\r\n");
+            pairedFTable.Rows[1].Cells[1].AddParagraph("Critical \r\nF Value\r\n\r\n");
+            independentFTable.Rows[1].Cells[2].AddParagraph("Computed \r\nF Value\r\n\r\n");
+            pairedFTable.Rows[1].Cells[2].AddParagraph("Computed \r\nF Value\r\n\r\n");
+            independentTTable.Rows[1].Cells[1].AddParagraph("Critical \r\nt-value\r\n\r\n");
+            pairedTTable.Rows[1].Cells[1].AddParagraph("Critical \r\nt-value\r\n\r\n");
+            independentTTable.Rows[1].Cells[2].AddParagraph("Computed \r\nt-value\r\n\r\n");
+            pairedTTable.Rows[1].Cells[2].AddParagraph("Computed \r\nt-value\r\n\r\n");
 
             // Property rows start at index 2, after the two heading rows.
             for (int i = 0; i < requestedProperties.Count; i++)
             {
-                t0t0.AddRow(); t0t1.AddRow(); t1t0.AddRow(); t1t1.AddRow();
+                independentFTable.AddRow(); independentTTable.AddRow(); pairedFTable.AddRow(); pairedTTable.AddRow();
 
-                t0t0.Rows[i + 2].Cells[0].AddParagraph(requestedProperties[i].PropertyName);
-                t0t1.Rows[i + 2].Cells[0].AddParagraph(requestedProperties[i].PropertyName);
-                t1t0.Rows[i + 2].Cells[0].AddParagraph(requestedProperties[i].PropertyName);
-                t1t1.Rows[i + 2].Cells[0].AddParagraph(requestedProperties[i].PropertyName);
+                independentFTable.Rows[i + 2].Cells[0].AddParagraph(requestedProperties[i].PropertyName);
+                independentTTable.Rows[i + 2].Cells[0].AddParagraph(requestedProperties[i].PropertyName);
+                pairedFTable.Rows[i + 2].Cells[0].AddParagraph(requestedProperties[i].PropertyName);
+                pairedTTable.Rows[i + 2].Cells[0].AddParagraph(requestedProperties[i].PropertyName);
 
                 // Three decimals; a null critical value or statistic prints "---".
-                t0t0.Rows[i + 2].Cells[1].AddParagraph((independentFCritVals[i] != null ? String.Format("{0:0.000}", independentFCritVals[i].Value) : "---"));
-                t0t1.Rows[i + 2].Cells[1].AddParagraph((independentTCritVals[i] != null ? String.Format("{0:0.000}", independentTCritVals[i].Value) : "---"));
-                t1t0.Rows[i + 2].Cells[1].AddParagraph((pairedFCritVals[i] != null ? String.Format("{0:0.000}", pairedFCritVals[i].Value) : "---"));
-                t1t1.Rows[i + 2].Cells[1].AddParagraph((pairedTCritVals[i] != null ? String.Format("{0:0.000}", pairedTCritVals[i].Value) : "---"));
+                independentFTable.Rows[i + 2].Cells[1].AddParagraph((independentFCritVals[i] != null ? String.Format("{0:0.000}", independentFCritVals[i].Value) : "---"));
+                independentTTable.Rows[i + 2].Cells[1].AddParagraph((independentTCritVals[i] != null ? String.Format("{0:0.000}", independentTCritVals[i].Value) : "---"));
+                pairedFTable.Rows[i + 2].Cells[1].AddParagraph((pairedFCritVals[i] != null ? String.Format("{0:0.000}", pairedFCritVals[i].Value) : "---"));
+                pairedTTable.Rows[i + 2].Cells[1].AddParagraph((pairedTCritVals[i] != null ? String.Format("{0:0.000}", pairedTCritVals[i].Value) : "---"));
 
-                t0t0.Rows[i + 2].Cells[2].AddParagraph((independentFVals[i] != null ? String.Format("{0:0.000}", independentFVals[i].Value) : "---"));
-                t0t1.Rows[i + 2].Cells[2].AddParagraph((independentTVals[i] != null ? String.Format("{0:0.000}", independentTVals[i].Value) : "---"));
-                t1t0.Rows[i + 2].Cells[2].AddParagraph((pairedFVals[i] != null ? String.Format("{0:0.000}", pairedFVals[i].Value) : "---"));
-                t1t1.Rows[i + 2].Cells[2].AddParagraph((pairedTVals[i] != null ? String.Format("{0:0.000}", pairedTVals[i].Value) : "---"));
+                independentFTable.Rows[i + 2].Cells[2].AddParagraph((independentFVals[i] != null ? String.Format("{0:0.000}", independentFVals[i].Value) : "---"));
+                independentTTable.Rows[i + 2].Cells[2].AddParagraph((independentTVals[i] != null ? String.Format("{0:0.000}", independentTVals[i].Value) : "---"));
+                pairedFTable.Rows[i + 2].Cells[2].AddParagraph((pairedFVals[i] != null ? String.Format("{0:0.000}", pairedFVals[i].Value) : "---"));
+                pairedTTable.Rows[i + 2].Cells[2].AddParagraph((pairedTVals[i] != null ? String.Format("{0:0.000}", pairedTVals[i].Value) : "---"));
 
-                string t0output = "";
-                string t0mean = "";
-                string t0std = "";
-                string t0std2 = "";
+                string independentFVerdict = "";
+                string independentTVerdict = "";
+                string pairedFVerdict = "";
+                string pairedTVerdict = "";
 
                 // Verdict for the independent F test; the case label chosen here is also put in
                 // front of the t verdict, so readers see which t test produced it.
                 if (independentFVals[i] == null || independentFCritVals[i] == null)
                 {
-                    t0output = "(Unable to calculate)";
+                    independentFVerdict = "(Unable to calculate)";
                 }
                 else
                 {
@@ -1842,20 +1836,20 @@ namespace FENREMEX
                     // case 2.
                     if (independentFVals[i] < independentFCritVals[i])
                     {
-                        t0output = "Variances are similar";
-                        t0mean += "(case 1)    ";
+                        independentFVerdict = "Variances are similar";
+                        independentTVerdict += "(case 1)    ";
                     }
                     else
                     {
-                        t0output = "Variances are NOT similar";
-                        t0mean += "(case 2)    ";
+                        independentFVerdict = "Variances are NOT similar";
+                        independentTVerdict += "(case 2)    ";
                     }
                 }
 
                 if (independentTVals[i] == null || independentTCritVals[i] == null)
                 {
                     // A missing t value replaces the whole text, including any case label.
-                    t0mean = "(Unable to calculate)";
+                    independentTVerdict = "(Unable to calculate)";
                 }
                 else
                 {
@@ -1863,11 +1857,11 @@ namespace FENREMEX
                     // "Results within acceptable limits", while 2.6 or more prints the alert.
                     if (independentTVals[i] < independentTCritVals[i])
                     {
-                        t0mean += "Results within acceptable limits";
+                        independentTVerdict += "Results within acceptable limits";
                     }
                     else
                     {
-                        t0mean += "ALERT - Results Questionable";
+                        independentTVerdict += "ALERT - Results Questionable";
                     }
 
                 }
@@ -1876,42 +1870,42 @@ namespace FENREMEX
                 // one paired t test exists.
                 if (pairedFVals[i] == null || pairedFCritVals[i] == null)
                 {
-                    t0std = "(Unable to calculate)";
+                    pairedFVerdict = "(Unable to calculate)";
                 }
                 else
                 {
                     if (pairedFVals[i] < pairedFCritVals[i])
                     {
-                        t0std = "Variances are similar";
+                        pairedFVerdict = "Variances are similar";
                     }
                     else
                     {
-                        t0std = "Variances are NOT similar";
+                        pairedFVerdict = "Variances are NOT similar";
                     }
 
                 }
 
                 if (pairedTVals[i] == null || pairedTCritVals[i] == null)
                 {
-                    t0std2 = "(Unable to calculate)";
+                    pairedTVerdict = "(Unable to calculate)";
                 }
                 else
                 {
                     if (pairedTVals[i] < pairedTCritVals[i])
                     {
-                        t0std2 = "Results within acceptable limits";
+                        pairedTVerdict = "Results within acceptable limits";
                     }
                     else
                     {
-                        t0std2 = "ALERT - Results Questionable";
+                        pairedTVerdict = "ALERT - Results Questionable";
                     }
                 }
 
                 // The four verdicts go into the wide fourth column of their tables.
-                t0t0.Rows[i + 2].Cells[3].AddParagraph(t0output);
-                t0t1.Rows[i + 2].Cells[3].AddParagraph(t0mean);
-                t1t0.Rows[i + 2].Cells[3].AddParagraph(t0std);
-                t1t1.Rows[i + 2].Cells[3].AddParagraph(t0std2);
+                independentFTable.Rows[i + 2].Cells[3].AddParagraph(independentFVerdict);
+                independentTTable.Rows[i + 2].Cells[3].AddParagraph(independentTVerdict);
+                pairedFTable.Rows[i + 2].Cells[3].AddParagraph(pairedFVerdict);
+                pairedTTable.Rows[i + 2].Cells[3].AddParagraph(pairedTVerdict);
             }
         }
 
@@ -2106,11 +2100,11 @@ namespace FENREMEX
                     }
                 }
 
-                decimal mainMean, mainStdDev, altMean, altStdDev, PWLAverage, pooledStandDev;
+                decimal mainMean, mainStdDev, altMean, altStdDev, discardedMean, discardedStdDev;
                 int qlMain, qlAlt;
                 // Zero defaults are what the table prints when a lab has too few values, e.g.
                 // "Mean  0.000".
-                mainMean = mainStdDev = altMean = altStdDev = PWLAverage = pooledStandDev = 0;
+                mainMean = mainStdDev = altMean = altStdDev = discardedMean = discardedStdDev = 0;
                 qlMain = qlAlt = 0;
 
                 // Compute PayFactors if asphalt binder point or not
@@ -2123,7 +2117,7 @@ namespace FENREMEX
                         CalculatePayFactor.AsphaltBinderPayFactor(requestedProperties[i], currPropList.Select(x => Convert.ToDecimal(x.EntryValue)).ToList());
                     else
                         CalculatePayFactor.BasicPayFactor(requestedProperties[i], currPropList.Select(x => Convert.ToDecimal(x.EntryValue)).ToList(), ref qlMain,
-                            ref PWLAverage, ref pooledStandDev);
+                            ref discardedMean, ref discardedStdDev);
 
                 }
 
@@ -2138,7 +2132,7 @@ namespace FENREMEX
                         CalculatePayFactor.AsphaltBinderPayFactor(requestedProperties[i], currPropList2.Select(x => Convert.ToDecimal(x.EntryValue)).ToList());
                     else
                         CalculatePayFactor.BasicPayFactor(requestedProperties[i], currPropList2.Select(x => Convert.ToDecimal(x.EntryValue)).ToList(), ref qlAlt,
-                            ref PWLAverage, ref pooledStandDev);
+                            ref discardedMean, ref discardedStdDev);
                 }
 
 
@@ -2546,8 +2540,8 @@ namespace FENREMEX
             // when the table is printed.
             List<int> totalNrInds = new List<int>();
             List<decimal?> pooledSDs = new List<decimal?>();
-            List<decimal?> propVals = new List<decimal?>();
-            List<decimal?> PWLAverages = new List<decimal?>();
+            List<decimal?> payFactorAverages = new List<decimal?>();
+            List<decimal?> qualityLevelAverages = new List<decimal?>();
             for (int propInd = 0; propInd < groupedRequestedProps.Count; propInd++)
             {
                 // Entries of every requested property that shares the group's PropertyID, across
@@ -2571,7 +2565,7 @@ namespace FENREMEX
                 pooledSDs.Add(pooledSD);
 
                 // Calculate Values
-                decimal? propVal = null, PWLAverage = null;
+                decimal? qualityLevelAverage = null, payFactorAverage = null;
 
                 // Compute PayFactors if asphalt binder point or not
                 List<DataClasses.RequestedProperty> currReqProps = allRequestedProps.Where(x => x.PropertyID == groupedRequestedProps[propInd].PropertyID && CalculatePayFactor.IsValidPayFactorProp(x)).ToList();
@@ -2585,8 +2579,8 @@ namespace FENREMEX
                     // Same threshold as the other reports: at least three values.
                     if (localEntries.Count > 2)
                     {
-                        decimal currPF, PWLAverage1 = 0;
-                        decimal stdDev1 = 0;
+                        decimal currPF, propMean = 0;
+                        decimal propStdDev = 0;
                         int ql = 0;
                         // Binder properties add a pay factor only; the others add both a pay
                         // factor and a quality level.
@@ -2597,7 +2591,7 @@ namespace FENREMEX
                         }
                         else
                         {
-                            currPF = CalculatePayFactor.BasicPayFactor(currReqProps[subPropInd], localEntries, ref ql, ref PWLAverage1, ref stdDev1);
+                            currPF = CalculatePayFactor.BasicPayFactor(currReqProps[subPropInd], localEntries, ref ql, ref propMean, ref propStdDev);
                             payFactors.Add(currPF);
                             qualityLevels.Add(ql);
                         }
@@ -2609,15 +2603,12 @@ namespace FENREMEX
                 // E.g. quality levels 80 and 90 average to 85; with no computed level the value
                 // stays null.
                 if (qualityLevels.Count > 0)
-                    propVal = qualityLevels.Average();
+                    qualityLevelAverage = qualityLevels.Average();
                 if (payFactors.Count > 0)
-                    PWLAverage = payFactors.Average();
+                    payFactorAverage = payFactors.Average();
 
-                // propVal holds the average quality level and goes into PWLAverages, while
-                // PWLAverage holds the average pay factor and goes into propVals; the table reads
-                // them back the same way, so AVE-QL and AVE-PF receive the matching numbers.
-                PWLAverages.Add(propVal);
-                propVals.Add(PWLAverage);
+                qualityLevelAverages.Add(qualityLevelAverage);
+                payFactorAverages.Add(payFactorAverage);
 
             }
 
@@ -2659,8 +2650,8 @@ namespace FENREMEX
                 // Deviation up to three decimals, average level up to two, average pay factor
                 // always two.
                 grandInfo.Rows[i + 1].Cells[2].AddParagraph(pooledSDs[i] == null ? "---" : pooledSDs[i].Value.ToString("0.###"));
-                grandInfo.Rows[i + 1].Cells[3].AddParagraph(PWLAverages[i] == null ? "---" : PWLAverages[i].Value.ToString("0.##"));
-                grandInfo.Rows[i + 1].Cells[4].AddParagraph(propVals[i] == null ? "---" : propVals[i].Value.ToString("0.00"));
+                grandInfo.Rows[i + 1].Cells[3].AddParagraph(qualityLevelAverages[i] == null ? "---" : qualityLevelAverages[i].Value.ToString("0.##"));
+                grandInfo.Rows[i + 1].Cells[4].AddParagraph(payFactorAverages[i] == null ? "---" : payFactorAverages[i].Value.ToString("0.00"));
             }
         }
 
@@ -2998,12 +2989,12 @@ namespace FENREMEX
                     decimal? max = (currVals.Count <= 0 ? null : (decimal?)currVals.Max());
                     // Count of all values in the group, which is never zero here because of the
                     // check above.
-                    int nBr = currVals.Count;
+                    int entryCount = currVals.Count;
 
                     decimal? pooledStandDev = null;
                     decimal mean = 0, stdDev = 0;
                     // A deviation needs at least two values; with one it prints "---".
-                    if (nBr > 1)
+                    if (entryCount > 1)
                     {
                         CalculatePayFactor.MeanAndStandardDeviation(currVals, ref mean, ref stdDev);
                         pooledStandDev = stdDev;
@@ -3083,7 +3074,7 @@ namespace FENREMEX
                     // Range endpoints print as their decimals' own ToString, or "---" when
                     // missing.
                     summaryStatsTable.Rows[1].Cells[0].AddParagraph(String.Format("Range {0:0.###} to {1:0.###}", (min == null ? "---" : min.Value.ToString()), (max == null ? "---" : max.Value.ToString())));
-                    summaryStatsTable.Rows[1].Cells[1].AddParagraph(String.Format("Number of Samples {0}", nBr));
+                    summaryStatsTable.Rows[1].Cells[1].AddParagraph(String.Format("Number of Samples {0}", entryCount));
 
                 }
             } // End for each property to plot
