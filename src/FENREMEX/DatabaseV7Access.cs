@@ -93,10 +93,7 @@ namespace FENREMEX
             {
                 // Example: the file name q.db gives the connection string Data Source=q.db;
                 // Version=3;
-                String connectionStr = ""; 
-                connectionStr += "Data Source=";
-                connectionStr += databaseFileName;
-                connectionStr += "; Version=3;";
+                String connectionStr = "Data Source=" + databaseFileName + "; Version=3;";
                 // The field is replaced before Open runs. If Open throws, dbConnection holds the
                 // new unopened connection while path keeps the old file name.
                 dbConnection = new SQLiteConnection(connectionStr);
@@ -453,13 +450,13 @@ namespace FENREMEX
                 PropertyID = Convert.ToInt64(reader["PropertyID"]),
                 DisplayOrder = Convert.ToInt64(reader["DisplayOrder"]),
                 CriticalLevel = Convert.ToInt64(reader["CriticalLevel"]),
-                EstimatedNr = reader["EstimatedNr"].GetType() != typeof(DBNull) ? Convert.ToInt64(reader["EstimatedNr"]) : (System.Nullable<System.Int64>) null,
+                EstimatedNr = reader["EstimatedNr"].GetType() != typeof(DBNull) ? Convert.ToInt64(reader["EstimatedNr"]) : (long?)null,
                 PropertyName = Convert.ToString(reader["PropertyName"]),
                 TargetType = Convert.ToString(reader["TargetType"]),
-                TargetValue = reader["TargetValue"].GetType() != typeof(DBNull) ? Convert.ToDecimal(reader["TargetValue"]) : (System.Nullable < System.Decimal >)null, 
-                AllDev = reader["AllDev"].GetType() != typeof(DBNull) ? Convert.ToDecimal(reader["AllDev"]) : (System.Nullable < System.Decimal >)null, 
-                LoVal = reader["LoVal"].GetType() != typeof(DBNull) ? Convert.ToDecimal(reader["LoVal"]) : (System.Nullable < System.Decimal >)null, 
-                HiVal = reader["HiVal"].GetType() != typeof(DBNull) ? Convert.ToDecimal(reader["HiVal"]) : (System.Nullable < System.Decimal >)null 
+                TargetValue = reader["TargetValue"].GetType() != typeof(DBNull) ? Convert.ToDecimal(reader["TargetValue"]) : (decimal?)null, 
+                AllDev = reader["AllDev"].GetType() != typeof(DBNull) ? Convert.ToDecimal(reader["AllDev"]) : (decimal?)null, 
+                LoVal = reader["LoVal"].GetType() != typeof(DBNull) ? Convert.ToDecimal(reader["LoVal"]) : (decimal?)null, 
+                HiVal = reader["HiVal"].GetType() != typeof(DBNull) ? Convert.ToDecimal(reader["HiVal"]) : (decimal?)null 
               });
             }
             return 0;
@@ -616,13 +613,13 @@ namespace FENREMEX
                 PropertyID = Convert.ToInt64(reader["PropertyID"]),
                 DisplayOrder = Convert.ToInt64(reader["DisplayOrder"]),
                 CriticalLevel = Convert.ToInt64(reader["CriticalLevel"]),
-                EstimatedNr = reader["EstimatedNr"].GetType() != typeof(DBNull) ? Convert.ToInt64(reader["EstimatedNr"]) : (System.Nullable<System.Int64>)null,
+                EstimatedNr = reader["EstimatedNr"].GetType() != typeof(DBNull) ? Convert.ToInt64(reader["EstimatedNr"]) : (long?)null,
                 PropertyName = Convert.ToString(reader["PropertyName"]),
                 TargetType = Convert.ToString(reader["TargetType"]),
-                TargetValue = reader["TargetValue"].GetType() != typeof(DBNull) ? Convert.ToDecimal(reader["TargetValue"]) : (System.Nullable < System.Decimal >)null, 
-                AllDev = reader["AllDev"].GetType() != typeof(DBNull) ? Convert.ToDecimal(reader["AllDev"]) : (System.Nullable<System.Decimal>)null, 
-                LoVal = reader["LoVal"].GetType() != typeof(DBNull) ? Convert.ToDecimal(reader["LoVal"]) : (System.Nullable<System.Decimal>)null, 
-                HiVal = reader["HiVal"].GetType() != typeof(DBNull) ? Convert.ToDecimal(reader["HiVal"]) : (System.Nullable<System.Decimal>)null
+                TargetValue = reader["TargetValue"].GetType() != typeof(DBNull) ? Convert.ToDecimal(reader["TargetValue"]) : (decimal?)null, 
+                AllDev = reader["AllDev"].GetType() != typeof(DBNull) ? Convert.ToDecimal(reader["AllDev"]) : (decimal?)null, 
+                LoVal = reader["LoVal"].GetType() != typeof(DBNull) ? Convert.ToDecimal(reader["LoVal"]) : (decimal?)null, 
+                HiVal = reader["HiVal"].GetType() != typeof(DBNull) ? Convert.ToDecimal(reader["HiVal"]) : (decimal?)null
                     });
 
             }
@@ -843,8 +840,7 @@ namespace FENREMEX
             SQLiteDataReader reader =  (new SQLiteCommand(commandStr, dbConnection)).ExecuteReader();
 
             reader.Read();
-            long lotID = Convert.ToInt64(reader["LotID"]);
-            newLot.LotID = lotID;
+            newLot.LotID = Convert.ToInt64(reader["LotID"]);
             return 0;
         }
 

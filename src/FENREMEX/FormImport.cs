@@ -80,8 +80,6 @@ namespace FENREMEX
 
             public bool activateAccept;
             public bool activateSkip;
-
-            public ValidationEvent() { }
         }
 
         private readonly string importFileName;
@@ -194,31 +192,31 @@ namespace FENREMEX
                 // than per lot.
                 long globalSampleIndex = 0;
                 long globalSampleSetIndex = 0;
-                long globalRequestPropertyIndex = 0;
+                long globalLotIndex = 0;
 
                 foreach (XElement xelLot in xDoc.Descendants("Lot"))
                 {
                     FullLotData newLot = new FullLotData();
 
-                    // The temporary LotID comes from globalRequestPropertyIndex, which advances
+                    // The temporary LotID comes from globalLotIndex, which advances
                     // only here, so lots get 0, 1, 2 in file order.
-                    long locLotIndex = globalRequestPropertyIndex++;
+                    long locLotIndex = globalLotIndex++;
 
                     // projectID, itemname and lotname are required: if one is missing, Attribute
                     // returns null and reading .Value throws. Together the three identify a lot
                     // when it is matched against the database.
-                    newLot.lot.ProjectID = xelLot.Attribute("projectID").Value.ToString();
-                    newLot.lot.ItemName = xelLot.Attribute("itemname").Value.ToString();
-                    newLot.lot.LotName = xelLot.Attribute("lotname").Value.ToString();
-                    newLot.lot.ProjectName = xelLot.Elements("projectname").Count() > 0 ? xelLot.Elements("projectname").First().Value.ToString() : "";
-                    newLot.lot.ProjectNr = xelLot.Elements("projectnumber").Count() > 0 ? xelLot.Elements("projectnumber").First().Value.ToString() : "";
+                    newLot.lot.ProjectID = xelLot.Attribute("projectID").Value;
+                    newLot.lot.ItemName = xelLot.Attribute("itemname").Value;
+                    newLot.lot.LotName = xelLot.Attribute("lotname").Value;
+                    newLot.lot.ProjectName = xelLot.Elements("projectname").Count() > 0 ? xelLot.Elements("projectname").First().Value : "";
+                    newLot.lot.ProjectNr = xelLot.Elements("projectnumber").Count() > 0 ? xelLot.Elements("projectnumber").First().Value : "";
 
                     // An absent element gives false, and text of true or false in any case gives
                     // that value. Any other text, such as yes, gives true.
                     if (xelLot.Elements("abtbl0811").Count() > 0)
                     {
                         bool is0811;
-                        if (Boolean.TryParse(xelLot.Elements("abtbl0811").First().Value.ToString(), out is0811))
+                        if (Boolean.TryParse(xelLot.Elements("abtbl0811").First().Value, out is0811))
                             newLot.lot.IsAB0811 = is0811;
                         else
                             newLot.lot.IsAB0811 = true;
@@ -235,7 +233,7 @@ namespace FENREMEX
                         DataClasses.RequestedProperty newReqProp = new DataClasses.RequestedProperty
                         {
                             DisplayOrder = localPropIndex++,
-                            PropertyName = xelProp.Attribute("name").Value.ToString(),
+                            PropertyName = xelProp.Attribute("name").Value,
                             RequestedPropertyID = -1
                         };
 
@@ -244,7 +242,7 @@ namespace FENREMEX
                         // as missing.
                         newReqProp.PropertyID = quickPropCheck.Exists(x => x.PropertyName == newReqProp.PropertyName) ? quickPropCheck.Find(x => x.PropertyName == newReqProp.PropertyName).PropertyID : -1;
 
-                        newReqProp.TargetType = xelProp.Elements("targettype").Count() > 0 ? xelProp.Elements("targettype").First().Value.ToString() : "";
+                        newReqProp.TargetType = xelProp.Elements("targettype").Count() > 0 ? xelProp.Elements("targettype").First().Value : "";
                         if (newReqProp.TargetType.Equals("alldev"))
                             newReqProp.TargetType = "+/-dev";
                             
@@ -263,7 +261,7 @@ namespace FENREMEX
 
                     foreach (XElement xelLab in xelLot.Elements("Lab"))
                     {
-                        var newLabName = xelLab.Attribute("name").Value.ToString();
+                        var newLabName = xelLab.Attribute("name").Value;
                         newLot.doSaveForLabInd.Add(true);
 
                         // Known labs get their database ID now; unknown ones keep -1 until SaveLot
@@ -287,7 +285,7 @@ namespace FENREMEX
                                 SampleID = globalSampleIndex++,
                                 Number      = Convert.ToInt64(xelSample.Attribute("number").Value),
                                 IsExclude   = xelSample.Attribute("excluded") != null ? Convert.ToBoolean(xelSample.Attribute("excluded").Value) : false,
-                                Remark      = xelSample.Element("remark") != null ? Convert.ToString(xelSample.Element("remark").Value) : "",
+                                Remark      = xelSample.Element("remark") != null ? xelSample.Element("remark").Value : "",
                                 SampleSetID = newSampleSet.SampleGroupID
                             };
                             newLot.samples.Add(newSamp);
@@ -300,9 +298,9 @@ namespace FENREMEX
                                 // DisplayOrder throws, which ends the reading at this lot.
                                 DataClasses.SamplePropertyEntry newPropEntry = new DataClasses.SamplePropertyEntry
                                 {
-                                    RequestedPropertyID = newLot.requestedProperties.Find(x => x.PropertyName == xelPropEntry.Attribute("name").Value.ToString()).DisplayOrder,
+                                    RequestedPropertyID = newLot.requestedProperties.Find(x => x.PropertyName == xelPropEntry.Attribute("name").Value).DisplayOrder,
                                     SampleID = newSamp.SampleID,
-                                    EntryValue = xelPropEntry.Value.ToString()
+                                    EntryValue = xelPropEntry.Value
                                 };
                                 newLot.samplePropEntries.Add(newPropEntry);
                             }
@@ -331,7 +329,7 @@ namespace FENREMEX
             FullLotData lotToSave = importedData[lotIndexToSave];
             // Returns without writing anything when no lab is flagged, which includes a lot with
             // no Lab elements.
-            if (!lotToSave.doSaveForLabInd.Exists(x => x == true))
+            if (!lotToSave.doSaveForLabInd.Contains(true))
                 return;
 
             if (existingLots.Exists(x => x.ProjectID == lotToSave.lot.ProjectID
@@ -362,7 +360,7 @@ namespace FENREMEX
             // UpdateLotSpecifications.
             foreach (var loadedProp in lotToSave.requestedProperties)
             {
-                if (!existingRequestedProperties.Exists(existLot => existLot.PropertyID == loadedProp.PropertyID))
+                if (!existingRequestedProperties.Exists(existingProp => existingProp.PropertyID == loadedProp.PropertyID))
                 {
                     loadedProp.RequestedPropertyID = -1;
                     existingRequestedProperties.Add(loadedProp);
@@ -507,21 +505,21 @@ namespace FENREMEX
                                                                           && x.ItemName == currLot.lot.ItemName
                                                                           && x.LotName == currLot.lot.LotName).LotID, ref existingProperties);
 
-                    // existPropsOK becomes true when any imported property is not already
+                    // missingProperty becomes true when any imported property is not already
                     // requested for the stored lot, and true rejects the whole lot. A property
                     // unknown to the database has PropertyID -1 and never matches.
-                    bool existPropsOK = false;
+                    bool missingProperty = false;
                     for (int propInd = 0; propInd < currLot.requestedProperties.Count; propInd++)
                     {
                         displayString += "Checking Property: \"" + currLot.requestedProperties[propInd].PropertyName + "\" \r\n";
                         if (!existingProperties.Exists(x => x.PropertyID == currLot.requestedProperties[propInd].PropertyID))
                         {
-                            existPropsOK = true;
+                            missingProperty = true;
                             displayString += "Property does not exist in local database \r\n";
                         }
                     }
 
-                    if (existPropsOK)
+                    if (missingProperty)
                     {
                         displayString += "Imported lot failed property validation! Cannot import lot \r\n";
                         // Clearing every flag makes any SaveLot call for this lot return at once.

@@ -26,7 +26,7 @@ namespace FENREMEX
         /// holds only sets on that set's lot.
         /// </summary>
         private readonly long sampleSetID;
-        private readonly IDatabaseInterface myAccess;
+        private readonly IDatabaseInterface databaseAccess;
         private readonly List<SampleSet> availableSampleSets;
         private readonly bool successfulSetup;
 
@@ -52,13 +52,13 @@ namespace FENREMEX
             checkBoxControlCharts.Checked = control;
             checkBoxSampleSetDifferences.Checked = differences;
             this.sampleSetID = sampleSetID;
-            myAccess = dbAccess;
+            databaseAccess = dbAccess;
             // Set true first and cleared only on the not-found path below; being readonly, it can
             // be assigned only in a constructor.
             successfulSetup = true;
 
             availableSampleSets = new List<SampleSet>();
-            myAccess.GetSampleSetList(ref availableSampleSets);
+            databaseAccess.GetSampleSetList(ref availableSampleSets);
             
             // On this path the lab controls stay empty, and the form closes itself once it loads.
             if (!availableSampleSets.Exists(x => x.SampleGroupID == sampleSetID))
@@ -132,12 +132,12 @@ namespace FENREMEX
             List<SampleSet> sampleSets = new List<SampleSet>();
             // The lot ID is taken from a fresh read of the set list rather than from
             // availableSampleSets.
-            myAccess.GetSampleSetList(ref sampleSets);
+            databaseAccess.GetSampleSetList(ref sampleSets);
             SampleSet selectedSet = sampleSets.Find(x => x.SampleGroupID == sampleSetID);
 
             // All required properties are mapped onto a Lot ID
             List<RequestedProperty> reqPropsOnLot = new List<RequestedProperty>();
-            myAccess.GetRequestedPropInfoOnLotID(selectedSet.LotID, ref reqPropsOnLot);
+            databaseAccess.GetRequestedPropInfoOnLotID(selectedSet.LotID, ref reqPropsOnLot);
 
             // A list of the sample sets involved in the comparison
             List<SampleSet> involvedSampleSets = new List<SampleSet>()
@@ -161,31 +161,31 @@ namespace FENREMEX
             // The order of these blocks fixes the order of the report sections in the PDF.
             if (checkBoxListTestResults.Checked)
             {
-                documentGenerator.DoTestResults(involvedSampleSets, reqPropsOnLot, myAccess);
+                documentGenerator.DoTestResults(involvedSampleSets, reqPropsOnLot, databaseAccess);
             }
             if (checkBoxCalculatePayFactor.Checked)
             {
-                documentGenerator.DoPayFactors(involvedSampleSets, reqPropsOnLot, myAccess);
+                documentGenerator.DoPayFactors(involvedSampleSets, reqPropsOnLot, databaseAccess);
             }
             if (checkBoxHistograms.Checked)
             {
-                documentGenerator.DoHistograms(involvedSampleSets, reqPropsOnLot, myAccess);
+                documentGenerator.DoHistograms(involvedSampleSets, reqPropsOnLot, databaseAccess);
             }
             if (checkBoxNullHypothesis.Checked)
             {
-                documentGenerator.DoNullHypothesis(involvedSampleSets, reqPropsOnLot, myAccess);
+                documentGenerator.DoNullHypothesis(involvedSampleSets, reqPropsOnLot, databaseAccess);
             }
             if (checkBoxSkewnessKurtosis.Checked)
             {
-                documentGenerator.DoSkewness(involvedSampleSets, reqPropsOnLot, myAccess);
+                documentGenerator.DoSkewness(involvedSampleSets, reqPropsOnLot, databaseAccess);
             }
             if(checkBoxControlCharts.Checked)
             {
-                documentGenerator.DoControlChart(involvedSampleSets, reqPropsOnLot, myAccess);
+                documentGenerator.DoControlChart(involvedSampleSets, reqPropsOnLot, databaseAccess);
             }
             if (checkBoxSampleSetDifferences.Checked)
             {
-                documentGenerator.DoSampleSetDifferences(involvedSampleSets, reqPropsOnLot, myAccess);
+                documentGenerator.DoSampleSetDifferences(involvedSampleSets, reqPropsOnLot, databaseAccess);
             }
 
             // The name comes from a timestamp, so repeated OK clicks each write a new file.

@@ -19,7 +19,6 @@ namespace FENREMEX
         #region Private Fields
         // Form-level data structures
         readonly private IDatabaseInterface databaseAccess;
-        readonly private List<DataClasses.RequestedProperty> loadedProperties; 
         /// <summary>
         /// The list behind datatableBindingSource, so it holds exactly the grid's rows and is what
         /// save passes on; being readonly, it is refilled in place rather than replaced, which
@@ -51,7 +50,6 @@ namespace FENREMEX
             templateList = new List<DataClasses.Template>(); //Initialize List
             this.databaseAccess.GetTemplateList(ref templateList); //Get TemplateList from Database
 
-            loadedProperties = new List<DataClasses.RequestedProperty>(); //Initialize DataClasses
             finalProperties = new List<DataClasses.RequestedProperty>();
 
             // Runs while datatableBindingSource is still null; detaching the selection handler
@@ -193,11 +191,11 @@ namespace FENREMEX
         private void AddPropertiesDialog(int indexToInsert)
         {
             var newPropertyList = new List<DataClasses.Property>(); //Get new properties
-            FormPropertySelect passForm = new FormPropertySelect(databaseAccess, newPropertyList);
+            FormPropertySelect propertySelectForm = new FormPropertySelect(databaseAccess, newPropertyList);
             // The dialog is modal and fills newPropertyList, so the loop below only sees the
             // chosen properties after it closes; an empty choice adds nothing.
-            passForm.ShowDialog();
-            passForm.Dispose();
+            propertySelectForm.ShowDialog();
+            propertySelectForm.Dispose();
             foreach (var nextProperty in newPropertyList)
             {
                 // Incrementing the index keeps the picks together and in their chosen order:
@@ -291,9 +289,9 @@ namespace FENREMEX
             // this template's ID.
             textBoxTemplateName.Text = comboBoxTemplateList.GetItemText(comboBoxTemplateList.SelectedItem);
 
-            var doubleCheckRows = new List<DataClasses.RequestedProperty>(); //Make sure we get rid of IDs
-            databaseAccess.GetTemplateOnTemplateID((comboBoxTemplateList.SelectedItem as DataClasses.Template).TemplateID, ref doubleCheckRows);
-            doubleCheckRows.ForEach(x =>
+            var templateRows = new List<DataClasses.RequestedProperty>(); //Make sure we get rid of IDs
+            databaseAccess.GetTemplateOnTemplateID((comboBoxTemplateList.SelectedItem as DataClasses.Template).TemplateID, ref templateRows);
+            templateRows.ForEach(x =>
             {
                 // This gives loaded rows the same -1 marker as rows added through the dialog.
                 x.RequestedPropertyID = -1;
@@ -302,7 +300,7 @@ namespace FENREMEX
             // Clearing and adding through the binding source refills the readonly finalProperties
             // in place and updates the grid.
             datatableBindingSource.Clear();
-            foreach (var nextRow in doubleCheckRows)
+            foreach (var nextRow in templateRows)
             {
                 datatableBindingSource.Add(nextRow);
             }

@@ -485,7 +485,7 @@ namespace FENREMEX
                     this.sampleList.Add( new Sample
                     {
                         IsExclude = Convert.ToBoolean( row.Cells[ "isExclude" ].Value ),
-                        Number = Convert.ToInt64( row.Cells[ "number" ].Value ),
+                        Number = checkNumber,
                         Remark = Convert.ToString( row.Cells[ "remark" ].Value )
                     } );
                 }
