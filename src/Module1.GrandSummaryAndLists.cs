@@ -25,44 +25,44 @@ internal partial class Module1
         cqg((std.bo*)((byte*)e + 996), sz, num);
     }
 
-    internal static void eui()
+    internal static void InitSentinelsAB1()
     {
-        bzw = bzy + 1E+293;
+        sentinelAB1 = dashAB + 1E+293;
     }
 
-    internal static void euj()
+    internal static void InitSentinelsAB2()
     {
-        bzs = bzw + 1E+293;
+        sentinelAB2 = sentinelAB1 + 1E+293;
     }
 
-    internal static void euk()
+    internal static void InitSentinelsAB3()
     {
-        bzn = bzs + 1E+293;
+        sentinelMinQuantAB = sentinelAB2 + 1E+293;
     }
 
-    internal static void eul()
+    internal static void InitSentinelsAB4()
     {
-        bzz = bzn + 1E+293;
+        quantMinAB = sentinelMinQuantAB + 1E+293;
     }
 
-    internal static void euw()
+    internal static void InitSentinelsAC1()
     {
-        caq = cas + 1E+293;
+        sentinelAC1 = dashAC + 1E+293;
     }
 
-    internal static void eux()
+    internal static void InitSentinelsAC2()
     {
-        cam = caq + 1E+293;
+        sentinelAC2 = sentinelAC1 + 1E+293;
     }
 
-    internal static void euy()
+    internal static void InitSentinelsAC3()
     {
-        cah = cam + 1E+293;
+        sentinelMinQuantAC = sentinelAC2 + 1E+293;
     }
 
-    internal static void euz()
+    internal static void InitSentinelsAC4()
     {
-        cat = cah + 1E+293;
+        quantMinAC = sentinelMinQuantAC + 1E+293;
     }
 
     internal static unsafe void evc(NM_QPBASE.TmpltInfo* e, sbyte* szname)
@@ -89,24 +89,24 @@ internal partial class Module1
         templates.run();
     }
 
-    internal static void evq()
+    internal static void InitSentinelsAD1()
     {
-        cbg = cbi + 1E+293;
+        sentinelAD1 = dashAD + 1E+293;
     }
 
-    internal static void evr()
+    internal static void InitSentinelsAD2()
     {
-        cbc = cbg + 1E+293;
+        sentinelAD2 = sentinelAD1 + 1E+293;
     }
 
-    internal static void evs()
+    internal static void InitSentinelsAD3()
     {
-        cax = cbc + 1E+293;
+        sentinelMinQuantAD = sentinelAD2 + 1E+293;
     }
 
-    internal static void evt()
+    internal static void InitSentinelsAD4()
     {
-        cbj = cax + 1E+293;
+        quantMinAD = sentinelMinQuantAD + 1E+293;
     }
 
     internal static unsafe bool evu(NM_MAIN.PropTraits* propvals)
@@ -116,24 +116,24 @@ internal partial class Module1
         return dlg.runDlg();
     }
 
-    internal static void ewd()
+    internal static void InitSentinelsAE1()
     {
-        cbz = ccb + 1E+293;
+        sentinelAE1 = dashAE + 1E+293;
     }
 
-    internal static void ewe()
+    internal static void InitSentinelsAE2()
     {
-        cbv = cbz + 1E+293;
+        sentinelAE2 = sentinelAE1 + 1E+293;
     }
 
-    internal static void ewf()
+    internal static void InitSentinelsAE3()
     {
-        cbq = cbv + 1E+293;
+        sentinelMinQuantAE = sentinelAE2 + 1E+293;
     }
 
-    internal static void ewg()
+    internal static void InitSentinelsAE4()
     {
-        ccc = cbq + 1E+293;
+        quantMinAE = sentinelMinQuantAE + 1E+293;
     }
 
     internal static bool isfBlank(double f)
@@ -174,24 +174,24 @@ internal partial class Module1
         return retv;
     }
 
-    internal static void ewr()
+    internal static void InitSentinelsAF1()
     {
-        ccp = ccr + 1E+293;
+        sentinelAF1 = dashAF + 1E+293;
     }
 
-    internal static void ews()
+    internal static void InitSentinelsAF2()
     {
-        ccl = ccp + 1E+293;
+        sentinelAF2 = sentinelAF1 + 1E+293;
     }
 
-    internal static void ewt()
+    internal static void InitSentinelsAF3()
     {
-        ccg = ccl + 1E+293;
+        sentinelMinQuantAF = sentinelAF2 + 1E+293;
     }
 
-    internal static void ewu()
+    internal static void InitSentinelsAF4()
     {
-        ccs = ccg + 1E+293;
+        quantMinAF = sentinelMinQuantAF + 1E+293;
     }
 
     internal static unsafe void ewv(int nkeys, LabHeadKaFlds* akeys)
@@ -258,24 +258,24 @@ internal partial class Module1
         ecy((NM_MAIN.ShellRptBase*)e);
     }
 
-    internal static void exh()
+    internal static void InitSentinelsAG1()
     {
-        cdi = cdk + 1E+293;
+        sentinelAG1 = dashAG + 1E+293;
     }
 
-    internal static void exi()
+    internal static void InitSentinelsAG2()
     {
-        cde = cdi + 1E+293;
+        sentinelAG2 = sentinelAG1 + 1E+293;
     }
 
-    internal static void exj()
+    internal static void InitSentinelsAG3()
     {
-        ccz = cde + 1E+293;
+        sentinelMinQuantAG = sentinelAG2 + 1E+293;
     }
 
-    internal static void exk()
+    internal static void InitSentinelsAG4()
     {
-        cdl = ccz + 1E+293;
+        quantMinAG = sentinelMinQuantAG + 1E+293;
     }
 
     /// <summary>
@@ -738,24 +738,24 @@ internal partial class Module1
         }
     }
 
-    internal static void fad()
+    internal static void InitSentinelsAH1()
     {
-        cdz = ceb + 1E+293;
+        sentinelAH1 = dashAH + 1E+293;
     }
 
-    internal static void fae()
+    internal static void InitSentinelsAH2()
     {
-        cdv = cdz + 1E+293;
+        sentinelAH2 = sentinelAH1 + 1E+293;
     }
 
-    internal static void faf()
+    internal static void InitSentinelsAH3()
     {
-        cdq = cdv + 1E+293;
+        sentinelMinQuantAH = sentinelAH2 + 1E+293;
     }
 
-    internal static void fag()
+    internal static void InitSentinelsAH4()
     {
-        cec = cdq + 1E+293;
+        quantMinAH = sentinelMinQuantAH + 1E+293;
     }
 
     internal static unsafe void* fah(LabSrFlds* e, uint flags)
@@ -765,44 +765,44 @@ internal partial class Module1
         return e;
     }
 
-    internal static void faq()
+    internal static void InitSentinelsAI1()
     {
-        cex = cez + 1E+293;
+        sentinelAI1 = dashAI + 1E+293;
     }
 
-    internal static void far()
+    internal static void InitSentinelsAI2()
     {
-        cet = cex + 1E+293;
+        sentinelAI2 = sentinelAI1 + 1E+293;
     }
 
-    internal static void fas()
+    internal static void InitSentinelsAI3()
     {
-        ceo = cet + 1E+293;
+        sentinelMinQuantAI = sentinelAI2 + 1E+293;
     }
 
-    internal static void fat()
+    internal static void InitSentinelsAI4()
     {
-        cfa = ceo + 1E+293;
+        quantMinAI = sentinelMinQuantAI + 1E+293;
     }
 
-    internal static void fbc()
+    internal static void InitSentinelsAJ1()
     {
-        cft = cfv + 1E+293;
+        sentinelAJ1 = dashAJ + 1E+293;
     }
 
-    internal static void fbd()
+    internal static void InitSentinelsAJ2()
     {
-        cfp = cft + 1E+293;
+        sentinelAJ2 = sentinelAJ1 + 1E+293;
     }
 
-    internal static void fbe()
+    internal static void InitSentinelsAJ3()
     {
-        cfk = cfp + 1E+293;
+        sentinelMinQuantAJ = sentinelAJ2 + 1E+293;
     }
 
-    internal static void fbf()
+    internal static void InitSentinelsAJ4()
     {
-        cfw = cfk + 1E+293;
+        quantMinAJ = sentinelMinQuantAJ + 1E+293;
     }
 
     internal static unsafe int fbg(NM_QPBASE.LabHeadBrief* ssa, NM_QPBASE.LabHeadBrief* ssb)

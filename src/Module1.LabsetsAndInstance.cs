@@ -67,17 +67,17 @@ delete((void*)_Backup,(void*)_Ptr);
 /// <summary>
 /// Each of these chained setters derives its field from the previous one plus 1E+293.
 /// </summary>
-internal static void czr(){
-aqu = aqw + 1E+293;
+internal static void InitSentinelsH1(){
+sentinelH1 = dashH + 1E+293;
 }
-internal static void czs(){
-aqq = aqu + 1E+293;
+internal static void InitSentinelsH2(){
+sentinelH2 = sentinelH1 + 1E+293;
 }
-internal static void czt(){
-aql = aqq + 1E+293;
+internal static void InitSentinelsH3(){
+sentinelMinQuantH = sentinelH2 + 1E+293;
 }
-internal static void czu(){
-aqx = aql + 1E+293;
+internal static void InitSentinelsH4(){
+quantMinH = sentinelMinQuantH + 1E+293;
 }
 internal static unsafe NM_QPBASE.PropSpec* czv(NM_QPBASE.Propset* __this){
 return (NM_QPBASE.PropSpec*)*(int*)((uint)__this + 8u);
@@ -198,17 +198,17 @@ return true;
 internal static unsafe bool dav(std.df* __formal,std.df* __unnamed001){
 return true;
 }
-internal static void daw(){
-aro = arq + 1E+293;
+internal static void InitSentinelsI1(){
+sentinelI1 = dashI + 1E+293;
 }
-internal static void dax(){
-arh = aro + 1E+293;
+internal static void InitSentinelsI2(){
+sentinelI2 = sentinelI1 + 1E+293;
 }
-internal static void day(){
-arb = arh + 1E+293;
+internal static void InitSentinelsI3(){
+sentinelMinQuantI = sentinelI2 + 1E+293;
 }
-internal static void daz(){
-arr = arb + 1E+293;
+internal static void InitSentinelsI4(){
+quantMinI = sentinelMinQuantI + 1E+293;
 }
 internal static unsafe int dba(NM_QPBASE.PropSpec* __this){
 return *(int*)((uint)__this + 84u);
@@ -297,17 +297,17 @@ return s;
 }
 internal static unsafe void dca(NM_MAIN.STRrec_base** _First,NM_MAIN.STRrec_base** _Last,std.jf* _Al,std._Scalar_ptr_iterator_tag __unnamed003){
 }
-internal static void dch(){
-ase = asg + 1E+293;
+internal static void InitSentinelsJ1(){
+sentinelJ1 = dashJ + 1E+293;
 }
-internal static void dci(){
-asa = ase + 1E+293;
+internal static void InitSentinelsJ2(){
+sentinelJ2 = sentinelJ1 + 1E+293;
 }
-internal static void dcj(){
-arv = asa + 1E+293;
+internal static void InitSentinelsJ3(){
+sentinelMinQuantJ = sentinelJ2 + 1E+293;
 }
-internal static void dck(){
-ash = arv + 1E+293;
+internal static void InitSentinelsJ4(){
+quantMinJ = sentinelMinQuantJ + 1E+293;
 }
 internal static unsafe void dcn(NM_MAIN.Cinstanceinfo* _this,std.bo* sc){
 cxk((std.bo*)((uint)_this + 1152u),sc);
@@ -354,17 +354,17 @@ return result;
 internal static int ddd(){
 return -1;
 }
-internal static void dde(){
-aum = auo + 1E+293;
+internal static void InitSentinelsK1(){
+sentinelK1 = dashK + 1E+293;
 }
-internal static void ddf(){
-atu = aum + 1E+293;
+internal static void InitSentinelsK2(){
+sentinelK2 = sentinelK1 + 1E+293;
 }
-internal static void ddg(){
-asz = atu + 1E+293;
+internal static void InitSentinelsK3(){
+sentinelMinQuantK = sentinelK2 + 1E+293;
 }
-internal static void ddh(){
-auq = asz + 1E+293;
+internal static void InitSentinelsK4(){
+quantMinK = sentinelMinQuantK + 1E+293;
 }
 internal static unsafe sbyte* ddi(){
 return cmv;
@@ -578,17 +578,17 @@ return *(byte*)((uint)_this + 4u) != 0;
 internal static unsafe std.bo* dew(std.bo* _Arg){
 return _Arg;
 }
-internal static void dfd(){
-avy = awa + 1E+293;
+internal static void InitSentinelsL1(){
+sentinelL1 = dashL + 1E+293;
 }
-internal static void dfe(){
-avr = avy + 1E+293;
+internal static void InitSentinelsL2(){
+sentinelL2 = sentinelL1 + 1E+293;
 }
-internal static void dff(){
-avl = avr + 1E+293;
+internal static void InitSentinelsL3(){
+sentinelMinQuantL = sentinelL2 + 1E+293;
 }
-internal static void dfg(){
-awb = avl + 1E+293;
+internal static void InitSentinelsL4(){
+quantMinL = sentinelMinQuantL + 1E+293;
 }
 internal static unsafe void dfh(NM_QPBASE.PropdefsList_F3* __this){
 fve(__this);
@@ -669,17 +669,17 @@ return s;
 }
 internal static unsafe void dgm(std.bo** _First,std.bo** _Last,std.ld* _Al,std._Scalar_ptr_iterator_tag __unnamed003){
 }
-internal static void dgt(){
-awx = awz + 1E+293;
+internal static void InitSentinelsM1(){
+sentinelM1 = dashM + 1E+293;
 }
-internal static void dgu(){
-awt = awx + 1E+293;
+internal static void InitSentinelsM2(){
+sentinelM2 = sentinelM1 + 1E+293;
 }
-internal static void dgv(){
-awo = awt + 1E+293;
+internal static void InitSentinelsM3(){
+sentinelMinQuantM = sentinelM2 + 1E+293;
 }
-internal static void dgw(){
-axa = awo + 1E+293;
+internal static void InitSentinelsM4(){
+quantMinM = sentinelMinQuantM + 1E+293;
 }
 internal static unsafe sbyte* dgx(){
 return cmz;

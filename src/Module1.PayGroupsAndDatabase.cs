@@ -152,7 +152,7 @@ internal partial class Module1
 
     /// <summary>
     /// Feeds one score into the group. A non-negative score is added to the running sum at +24 and
-    /// counted at +16, and flag +12 is set. The negative value held in aos is not summed but still
+    /// counted at +16, and flag +12 is set. The negative value held in dashE is not summed but still
     /// sets the flag, so the group counts as having input. Any other negative score is ignored
     /// entirely.
     /// </summary>
@@ -164,7 +164,7 @@ internal partial class Module1
             *(double*)((nint)e + 24u) += abpf;
             *(int*)((nint)e + 16u) = *(int*)((nint)e + 16u) + 1;
         }
-        else if (abpf == aos)
+        else if (abpf == dashE)
         {
             *(sbyte*)((nint)e + 12u) = 1;
         }
@@ -331,8 +331,8 @@ internal partial class Module1
                 else
                 {
                     // When the averaged scores were present but the mean is negative, the rating
-                    // becomes the aos marker.
-                    result = aos;
+                    // becomes the dashE marker.
+                    result = dashE;
                 }
             }
             else
@@ -343,14 +343,14 @@ internal partial class Module1
         else
         {
             // With no participating property, the rating is the plain average if scores were fed
-            // in, otherwise the aos marker.
+            // in, otherwise the dashE marker.
             if (*(sbyte*)((nint)e + 12u) != 0)
             {
                 result = average;
             }
             else
             {
-                result = aos;
+                result = dashE;
             }
         }
         *(double*)((nint)e + 32u) = result;
@@ -506,27 +506,27 @@ internal partial class Module1
     /// Each of these steps derives one static from another, so they must run in chain order; a step
     /// that runs before its source is set gets the wrong value.
     /// </summary>
-    internal static void cvm()
+    internal static void InitSentinelsF1()
     {
-        api = apk + 1E+293;
+        sentinelF1 = dashF + 1E+293;
 
     }
 
-    internal static void cvn()
+    internal static void InitSentinelsF2()
     {
-        ape = api + 1E+293;
+        sentinelF2 = sentinelF1 + 1E+293;
 
     }
 
-    internal static void cvo()
+    internal static void InitSentinelsF3()
     {
-        aox = ape + 1E+293;
+        sentinelMinQuantF = sentinelF2 + 1E+293;
 
     }
 
-    internal static void cvp()
+    internal static void InitSentinelsF4()
     {
-        apl = aox + 1E+293;
+        quantMinF = sentinelMinQuantF + 1E+293;
 
     }
 
@@ -648,27 +648,27 @@ internal partial class Module1
         return 0;
     }
 
-    internal static void cwr()
+    internal static void InitSentinelsG1()
     {
-        aqc = aqe + 1E+293;
+        sentinelG1 = dashG + 1E+293;
 
     }
 
-    internal static void cws()
+    internal static void InitSentinelsG2()
     {
-        apx = aqc + 1E+293;
+        sentinelG2 = sentinelG1 + 1E+293;
 
     }
 
-    internal static void cwt()
+    internal static void InitSentinelsG3()
     {
-        aps = apx + 1E+293;
+        sentinelMinQuantG = sentinelG2 + 1E+293;
 
     }
 
-    internal static void cwu()
+    internal static void InitSentinelsG4()
     {
-        aqf = aps + 1E+293;
+        quantMinG = sentinelMinQuantG + 1E+293;
 
     }
 

@@ -73,24 +73,24 @@ unsafe partial class Module1
         return (NM_MAIN.STRrec_base**)((long)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count);
     }
 
-    internal static void dzl()
+    internal static void InitSentinelsN1()
     {
-        fixitforme = fixitforme2 + 1e+293;
+        sentinelN1 = dashN + 1e+293;
     }
 
-    internal static void dzm()
+    internal static void InitSentinelsN2()
     {
-        trendgraphip2000iscttb = fixitforme + 1e+293;
+        sentinelN2 = sentinelN1 + 1e+293;
     }
 
-    internal static void dzn()
+    internal static void InitSentinelsN3()
     {
-        fixitce = trendgraphip2000iscttb + 1e+293;
+        sentinelMinQuantN = sentinelN2 + 1e+293;
     }
 
-    internal static void dzo()
+    internal static void InitSentinelsN4()
     {
-        fixitforme3 = fixitce + 1e+293;
+        quantMinN = sentinelMinQuantN + 1e+293;
     }
 
     internal static double dzp(NM_MAIN.RptHdrsBase* e, int pagenr)
@@ -311,14 +311,14 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// This resets the count, the sum and the ten bins. Offset 24 is seeded from fixitce rather
+    /// This resets the count, the sum and the ten bins. Offset 24 is seeded from sentinelMinQuantN rather
     /// than zero.
     /// </summary>
     internal static GsHgram* eas(GsHgram* e)
     {
         *(int*)((int)e + 132) = 0;
         *(double*)((int)e + 8) = 0.0;
-        *(double*)((int)e + 24) = fixitce;
+        *(double*)((int)e + 24) = sentinelMinQuantN;
         *(double*)((int)e + 32) = 0.0;
 
         // Bins are ten 4-byte ints starting at offset 144. Keep this loop in step with the bin
@@ -381,24 +381,24 @@ unsafe partial class Module1
         return e;
     }
 
-    internal static void ebn()
+    internal static void InitSentinelsO1()
     {
-        fixitforme4 = fixitmydamnit2 + 1e+293;
+        sentinelO1 = dashO + 1e+293;
     }
 
-    internal static void ebo()
+    internal static void InitSentinelsO2()
     {
-        fixitmydamnit3 = fixitforme4 + 1e+293;
+        sentinelO2 = sentinelO1 + 1e+293;
     }
 
-    internal static void ebp()
+    internal static void InitSentinelsO3()
     {
-        fixitmydamnit = fixitmydamnit3 + 1e+293;
+        sentinelMinQuantO = sentinelO2 + 1e+293;
     }
 
-    internal static void ebq()
+    internal static void InitSentinelsO4()
     {
-        fixitmydamnit4 = fixitmydamnit + 1e+293;
+        quantMinO = sentinelMinQuantO + 1e+293;
     }
 
     internal static void ebr(NM_MAIN.RptHdrsId* e)
@@ -603,24 +603,24 @@ unsafe partial class Module1
         return gbd(_Str, _Ch);
     }
 
-    internal static void ecr()
+    internal static void InitSentinelsP1()
     {
-        hello = hello2 + 1e+293;
+        sentinelP1 = dashP + 1e+293;
     }
 
-    internal static void ecs()
+    internal static void InitSentinelsP2()
     {
-        fixitcan = hello + 1e+293;
+        sentinelP2 = sentinelP1 + 1e+293;
     }
 
-    internal static void ect()
+    internal static void InitSentinelsP3()
     {
-        fixitwant = fixitcan + 1e+293;
+        sentinelMinQuantP = sentinelP2 + 1e+293;
     }
 
-    internal static void ecu()
+    internal static void InitSentinelsP4()
     {
-        hello3 = fixitwant + 1e+293;
+        quantMinP = sentinelMinQuantP + 1e+293;
     }
 
     internal static int ecv(PdfCtl* e)
@@ -684,24 +684,24 @@ unsafe partial class Module1
         // do nothing
     }
 
-    internal static void edt()
+    internal static void InitSentinelsQ1()
     {
-        fixitlsg = fixitlsg2 + 1e+293;
+        sentinelQ1 = dashQ + 1e+293;
     }
 
-    internal static void edu()
+    internal static void InitSentinelsQ2()
     {
-        fixitonly = fixitlsg + 1e+293;
+        sentinelQ2 = sentinelQ1 + 1e+293;
     }
 
-    internal static void edv()
+    internal static void InitSentinelsQ3()
     {
-        fixitonly2 = fixitonly + 1e+293;
+        sentinelMinQuantQ = sentinelQ2 + 1e+293;
     }
 
-    internal static void edw()
+    internal static void InitSentinelsQ4()
     {
-        fixitlsg3 = fixitonly2 + 1e+293;
+        quantMinQ = sentinelMinQuantQ + 1e+293;
     }
 
     internal static sbyte* edx(NM_MAIN.RptRansam* e)
@@ -930,24 +930,24 @@ unsafe partial class Module1
         return (sbyte*)*(int*)e;
     }
 
-    internal static void efn()
+    internal static void InitSentinelsR1()
     {
-        usernotes = usernotes2 + 1e+293;
+        sentinelR1 = dashR + 1e+293;
     }
 
-    internal static void efo()
+    internal static void InitSentinelsR2()
     {
-        bayeslimitnotes = usernotes + 1e+293;
+        sentinelR2 = sentinelR1 + 1e+293;
     }
 
-    internal static void efp()
+    internal static void InitSentinelsR3()
     {
-        qcnotesnote = bayeslimitnotes + 1e+293;
+        sentinelMinQuantR = sentinelR2 + 1e+293;
     }
 
-    internal static void efq()
+    internal static void InitSentinelsR4()
     {
-        usernotes3 = qcnotesnote + 1e+293;
+        quantMinR = sentinelMinQuantR + 1e+293;
     }
 
     /// <summary>

@@ -167,22 +167,22 @@ internal partial class Module1
     /// </summary>
     internal static void InitSentinelsA1()
     {
-        Module1.aeg = Module1.ael + 1E+293;
+        Module1.sentinelA1 = Module1.dashA + 1E+293;
     }
 
     internal static void InitSentinelsA2()
     {
-        Module1.adj = Module1.aeg + 1E+293;
+        Module1.sentinelA2 = Module1.sentinelA1 + 1E+293;
     }
 
     internal static void InitSentinelsA3()
     {
-        Module1.acl = Module1.adj + 1E+293;
+        Module1.sentinelMinQuantA = Module1.sentinelA2 + 1E+293;
     }
 
     internal static void InitSentinelsA4()
     {
-        Module1.aem = Module1.acl + 1E+293;
+        Module1.quantMinA = Module1.sentinelMinQuantA + 1E+293;
     }
 
     internal static unsafe NM_LQUT_EC.CuStrBuffer* InstanceInfoStrBuffer(NM_QPBASE.CqInstanceInfo* self)
@@ -551,22 +551,22 @@ internal partial class Module1
 
     internal static void InitSentinelsB1()
     {
-        Module1.als = Module1.alu + 1E+293;
+        Module1.sentinelB1 = Module1.dashB + 1E+293;
     }
 
     internal static void InitSentinelsB2()
     {
-        Module1.alo = Module1.als + 1E+293;
+        Module1.sentinelB2 = Module1.sentinelB1 + 1E+293;
     }
 
     internal static void InitSentinelsB3()
     {
-        Module1.alj = Module1.alo + 1E+293;
+        Module1.sentinelMinQuantB = Module1.sentinelB2 + 1E+293;
     }
 
     internal static void InitSentinelsB4()
     {
-        Module1.alv = Module1.alj + 1E+293;
+        Module1.quantMinB = Module1.sentinelMinQuantB + 1E+293;
     }
 
     internal static unsafe int LookupPropertyId(string smpropid)
@@ -581,22 +581,22 @@ internal partial class Module1
 
     internal static void InitSentinelsC1()
     {
-        Module1.ams = Module1.amu + 1E+293;
+        Module1.sentinelC1 = Module1.dashC + 1E+293;
     }
 
     internal static void InitSentinelsC2()
     {
-        Module1.aml = Module1.ams + 1E+293;
+        Module1.sentinelC2 = Module1.sentinelC1 + 1E+293;
     }
 
     internal static void InitSentinelsC3()
     {
-        Module1.amg = Module1.aml + 1E+293;
+        Module1.sentinelMinQuantC = Module1.sentinelC2 + 1E+293;
     }
 
     internal static void InitSentinelsC4()
     {
-        Module1.amv = Module1.amg + 1E+293;
+        Module1.quantMinC = Module1.sentinelMinQuantC + 1E+293;
     }
 
     /// <summary>
@@ -743,52 +743,52 @@ internal partial class Module1
 
     internal static void InitSentinelsD1()
     {
-        Module1.anw = Module1.any + 1E+293;
+        Module1.sentinelD1 = Module1.dashD + 1E+293;
     }
 
     internal static void InitSentinelsD2()
     {
-        Module1.anl = Module1.anw + 1E+293;
+        Module1.sentinelD2 = Module1.sentinelD1 + 1E+293;
     }
 
     internal static void InitSentinelsD3()
     {
-        Module1.ane = Module1.anl + 1E+293;
+        Module1.sentinelMinQuantD = Module1.sentinelD2 + 1E+293;
     }
 
     internal static void InitSentinelsD4()
     {
-        Module1.anz = Module1.ane + 1E+293;
+        Module1.quantMinD = Module1.sentinelMinQuantD + 1E+293;
     }
 
     internal static void InitSentinelsE1()
     {
-        Module1.aoq = Module1.aos + 1E+293;
+        Module1.sentinelE1 = Module1.dashE + 1E+293;
     }
 
     internal static void InitSentinelsE2()
     {
-        Module1.aoi = Module1.aoq + 1E+293;
+        Module1.sentinelE2 = Module1.sentinelE1 + 1E+293;
     }
 
     internal static void InitSentinelsE3()
     {
-        Module1.aod = Module1.aoi + 1E+293;
+        Module1.sentinelMinQuantE = Module1.sentinelE2 + 1E+293;
     }
 
     internal static void InitSentinelsE4()
     {
-        Module1.aot = Module1.aod + 1E+293;
+        Module1.quantMinE = Module1.sentinelMinQuantE + 1E+293;
     }
 
     internal static double getfDash()
     {
-        return Module1.aos;
+        return Module1.dashE;
     }
 
     internal static double getfSentinelMinQuant()
     {
-        return Module1.aod;
+        return Module1.sentinelMinQuantE;
     }
 
     internal static double getfSentinelMaxQuant()
@@ -799,15 +799,15 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool isfDash(double f)
     {
-        return f == Module1.aos;
+        return f == Module1.dashE;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool isfQuant(double f)
     {
-        // A value counts as a real measurement only inside [aot, aof], which excludes the lower
+        // A value counts as a real measurement only inside [quantMinE, quantMaxE], which excludes the lower
         // sentinels and the dash.
-        return f >= Module1.aot && f <= Module1.aof;
+        return f >= Module1.quantMinE && f <= Module1.quantMaxE;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -911,7 +911,7 @@ internal partial class Module1
         *((short*) self + 11) = 0;
         *((short*) self + 10) = 0;
         *((double*) self + 4) = 1.79769313486231E+308;
-        *((double*) self + 3) = Module1.aod;
+        *((double*) self + 3) = Module1.sentinelMinQuantE;
         *((double*) self + 11) = double.MinValue;
         *((double*) self + 12) = double.MinValue;
         *((double*) self + 10) = double.MinValue;
@@ -926,14 +926,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Adds one value. Values outside the quant range [aot, aof] are ignored entirely, so dashes
+    /// Adds one value. Values outside the quant range [quantMinE, quantMaxE] are ignored entirely, so dashes
     /// and sentinels never reach the count or the sums. The tnr of the current extreme is kept as a
     /// short.
     /// </summary>
     internal static unsafe void ScabasicAdd(NM_MAIN.Scabasic* self, int tnr, double val)
     {
         int inRange;
-        if (val >= Module1.aot && val <= Module1.aof)
+        if (val >= Module1.quantMinE && val <= Module1.quantMaxE)
         {
             inRange = 1;
         }
@@ -968,9 +968,9 @@ internal partial class Module1
     {
         double minVal = *((double*) self + 4);
         int minOk;
-        if (minVal >= Module1.aot)
+        if (minVal >= Module1.quantMinE)
         {
-            minOk = ((minVal <= Module1.aof) ? 1 : 0);
+            minOk = ((minVal <= Module1.quantMaxE) ? 1 : 0);
         }
         else
         {
@@ -982,9 +982,9 @@ internal partial class Module1
         }
         double maxVal = *((double*) self + 3);
         int maxOk;
-        if (maxVal >= Module1.aot)
+        if (maxVal >= Module1.quantMinE)
         {
-            maxOk = ((maxVal <= Module1.aof) ? 1 : 0);
+            maxOk = ((maxVal <= Module1.quantMaxE) ? 1 : 0);
         }
         else
         {
@@ -1018,7 +1018,7 @@ internal partial class Module1
                 // dash and the variance keeps its MinValue.
                 if (count < 2)
                 {
-                    *((double*) self + 9) = Module1.aos;
+                    *((double*) self + 9) = Module1.dashE;
                 }
                 else
                 {
@@ -1028,8 +1028,8 @@ internal partial class Module1
             }
             else
             {
-                *((double*) self + 7) = Module1.aos;
-                *((double*) self + 9) = Module1.aos;
+                *((double*) self + 7) = Module1.dashE;
+                *((double*) self + 9) = Module1.dashE;
             }
         }
         *((int*) self + 1) = (int) fl;
@@ -1046,7 +1046,7 @@ internal partial class Module1
         // Moments are accumulated only when both the mean and the value lie above the lowest quant
         // sentinel. A mean that is MinValue or the dash marker therefore leaves the sums
         // untouched.
-        if (!(mean > Module1.aot) || !(val > Module1.aot))
+        if (!(mean > Module1.quantMinE) || !(val > Module1.quantMinE))
         {
             return;
         }
@@ -1117,10 +1117,10 @@ internal partial class Module1
         if (mode == 2048u)
         {
             target = *((double*) self + 7);
-            if (target > Module1.aot)
+            if (target > Module1.quantMinE)
             {
                 double tolerance = *((double*) def + 4);
-                if (tolerance > Module1.aot)
+                if (tolerance > Module1.quantMinE)
                 {
                     lower = target - tolerance;
                     upper = tolerance + target;
@@ -1128,12 +1128,12 @@ internal partial class Module1
                 else
                 {
                     lower = *((double*) def + 5);
-                    if (lower > Module1.aot && target < lower)
+                    if (lower > Module1.quantMinE && target < lower)
                     {
                         target = lower;
                     }
                     upper = *((double*) def + 6);
-                    if (upper > Module1.aot && target > upper)
+                    if (upper > Module1.quantMinE && target > upper)
                     {
                         target = upper;
                     }
@@ -1144,13 +1144,13 @@ internal partial class Module1
         {
             // A one-sided lower limit: the upper side is a dash and the target sits on the lower
             // limit.
-            upper = Module1.aos;
+            upper = Module1.dashE;
             lower = *((double*) def + 5);
             target = lower;
         }
         else if (mode == 1024u)
         {
-            lower = Module1.aos;
+            lower = Module1.dashE;
             upper = *((double*) def + 6);
             target = upper;
         }
@@ -1159,10 +1159,10 @@ internal partial class Module1
             // The target comes from the definition, and limits are set only if both the target and
             // the tolerance are valid quants. Otherwise the limits stay MinValue.
             target = *((double*) def + 3);
-            if (target > Module1.aot)
+            if (target > Module1.quantMinE)
             {
                 double tolerance = *((double*) def + 4);
-                if (tolerance > Module1.aot)
+                if (tolerance > Module1.quantMinE)
                 {
                     lower = target - tolerance;
                     upper = tolerance + target;
@@ -1191,7 +1191,7 @@ internal partial class Module1
 
     /// <summary>
     /// Returns the stored target only when none of the status flags in mask 0x17 is set and the
-    /// value is a valid quant. Otherwise it returns the aoi sentinel.
+    /// value is a valid quant. Otherwise it returns sentinelE2.
     /// </summary>
     internal static unsafe double ScaqlTarget(NM_MAIN.Scaql* self)
     {
@@ -1201,7 +1201,7 @@ internal partial class Module1
             if ((fl & 14336u) != 0u)
             {
                 double target = *((double*) self + 10);
-                if (target > Module1.aot)
+                if (target > Module1.quantMinE)
                 {
                     return target;
                 }
@@ -1209,7 +1209,7 @@ internal partial class Module1
             else if ((fl & 512u) != 0u)
             {
                 double lower = *((double*) self + 11);
-                if (lower >= Module1.aot && lower <= Module1.aof)
+                if (lower >= Module1.quantMinE && lower <= Module1.quantMaxE)
                 {
                     return lower;
                 }
@@ -1217,13 +1217,13 @@ internal partial class Module1
             else if ((fl & 1024u) != 0u)
             {
                 double upper = *((double*) self + 12);
-                if (upper >= Module1.aot && upper <= Module1.aof)
+                if (upper >= Module1.quantMinE && upper <= Module1.quantMaxE)
                 {
                     return upper;
                 }
             }
         }
-        return Module1.aoi;
+        return Module1.sentinelE2;
     }
 
     /// <summary>
@@ -1249,9 +1249,9 @@ internal partial class Module1
             return;
         }
 
-        *((double*) self + 21) = Module1.aos;
-        *((double*) self + 20) = Module1.aos;
-        *((double*) self + 22) = Module1.aos;
+        *((double*) self + 21) = Module1.dashE;
+        *((double*) self + 20) = Module1.dashE;
+        *((double*) self + 22) = Module1.dashE;
         *((int*) self + 47) = -2147483647;
         *((int*) self + 46) = -2147483647;
         *((int*) self + 48) = -2147483647;
@@ -1263,11 +1263,11 @@ internal partial class Module1
                 // At least three valid values are required. Below that, the dash defaults remain.
                 if (count >= 3)
                 {
-                    if (!(upper == Module1.aos))
+                    if (!(upper == Module1.dashE))
                     {
                         *((int*) self + 47) = (int) ((~flags >> 9) & 1u);
                     }
-                    if (!(lower == Module1.aos))
+                    if (!(lower == Module1.dashE))
                     {
                         *((int*) self + 46) = (int) ((~flags >> 10) & 1u);
                     }

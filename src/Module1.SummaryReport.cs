@@ -153,24 +153,24 @@ internal unsafe partial class Module1
 		return MessageBoxA(hWnd, lpText, lpCaption, uType);
 	}
 
-	internal static void eii()
+	internal static void InitSentinelsS1()
 	{
-		boq = bos + 1e+293;
+		sentinelS1 = dashS + 1e+293;
 	}
 
-	internal static void eij()
+	internal static void InitSentinelsS2()
 	{
-		boi = boq + 1e+293;
+		sentinelS2 = sentinelS1 + 1e+293;
 	}
 
-	internal static void eik()
+	internal static void InitSentinelsS3()
 	{
-		boc = boi + 1e+293;
+		sentinelMinQuantS = sentinelS2 + 1e+293;
 	}
 
-	internal static void eil()
+	internal static void InitSentinelsS4()
 	{
-		bot = boc + 1e+293;
+		quantMinS = sentinelMinQuantS + 1e+293;
 	}
 
 	internal static bool eim(PdfDoc* e)
@@ -251,24 +251,24 @@ internal unsafe partial class Module1
 		return e;
 	}
 
-	internal static void ejk()
+	internal static void InitSentinelsT1()
 	{
-		bpj = bpl + 1e+293;
+		sentinelT1 = dashT + 1e+293;
 	}
 
-	internal static void ejl()
+	internal static void InitSentinelsT2()
 	{
-		bpd = bpj + 1e+293;
+		sentinelT2 = sentinelT1 + 1e+293;
 	}
 
-	internal static void ejm()
+	internal static void InitSentinelsT3()
 	{
-		boy = bpd + 1e+293;
+		sentinelMinQuantT = sentinelT2 + 1e+293;
 	}
 
-	internal static void ejn()
+	internal static void InitSentinelsT4()
 	{
-		bpm = boy + 1e+293;
+		quantMinT = sentinelMinQuantT + 1e+293;
 	}
 
 	internal static int ejo(LotInfo* e)
@@ -725,24 +725,24 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	internal static void elq()
+	internal static void InitSentinelsU1()
 	{
-		brv = bry + 1e+293;
+		sentinelU1 = dashU + 1e+293;
 	}
 
-	internal static void elr()
+	internal static void InitSentinelsU2()
 	{
-		brh = brv + 1e+293;
+		sentinelU2 = sentinelU1 + 1e+293;
 	}
 
-	internal static void els()
+	internal static void InitSentinelsU3()
 	{
-		bqx = brh + 1e+293;
+		sentinelMinQuantU = sentinelU2 + 1e+293;
 	}
 
-	internal static void elt() 
+	internal static void InitSentinelsU4() 
 	{
-		bsa = bqx + 1e+293;
+		quantMinU = sentinelMinQuantU + 1e+293;
 	}
 
 	internal static int ema(PropAtts_bin* e)
@@ -970,24 +970,24 @@ internal unsafe partial class Module1
 		return RetValue;
 	}
 
-	internal static void enr()
+	internal static void InitSentinelsV1()
 	{
-		buc = buf + 1e+293;
+		sentinelV1 = dashV + 1e+293;
 	}
 
-	internal static void ens()
+	internal static void InitSentinelsV2()
 	{
-		btn = buc + 1e+293;
+		sentinelV2 = sentinelV1 + 1e+293;
 	}
 
-	internal static void ent()
+	internal static void InitSentinelsV3()
 	{
-		bte = btn + 1e+293;
+		sentinelMinQuantV = sentinelV2 + 1e+293;
 	}
 
-	internal static void enu()
+	internal static void InitSentinelsV4()
 	{
-		bug = bte + 1e+293;
+		quantMinV = sentinelMinQuantV + 1e+293;
 	}
 
 	internal static uint env(PropSpec* e)

@@ -353,12 +353,12 @@ internal partial class Module1
 					int countFirst = *(int*)inputFirst;
 					double varFirst = *(double*)((uint)inputFirst + 8u);
 					// A variance at or below bua cannot be divided by, so the ratio and critical
-					// value are set to buf and flag 16 is raised.
+					// value are set to dashV and flag 16 is raised.
 					if (varSecond <= Module1.bua || varFirst <= Module1.bua)
 					{
 						*(int*)((uint)vals + 16u) |= 16;
-						*(double*)vals = Module1.buf;
-						*(double*)((uint)vals + 8u) = Module1.buf;
+						*(double*)vals = Module1.dashV;
+						*(double*)((uint)vals + 8u) = Module1.dashV;
 					}
 					else
 					{
@@ -441,8 +441,8 @@ internal partial class Module1
 						if ((flagsSecond & 16u) != 0u || (flagsFirst & 16u) != 0u || (*(int*)((uint)prop + 256u + 16u) & 16) != 0)
 						{
 							*(int*)((uint)vals + 16u) |= 16;
-							*(double*)vals = Module1.buf;
-							*(double*)((uint)vals + 8u) = Module1.buf;
+							*(double*)vals = Module1.dashV;
+							*(double*)((uint)vals + 8u) = Module1.dashV;
 							result |= 32768u;
 						}
 						else
@@ -567,7 +567,7 @@ internal partial class Module1
 							double value = *(double*)vals;
 							// Values out of range are clamped to the 9999.999 marker before the
 							// comparison. A marker that compares as significant is then replaced
-							// by buf for display.
+							// by dashV for display.
 							if (value < 0.0 || value > 9999.999)
 							{
 								*(double*)vals = 9999.999;
@@ -579,7 +579,7 @@ internal partial class Module1
 							}
 							if (value == 9999.999)
 							{
-								*(double*)vals = Module1.buf;
+								*(double*)vals = Module1.dashV;
 							}
 							if (significant)
 							{
@@ -636,17 +636,17 @@ internal partial class Module1
 					if (pairs < 2)
 					{
 						*(int*)((uint)prop + 232u + 16u) = 17;
-						tValue = Module1.buf;
-						critical = Module1.buf;
+						tValue = Module1.dashV;
+						critical = Module1.dashV;
 						result |= 32768u;
 					}
 					else
 					{
 						critical = Module1.T_table(pairs - 1);
 						double meanDiff = *(double*)((uint)prop + 168u + 24u);
-						// Only a mean difference above bug in size, of either sign, gives a
+						// Only a mean difference above quantMinV in size, of either sign, gives a
 						// non-zero t; smaller ones count as no difference.
-						if (System.Math.Abs(meanDiff) > Module1.bug)
+						if (System.Math.Abs(meanDiff) > Module1.quantMinV)
 						{
 							double stdDev = *(double*)((uint)prop + 168u + 16u);
 							if (stdDev >= 0.0001)
@@ -668,7 +668,7 @@ internal partial class Module1
 					*(double*)((uint)prop + 232u + 8u) = critical;
 					// This clamp replaces the critical value, not t, so any out-of-range t is then
 					// compared against 9999.999.
-					if (tValue < Module1.bug || tValue > 9999.999)
+					if (tValue < Module1.quantMinV || tValue > 9999.999)
 					{
 						*(double*)((uint)prop + 232u + 8u) = 9999.999;
 					}
@@ -680,7 +680,7 @@ internal partial class Module1
 					}
 					if (tValue == 9999.999)
 					{
-						*(double*)((uint)prop + 232u) = Module1.buf;
+						*(double*)((uint)prop + 232u) = Module1.dashV;
 					}
 					if (significant || dofullnh)
 					{
@@ -695,26 +695,26 @@ internal partial class Module1
 		return result;
 	}
 
-	static internal void eph()
+	static internal void InitSentinelsW1()
 	{
 		// Each of these setters adds 1E+293 to the value set by the one before, so their call
 		// order decides the result.
-		Module1.bvi = Module1.bvk + 1E+293;
+		Module1.sentinelW1 = Module1.dashW + 1E+293;
 	}
 
-	static internal void epi()
+	static internal void InitSentinelsW2()
 	{
-		Module1.bvc = Module1.bvi + 1E+293;
+		Module1.sentinelW2 = Module1.sentinelW1 + 1E+293;
 	}
 
-	static internal void epj()
+	static internal void InitSentinelsW3()
 	{
-		Module1.bux = Module1.bvc + 1E+293;
+		Module1.sentinelMinQuantW = Module1.sentinelW2 + 1E+293;
 	}
 
-	static internal void epk()
+	static internal void InitSentinelsW4()
 	{
-		Module1.bvl = Module1.bux + 1E+293;
+		Module1.quantMinW = Module1.sentinelMinQuantW + 1E+293;
 	}
 
 	unsafe static internal int epl(PdfDoc* self)
@@ -802,24 +802,24 @@ internal partial class Module1
 		}
 	}
 
-	static internal void eql()
+	static internal void InitSentinelsX1()
 	{
-		Module1.bwh = Module1.bwj + 1E+293;
+		Module1.sentinelX1 = Module1.dashX + 1E+293;
 	}
 
-	static internal void eqm()
+	static internal void InitSentinelsX2()
 	{
-		Module1.bwb = Module1.bwh + 1E+293;
+		Module1.sentinelX2 = Module1.sentinelX1 + 1E+293;
 	}
 
-	static internal void eqn()
+	static internal void InitSentinelsX3()
 	{
-		Module1.bvw = Module1.bwb + 1E+293;
+		Module1.sentinelMinQuantX = Module1.sentinelX2 + 1E+293;
 	}
 
-	static internal void eqo()
+	static internal void InitSentinelsX4()
 	{
-		Module1.bwk = Module1.bvw + 1E+293;
+		Module1.quantMinX = Module1.sentinelMinQuantX + 1E+293;
 	}
 
 	unsafe static internal void eqp(PointPDF* self, double argx)
@@ -973,24 +973,24 @@ internal partial class Module1
 		Module1.delete((void*)rpt);
 	}
 
-	static internal void erv()
+	static internal void InitSentinelsY1()
 	{
-		Module1.bxe = Module1.bxg + 1E+293;
+		Module1.sentinelY1 = Module1.dashY + 1E+293;
 	}
 
-	static internal void erw()
+	static internal void InitSentinelsY2()
 	{
-		Module1.bwy = Module1.bxe + 1E+293;
+		Module1.sentinelY2 = Module1.sentinelY1 + 1E+293;
 	}
 
-	static internal void erx()
+	static internal void InitSentinelsY3()
 	{
-		Module1.bws = Module1.bwy + 1E+293;
+		Module1.sentinelMinQuantY = Module1.sentinelY2 + 1E+293;
 	}
 
-	static internal void ery()
+	static internal void InitSentinelsY4()
 	{
-		Module1.bxh = Module1.bws + 1E+293;
+		Module1.quantMinY = Module1.sentinelMinQuantY + 1E+293;
 	}
 
 	unsafe static internal void erz(PdfSettings* self)
@@ -1114,24 +1114,24 @@ internal partial class Module1
 		Module1.delete((void*)rpt);
 	}
 
-	static internal void eta()
+	static internal void InitSentinelsZ1()
 	{
-		Module1.byq = Module1.bys + 1E+293;
+		Module1.sentinelZ1 = Module1.dashZ + 1E+293;
 	}
 
-	static internal void etb()
+	static internal void InitSentinelsZ2()
 	{
-		Module1.bxq = Module1.byq + 1E+293;
+		Module1.sentinelZ2 = Module1.sentinelZ1 + 1E+293;
 	}
 
-	static internal void etc()
+	static internal void InitSentinelsZ3()
 	{
-		Module1.bxl = Module1.bxq + 1E+293;
+		Module1.sentinelMinQuantZ = Module1.sentinelZ2 + 1E+293;
 	}
 
-	static internal void etd()
+	static internal void InitSentinelsZ4()
 	{
-		Module1.byt = Module1.bxl + 1E+293;
+		Module1.quantMinZ = Module1.sentinelMinQuantZ + 1E+293;
 	}
 
 	/// <summary>
@@ -1210,9 +1210,9 @@ internal partial class Module1
 	{
 		double val = *(double*)((uint)stats + 80u);
 		int inRange;
-		// Outside the byt to bxn range, the mean at offset 56 is used in place of the value at 80
+		// Outside the quantMinZ to quantMaxZ range, the mean at offset 56 is used in place of the value at 80
 		// to choose 0 or 3 decimals.
-		if (val >= Module1.byt && val <= Module1.bxn)
+		if (val >= Module1.quantMinZ && val <= Module1.quantMaxZ)
 		{
 			inRange = 1;
 		}
@@ -1231,24 +1231,24 @@ internal partial class Module1
 		return 3;
 	}
 
-	static internal void etq()
+	static internal void InitSentinelsAA1()
 	{
-		Module1.bzg = Module1.bzi + 1E+293;
+		Module1.sentinelAA1 = Module1.dashAA + 1E+293;
 	}
 
-	static internal void etr()
+	static internal void InitSentinelsAA2()
 	{
-		Module1.bzc = Module1.bzg + 1E+293;
+		Module1.sentinelAA2 = Module1.sentinelAA1 + 1E+293;
 	}
 
-	static internal void ets()
+	static internal void InitSentinelsAA3()
 	{
-		Module1.byx = Module1.bzc + 1E+293;
+		Module1.sentinelMinQuantAA = Module1.sentinelAA2 + 1E+293;
 	}
 
-	static internal void ett()
+	static internal void InitSentinelsAA4()
 	{
-		Module1.bzj = Module1.byx + 1E+293;
+		Module1.quantMinAA = Module1.sentinelMinQuantAA + 1E+293;
 	}
 
 	unsafe static internal void etu(NM_MAIN.Cinstanceinfo* self, sbyte* sz)

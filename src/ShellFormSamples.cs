@@ -175,7 +175,7 @@ internal class ShellFormSamples
                             var dval = DnGlobals.smtof(newValue);
 
                             // we must allow blanks (forcedNaNs) as well as valid reads
-                            var vok = (int)(((dval >= Module1.ccc) && (dval <= Module1.cbs)) ? 1 : 0);
+                            var vok = (int)(((dval >= Module1.quantMinAE) && (dval <= Module1.quantMaxAE)) ? 1 : 0);
                             if (vok == 0)
                             {
                                 // smtof gives double.MinValue for a blank entry, so blanks are

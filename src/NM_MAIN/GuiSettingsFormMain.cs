@@ -30,7 +30,7 @@ namespace NM_MAIN
 		private unsafe int* m_asscolwidths;
 		private string _smFormLocation;
 		
-		private static void cst()
+		private static void createInstance()
 		{
 			GuiSettingsFormMain._guisettings = new GuiSettingsFormMain();
 		}
@@ -39,7 +39,7 @@ namespace NM_MAIN
 		{
 			if (GuiSettingsFormMain._guisettings == null)
 			{
-				GuiSettingsFormMain.cst();
+				GuiSettingsFormMain.createInstance();
 			}
 			return GuiSettingsFormMain._guisettings;
 		}
