@@ -2,14 +2,14 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1{
 /// <summary>
-/// If cxh throws, the finally block runs with constructed still false and releases the slot.
+/// If LabinfoDelendaConstruct throws, the finally block runs with constructed still false and releases the slot.
 /// </summary>
 internal static unsafe void czl(std.ip* _List,NM_MAIN.LabinfoDelenda_s* _Ptr,NM_MAIN.LabinfoDelenda_s* _Move){
 NM_MAIN.LabinfoDelenda_s* _Backup= _Ptr;
 bool constructed = false;
 try{
 if(_Ptr != null){
-cxh(_Ptr,_Move);
+LabinfoDelendaConstruct(_Ptr,_Move);
 }
 constructed = true;
 }finally{
@@ -25,7 +25,7 @@ cqi((std.bo*)((uint)_Ptr + 16u),true,(uint)0);
 /// Destroys the string at offset 16. Flag bit 1 also frees the object itself, and the returned
 /// pointer must not be used after that.
 /// </summary>
-internal static unsafe void* czn(NM_MAIN.LabinfoDelenda_s* __this,uint __flags){
+internal static unsafe void* LabinfoDelendaDelete(NM_MAIN.LabinfoDelenda_s* __this,uint __flags){
 cqi((std.bo*)((uint)__this + 16u),true,(uint)0);
 if((__flags & 1u) != 0u){
 delete((void*)__this);
@@ -41,7 +41,7 @@ NM_MAIN.LabinfoDelenda_s* _Backup= _Ptr;
 bool constructed = false;
 try{
 if(_Ptr != null){
-cxh(_Ptr,_Move);
+LabinfoDelendaConstruct(_Ptr,_Move);
 }
 constructed = true;
 }finally{
@@ -55,7 +55,7 @@ NM_MAIN.LabinfoDelenda_s* _Backup= _Ptr;
 bool constructed = false;
 try{
 if(_Ptr != null){
-cxh(_Ptr,_Move);
+LabinfoDelendaConstruct(_Ptr,_Move);
 }
 constructed = true;
 }finally{
@@ -79,21 +79,21 @@ sentinelMinQuantH = sentinelH2 + 1E+293;
 internal static void InitSentinelsH4(){
 quantMinH = sentinelMinQuantH + 1E+293;
 }
-internal static unsafe NM_QPBASE.PropSpec* czv(NM_QPBASE.Propset* __this){
+internal static unsafe NM_QPBASE.PropSpec* PropsetFirstSpec(NM_QPBASE.Propset* __this){
 return (NM_QPBASE.PropSpec*)*(int*)((uint)__this + 8u);
 }
-internal static unsafe NM_MAIN.SmplSelectHi* czw(NM_MAIN.SmplSelectHi* _this,NM_QPDB_F3.DbQlpfCore* db){
+internal static unsafe NM_MAIN.SmplSelectHi* SmplSelectHiOpen(NM_MAIN.SmplSelectHi* _this,NM_QPDB_F3.DbQlpfCore* db){
 fss((NM_QPDB_F3.SmplRowsSelect*)_this,fpt(db));
 return _this;
 }
-internal static unsafe void czz(NM_MAIN.SmplSelectHi* _this){
+internal static unsafe void SmplSelectHiClose(NM_MAIN.SmplSelectHi* _this){
 fsu((NM_QPDB_F3.SmplRowsSelect*)_this);
 }
 /// <summary>
 /// Reads sample rows. A result above -2 counts as a row. While the byte at offset 24 is nonzero and
 /// fsw accepts, it keeps reading, and it stops early on any result of -2 or lower.
 /// </summary>
-internal static unsafe int daa(NM_MAIN.SmplSelectHi* _this){
+internal static unsafe int SmplSelectHiFetch(NM_MAIN.SmplSelectHi* _this){
 int retval= fsv((NM_QPDB_F3.SmplRowsSelect*)_this);
 if(retval > -2){
 NM_MAIN.SmplSelectHi* pIOSTAT= (NM_MAIN.SmplSelectHi*)((uint)_this + 24u);
@@ -105,7 +105,7 @@ if(retval <= -2)break;
 
 return retval;
 }
-internal static unsafe NM_MAIN.LabnamesFromDB* dab(NM_MAIN.LabnamesFromDB* _this,NM_QPDB_F3.DbQlpfCore* db){
+internal static unsafe NM_MAIN.LabnamesFromDB* LabnamesOpen(NM_MAIN.LabnamesFromDB* _this,NM_QPDB_F3.DbQlpfCore* db){
 fsx((NM_QPDB_F3.LabRowsSelect*)_this,fpu(db));
 return _this;
 }
@@ -113,7 +113,7 @@ return _this;
 /// Reads lab name rows. After a first read returning 0, it keeps reading while ftc equals the long
 /// at offset 16, and stops on the first nonzero result.
 /// </summary>
-internal static unsafe int dae(NM_MAIN.LabnamesFromDB* _this){
+internal static unsafe int LabnamesFetch(NM_MAIN.LabnamesFromDB* _this){
 int retval= ftb((NM_QPDB_F3.LabRowsSelect*)_this);
 if(retval == 0){
 NM_MAIN.LabnamesFromDB* pIOSTAT= (NM_MAIN.LabnamesFromDB*)((uint)_this + 16u);
@@ -125,14 +125,14 @@ if(retval != 0)break;
 
 return retval;
 }
-internal static unsafe void daf(NM_MAIN.NextLabsetRecFromDB_base* __this,NM_QPDB_F3.DbQlpfCore* db){
+internal static unsafe void NextLabsetRecOpen(NM_MAIN.NextLabsetRecFromDB_base* __this,NM_QPDB_F3.DbQlpfCore* db){
 frh((NM_QPDB_F3.LabHeadSelect*)__this,db);
 }
 /// <summary>
 /// Fills info only when the row read returns 0. Otherwise info is left untouched and the code is
 /// passed back.
 /// </summary>
-internal static unsafe int dag(NM_MAIN.NextLabsetRecFromDB_base* _this,NM_MAIN.LabsetRecInfo* info){
+internal static unsafe int NextLabsetRecFetch(NM_MAIN.NextLabsetRecFromDB_base* _this,NM_MAIN.LabsetRecInfo* info){
 int retval= frj((NM_QPDB_F3.LabHeadSelect*)_this);
 if(retval == 0){
 long lB;
@@ -150,17 +150,17 @@ lB = frl((NM_QPDB_F3.LabHeadSelect*)_this);
 
 return retval;
 }
-internal static unsafe int dah(NM_MAIN.NextLabsetRecFromDB* _this,NM_QPDB_F3.KaLabHead* akey){
+internal static unsafe int NextLabsetRecSeek(NM_MAIN.NextLabsetRecFromDB* _this,NM_QPDB_F3.KaLabHead* akey){
 return fsr((NM_QPDB_F3.LabHeadSelect*)_this,akey,true);
 }
-internal static unsafe int dai(NM_MAIN.NextLabsetRecJoinedFromDB* _this,NM_QPDB_F3.KaLabHead* akey){
+internal static unsafe int NextLabsetRecJoinedSeek(NM_MAIN.NextLabsetRecJoinedFromDB* _this,NM_QPDB_F3.KaLabHead* akey){
 return fri((NM_QPDB_F3.LabHeadSelect*)_this,akey,true);
 }
 /// <summary>
-/// Fills the same info layout as dag, from an in-memory brief: the key comes from offset 144 and
+/// Fills the same info layout as NextLabsetRecFetch, from an in-memory brief: the key comes from offset 144 and
 /// the six ints from the lot and lab field accessors.
 /// </summary>
-internal static unsafe void daj(NM_MAIN.LabsetRecInfo* info,NM_QPBASE.LabHeadBrief* keyx){
+internal static unsafe void LabsetRecInfoFromBrief(NM_MAIN.LabsetRecInfo* info,NM_QPBASE.LabHeadBrief* keyx){
 NM_QPDB_F3.KbLabHead* kblh= (NM_QPDB_F3.KbLabHead*)((uint)keyx + 144u);
 fsp((NM_QPDB_F3.KbLabHead*)info,kblh);
 *(int*)((uint)info + 16u) = fsj((NM_QPDB_F3.LotSrFlds*)keyx);
@@ -213,20 +213,20 @@ quantMinI = sentinelMinQuantI + 1E+293;
 internal static unsafe int dba(NM_QPBASE.PropSpec* __this){
 return *(int*)((uint)__this + 84u);
 }
-internal static unsafe NM_QPBASE.Propset* dbb(NM_QPBASE.LotInfo* _this){
+internal static unsafe NM_QPBASE.Propset* LotInfoPropset(NM_QPBASE.LotInfo* _this){
 return (NM_QPBASE.Propset*)((uint)_this + 180u);
 }
-internal static unsafe NM_QPBASE.Propset* dbc(NM_QPBASE.LabHeadFull* _this){
+internal static unsafe NM_QPBASE.Propset* LabHeadFullPropset(NM_QPBASE.LabHeadFull* _this){
 return (NM_QPBASE.Propset*)((uint)_this + 236u);
 }
-internal static unsafe int dbd(NM_MAIN.STRrecset_base* _this){
+internal static unsafe int STRrecsetCount(NM_MAIN.STRrecset_base* _this){
 // Element count of the pointer list at offset 8: (end - begin) / 4 bytes per pointer.
 return *(int*)((uint)_this + 8u + 4u) - *(int*)((uint)_this + 8u) >> 2;
 }
 /// <summary>
 /// Offset 4 set to -1 marks a record with no position yet.
 /// </summary>
-internal static unsafe NM_MAIN.STRrec_base* dbe(NM_MAIN.STRrec_base* _this){
+internal static unsafe NM_MAIN.STRrec_base* STRrecInit(NM_MAIN.STRrec_base* _this){
 *(int*)_this = 0;
 *(int*)((uint)_this + 4u) = -1;
 *(int*)((uint)_this + 8u) = 0;
@@ -372,7 +372,7 @@ return cmv;
 internal static unsafe sbyte* ddj(){
 return cmu;
 }
-internal static unsafe sbyte* ddk(NM_QPBASE.CqInstanceInfo* _this){
+internal static unsafe sbyte* InstanceInfoExeDir(NM_QPBASE.CqInstanceInfo* _this){
 return ftg((NM_LQUT_EC.HoldsExeDir*)((uint)_this + 265u));
 }
 internal static unsafe void ddp(std.kk* __this){
@@ -603,11 +603,11 @@ return fuq((NM_LQUT_EC.HoldsExeDir*)((uint)_this + 265u));
 internal static unsafe sbyte* dfk(NM_QPBASE.CqInstanceInfo* _this,uint rqlen){
 return fsi((NM_LQUT_EC.CuStrBuffer*)((uint)_this + 624u),rqlen);
 }
-internal static unsafe NM_QPBASE.CqInistore* dfr(NM_QPBASE.CqInistore* _this){
+internal static unsafe NM_QPBASE.CqInistore* CqInistoreConstruct(NM_QPBASE.CqInistore* _this){
 fuw((NM_LQUT_EC.CuInistore*)_this);
 return _this;
 }
-internal static unsafe void dfs(NM_QPBASE.CqInistore* __this){
+internal static unsafe void CqInistoreDestroy(NM_QPBASE.CqInistore* __this){
 fux((NM_LQUT_EC.CuInistore*)__this);
 }
 internal static unsafe int dfx(NM_MAIN.Cinstanceinfo* _this){
@@ -684,28 +684,28 @@ quantMinM = sentinelMinQuantM + 1E+293;
 internal static unsafe sbyte* dgx(){
 return cmz;
 }
-internal static unsafe void dgy(NM_QPBASE.Cheaderblock* _this,sbyte* sz){
+internal static unsafe void HeaderblockSetText(NM_QPBASE.Cheaderblock* _this,sbyte* sz){
 // Copies at most 127 characters into the 128-byte header text.
 szncpy(sz,(sbyte*)_this,(uint)127);
 }
-internal static unsafe sbyte* dgz(NM_QPBASE.Cheaderblock* _this){
+internal static unsafe sbyte* HeaderblockText(NM_QPBASE.Cheaderblock* _this){
 return (sbyte*)_this;
 }
-internal static unsafe sbyte* dhd(NM_MAIN.Cinstanceinfo* _this){
+internal static unsafe sbyte* InstanceName(NM_MAIN.Cinstanceinfo* _this){
 return (sbyte*)((uint)_this + 1021u);
 }
 /// <summary>
 /// The name is stored at offset 1021 with at most 127 characters. The flag at 1020 sits just before
 /// it.
 /// </summary>
-internal static unsafe void dhe(NM_MAIN.Cinstanceinfo* _this,sbyte* sz){
+internal static unsafe void InstanceSetName(NM_MAIN.Cinstanceinfo* _this,sbyte* sz){
 szncpy(sz,(sbyte*)((uint)_this + 1021u),(uint)127);
 }
 [return: MarshalAs(UnmanagedType.U1)]
-internal static unsafe bool dhf(NM_MAIN.Cinstanceinfo* _this){
+internal static unsafe bool InstanceNameFlag(NM_MAIN.Cinstanceinfo* _this){
 return *(byte*)((uint)_this + 1020u) != 0;
 }
-internal static unsafe void dhg(NM_MAIN.Cinstanceinfo* _this,[MarshalAs(UnmanagedType.U1)] bool sb){
+internal static unsafe void InstanceSetNameFlag(NM_MAIN.Cinstanceinfo* _this,[MarshalAs(UnmanagedType.U1)] bool sb){
 *(bool*)((uint)_this + 1020u) = sb;
 }
 internal static unsafe void* dhl(std.bo* __this,uint __flags){
@@ -719,7 +719,7 @@ return (void*)__this;
 /// <summary>
 /// Offset 964 holds a task handle. It is released once and zeroed so repeated calls do nothing.
 /// </summary>
-internal static unsafe void dhn(NM_MAIN.Cinstanceinfo* _this){
+internal static unsafe void InstanceReleaseTask(NM_MAIN.Cinstanceinfo* _this){
 uint task = (uint)*(int*)((uint)_this + 964u);
 if(task != 0u){
 cwc(task);

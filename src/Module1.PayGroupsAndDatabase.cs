@@ -5,9 +5,9 @@ internal partial class Module1
 {
     /// <summary>
     /// Puts a group into its empty state. The count is zero, the array pointer is null and the sum
-    /// is zero. The rating at +32 is double.MinValue, which cvb treats as no rating yet.
+    /// is zero. The rating at +32 is double.MinValue, which CcagroupRecomputeRating treats as no rating yet.
     /// </summary>
-    internal static unsafe NM_MAIN.Ccagroup* cuv(NM_MAIN.Ccagroup* e)
+    internal static unsafe NM_MAIN.Ccagroup* CcagroupInit(NM_MAIN.Ccagroup* e)
     {
         *(int*)e = 0;
         *(int*)((nint)e + 4u) = 0;
@@ -27,7 +27,7 @@ internal partial class Module1
     /// Releases the item array when one exists. A null pointer is skipped, so this is harmless on a
     /// group that was never allocated.
     /// </summary>
-    internal static unsafe void cuw(NM_MAIN.Ccagroup* e)
+    internal static unsafe void CcagroupFree(NM_MAIN.Ccagroup* e)
     {
         uint block;
         block = (uint)(*(int*)e);
@@ -50,7 +50,7 @@ internal partial class Module1
     /// 160-byte Scabasic items; any other type uses 200-byte Scaql items. Always returns 0. The
     /// array pointer at offset 0 stays null if the allocation fails.
     /// </summary>
-    internal static unsafe int cux(NM_MAIN.Ccagroup* e, int nprops, int catype)
+    internal static unsafe int CcagroupAllocate(NM_MAIN.Ccagroup* e, int nprops, int catype)
     {
         *(int*)((nint)e + 8u) = catype;
         *(int*)((nint)e + 4u) = nprops;
@@ -156,7 +156,7 @@ internal partial class Module1
     /// sets the flag, so the group counts as having input. Any other negative score is ignored
     /// entirely.
     /// </summary>
-    internal static unsafe void cuy(NM_MAIN.Ccagroup* e, double abpf)
+    internal static unsafe void CcagroupAddScore(NM_MAIN.Ccagroup* e, double abpf)
     {
         if (abpf >= 0.0)
         {
@@ -175,9 +175,9 @@ internal partial class Module1
     /// Turns the running sum into a mean, in place, once all scores have been fed in. Example: sum
     /// 3.0 over count 4 becomes 0.75. Nothing changes when flag +12 is clear or the count is zero,
     /// so an empty group never divides by zero. Calling this twice divides twice, so it must run
-    /// exactly once, after the last cuy and before cva or cvb read +24.
+    /// exactly once, after the last CcagroupAddScore and before CcagroupRate or CcagroupRecomputeRating read +24.
     /// </summary>
-    internal static unsafe void cuz(NM_MAIN.Ccagroup* e)
+    internal static unsafe void CcagroupAverage(NM_MAIN.Ccagroup* e)
     {
         int count;
         double sum;
@@ -200,9 +200,9 @@ internal partial class Module1
     /// Computes the group rating into +32 and the all-marked flag into +40. It walks the spec array
     /// (344-byte entries) and the item array (200-byte entries) in step, so both must hold at least
     /// +4 entries in the same order. Items are read as Scaql, so this path assumes a group built by
-    /// cux with a non-zero catype.
+    /// CcagroupAllocate with a non-zero catype.
     /// </summary>
-    internal static unsafe void cva(NM_MAIN.Ccagroup* e, NM_QPBASE.Propset* propset)
+    internal static unsafe void CcagroupRate(NM_MAIN.Ccagroup* e, NM_QPBASE.Propset* propset)
     {
         double result, limit, minType2, minOther;
         NM_MAIN.Scaql* item;
@@ -363,7 +363,7 @@ internal partial class Module1
     /// fractions. Returns double.MinValue whenever the stored rating at +32 is negative. Here
     /// minType2 starts at 2.0 and minOther at 2.05; both are above the thresholds used below.
     /// </summary>
-    internal static unsafe double cvb(NM_MAIN.Ccagroup* e, NM_QPBASE.Propset* propset)
+    internal static unsafe double CcagroupRecomputeRating(NM_MAIN.Ccagroup* e, NM_QPBASE.Propset* propset)
     {
         double result;
         if (*(double*)((nint)e + 32u) < 0.0)
@@ -432,7 +432,7 @@ internal partial class Module1
                     itemOffset = itemOffset + 200;
                 }
                 while (index < count);
-                // Same selection as in cva: the smaller minimum when at or below its threshold,
+                // Same selection as in CcagroupRate: the smaller minimum when at or below its threshold,
                 // otherwise 1. A group with no items also yields 1.
                 if (minOther <= 1.05)
                 {
@@ -487,14 +487,14 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cvc(std.de* e)
+    internal static unsafe bool SpecsEmpty(std.de* e)
     {
-        // True when the vector's start and end pointers are equal, meaning it is empty. cva and
-        // cvb use the same test to treat the spec as null.
+        // True when the vector's start and end pointers are equal, meaning it is empty. CcagroupRate and
+        // CcagroupRecomputeRating use the same test to treat the spec as null.
         return *(int*)e == *(int*)((nint)e + 4u);
     }
 
-    internal static unsafe NM_QPBASE.PropSpec* cvd(std.de* e, uint _Pos)
+    internal static unsafe NM_QPBASE.PropSpec* SpecsAt(std.de* e, uint _Pos)
     {
         int offset;
         // Returns entry _Pos of a 344-byte spec array without any range check.
@@ -530,7 +530,7 @@ internal partial class Module1
 
     }
 
-    internal static unsafe NM_QPBASE.PropAtts_str* cvq(NM_QPBASE.PropSpec* e)
+    internal static unsafe NM_QPBASE.PropAtts_str* PropSpecStrAtts(NM_QPBASE.PropSpec* e)
     {
         unsafe
         {
@@ -558,7 +558,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe NM_QPBASE.Propset* cvu(NM_QPBASE.TmpltInfo* e)
+    internal static unsafe NM_QPBASE.Propset* TmpltInfoPropset(NM_QPBASE.TmpltInfo* e)
     {
         unsafe
         {
@@ -571,7 +571,7 @@ internal partial class Module1
     /// Builds the main database object first, then the template object at +44 that lives inside the
     /// same shell.
     /// </summary>
-    internal static unsafe NM_MAIN.DbShell* cvy(NM_MAIN.DbShell* e)
+    internal static unsafe NM_MAIN.DbShell* DbShellConstruct(NM_MAIN.DbShell* e)
     {
         unsafe
         {
@@ -595,7 +595,7 @@ internal partial class Module1
     /// A positive key updates the existing lot through fql. Otherwise fqk inserts a new lot, writes
     /// its new key back through kbLot and fills the sample-table name.
     /// </summary>
-    internal static unsafe int cwd(NM_MAIN.DbShell* e, long* kbLot, sbyte* szProjid, sbyte* szItemname, sbyte* szLotname, sbyte* szProjname, sbyte* szProjnr, sbyte* szAB0811, std.bo* pscNameTblSmpls)
+    internal static unsafe int DbShellSaveLot(NM_MAIN.DbShell* e, long* kbLot, sbyte* szProjid, sbyte* szItemname, sbyte* szLotname, sbyte* szProjname, sbyte* szProjnr, sbyte* szAB0811, std.bo* pscNameTblSmpls)
     {
         long lotKey;
         NM_QPDB_F3.TblLot* lots;
@@ -617,7 +617,7 @@ internal partial class Module1
     /// Same rule for labs: a positive key updates the name; otherwise a new lab is inserted under
     /// kbLot and its key is written back through kbLab.
     /// </summary>
-    internal static unsafe int cwe(NM_MAIN.DbShell* e, long* kbLab, long kbLot, sbyte* szLabname)
+    internal static unsafe int DbShellSaveLab(NM_MAIN.DbShell* e, long* kbLab, long kbLot, sbyte* szLabname)
     {
         long labKey;
         NM_QPDB_F3.TblLab* labs;
@@ -639,7 +639,7 @@ internal partial class Module1
     /// Does nothing and returns 0 when no column list is given or its first entry is zero, so the
     /// sample table is never written with an empty column set.
     /// </summary>
-    internal static unsafe int cwg(NM_MAIN.DbShell* e, long kbLot, sbyte* pszNameTblSmpls, int* aColIDs)
+    internal static unsafe int DbShellWriteSampleTable(NM_MAIN.DbShell* e, long kbLot, sbyte* pszNameTblSmpls, int* aColIDs)
     {
         if (aColIDs != null && *aColIDs != 0)
         {
@@ -676,7 +676,7 @@ internal partial class Module1
     /// Copies the C string into the name field at +32 and stores that field's address at +12. An
     /// empty string gives length 0.
     /// </summary>
-    internal static unsafe void cwv(NM_QPBASE.LabHeadFull* e, sbyte* szlabname)
+    internal static unsafe void LabHeadFullSetLabName(NM_QPBASE.LabHeadFull* e, sbyte* szlabname)
     {
         sbyte* end;
         NM_QPBASE.LabHeadFull* name;
@@ -701,7 +701,7 @@ internal partial class Module1
 
     }
 
-    internal static unsafe NM_QPBASE.LotInfo* cww(NM_QPBASE.LabHeadFull* e)
+    internal static unsafe NM_QPBASE.LotInfo* LabHeadFullLotInfo(NM_QPBASE.LabHeadFull* e)
     {
         unsafe
         {
@@ -710,19 +710,19 @@ internal partial class Module1
 
     }
 
-    internal static unsafe NM_QPDB_F3.DbQlpfMain* cwx(NM_MAIN.DbShell* e)
+    internal static unsafe NM_QPDB_F3.DbQlpfMain* DbShellMain(NM_MAIN.DbShell* e)
     {
         unsafe
         {
             return (NM_QPDB_F3.DbQlpfMain*)e;
         }
     }
-    internal static unsafe void cwy(NM_MAIN.NextLabHeadBriefFromDB* e, NM_QPDB_F3.DbQlpfCore* db)
+    internal static unsafe void NextLabHeadBriefOpen(NM_MAIN.NextLabHeadBriefFromDB* e, NM_QPDB_F3.DbQlpfCore* db)
     {
         frh((NM_QPDB_F3.LabHeadSelect*)e, db);
     }
 
-    internal static unsafe int cwz(NM_MAIN.NextLabHeadBriefFromDB* e, NM_QPDB_F3.KaLabHead* akey)
+    internal static unsafe int NextLabHeadBriefSeek(NM_MAIN.NextLabHeadBriefFromDB* e, NM_QPDB_F3.KaLabHead* akey)
     {
         return fri((NM_QPDB_F3.LabHeadSelect*)e, akey, true);
     }
@@ -732,7 +732,7 @@ internal partial class Module1
     /// into keyx; on any other status keyx is left as it was. The string offsets follow the column
     /// order frm, frn, fro, frp, frq, frr; note that frp's column goes to +120 and frq's to +72.
     /// </summary>
-    internal static unsafe int cxa(NM_MAIN.NextLabHeadBriefFromDB* e, NM_QPBASE.LabHeadBrief* keyx)
+    internal static unsafe int NextLabHeadBriefFetch(NM_MAIN.NextLabHeadBriefFromDB* e, NM_QPBASE.LabHeadBrief* keyx)
     {
         NM_QPDB_F3.LabHeadSelect* select = (NM_QPDB_F3.LabHeadSelect*)e;
         int status = frj(select);
@@ -795,13 +795,13 @@ internal partial class Module1
         return status;
     }
 
-    internal static unsafe void cxb(NM_MAIN.NextLabHeadFromDB* e, NM_QPDB_F3.DbQlpfCore* db)
+    internal static unsafe void NextLabHeadOpen(NM_MAIN.NextLabHeadFromDB* e, NM_QPDB_F3.DbQlpfCore* db)
     {
         frh((NM_QPDB_F3.LabHeadSelect*)e, db);
 
     }
 
-    internal static unsafe int cxc(NM_MAIN.NextLabHeadFromDB* e, NM_QPDB_F3.KaLabHead* akey)
+    internal static unsafe int NextLabHeadSeek(NM_MAIN.NextLabHeadFromDB* e, NM_QPDB_F3.KaLabHead* akey)
     {
         return fri((NM_QPDB_F3.LabHeadSelect*)e, akey, true);
     }
@@ -810,7 +810,7 @@ internal partial class Module1
     /// On a fetched row it fills both keys, the lab name, and the lot info at +56. The lot info is
     /// built from the same row and from the int at +16 of the select object.
     /// </summary>
-    internal static unsafe int cxd(NM_MAIN.NextLabHeadFromDB* e, NM_QPBASE.LabHeadFull* labhd)
+    internal static unsafe int NextLabHeadFetch(NM_MAIN.NextLabHeadFromDB* e, NM_QPBASE.LabHeadFull* labhd)
     {
         sbyte* text;
         uint length;
@@ -840,7 +840,7 @@ internal partial class Module1
         return status;
     }
 
-    internal static unsafe void cxe(NM_MAIN.LabinfoDelendaSelect* e, NM_QPDB_F3.DbQlpfCore* db)
+    internal static unsafe void LabinfoDelendaSelectOpen(NM_MAIN.LabinfoDelendaSelect* e, NM_QPDB_F3.DbQlpfCore* db)
     {
         frh((NM_QPDB_F3.LabHeadSelect*)e, db);
 
@@ -849,7 +849,7 @@ internal partial class Module1
     /// <summary>
     /// On a fetched row it returns the two keys and the sample-table name for that entry.
     /// </summary>
-    internal static unsafe int cxf(NM_MAIN.LabinfoDelendaSelect* e, NM_QPDB_F3.KbLabHead* bkey, std.bo* scNameTblSmpls)
+    internal static unsafe int LabinfoDelendaSelectFetch(NM_MAIN.LabinfoDelendaSelect* e, NM_QPDB_F3.KbLabHead* bkey, std.bo* scNameTblSmpls)
     {
         sbyte* text;
         uint length;
@@ -882,7 +882,7 @@ internal partial class Module1
     /// Starts the string member at +16 empty. Its length and capacity words are zeroed before cqi,
     /// so cqi sees a consistent empty string.
     /// </summary>
-    internal static unsafe NM_MAIN.LabinfoDelenda_s* cxh(NM_MAIN.LabinfoDelenda_s* e)
+    internal static unsafe NM_MAIN.LabinfoDelenda_s* LabinfoDelendaConstruct(NM_MAIN.LabinfoDelenda_s* e)
     {
         std.bo* str;
         unsafe
@@ -895,7 +895,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void cxi(NM_MAIN.LabinfoDelenda_s* e)
+    internal static unsafe void LabinfoDelendaDestroy(NM_MAIN.LabinfoDelenda_s* e)
     {
         unsafe
         {
@@ -1090,7 +1090,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Constructs an element in place through cxh when the target is not null. A null target counts
+    /// Constructs an element in place through LabinfoDelendaConstruct when the target is not null. A null target counts
     /// as done. On an exception the finally block releases the storage.
     /// </summary>
     internal static unsafe void cym(std.ip* e, NM_MAIN.LabinfoDelenda_s* _Ptr, NM_MAIN.LabinfoDelenda_s* f)
@@ -1107,7 +1107,7 @@ internal partial class Module1
             }
             else
             {
-                cxh(_Ptr, f);
+                LabinfoDelendaConstruct(_Ptr, f);
                 constructed = true;
             }
         }
@@ -1134,7 +1134,7 @@ internal partial class Module1
             }
             else
             {
-                cxh(_Ptr, f);
+                LabinfoDelendaConstruct(_Ptr, f);
                 constructed = true;
             }
         }
@@ -1207,7 +1207,7 @@ internal partial class Module1
             }
             else
             {
-                cxh(_Ptr, e);
+                LabinfoDelendaConstruct(_Ptr, e);
                 constructed = true;
             }
         }
@@ -1239,7 +1239,7 @@ internal partial class Module1
             }
             else
             {
-                cxh(_Ptr, e);
+                LabinfoDelendaConstruct(_Ptr, e);
                 constructed = true;
             }
         }
@@ -1295,7 +1295,7 @@ internal partial class Module1
             }
             else
             {
-                cxh(_Ptr, _Val);
+                LabinfoDelendaConstruct(_Ptr, _Val);
                 constructed = true;
             }
         }
@@ -1322,7 +1322,7 @@ internal partial class Module1
             }
             else
             {
-                cxh(_Ptr, f);
+                LabinfoDelendaConstruct(_Ptr, f);
                 constructed = true;
             }
         }

@@ -617,12 +617,12 @@ internal unsafe partial class Module1
 		Ccagroup* pccagroupccas = &e->CCAs;
 
 		if (pccagroupccas != null)
-			cuz(pccagroupccas);
+			CcagroupAverage(pccagroupccas);
 
 		Ccagroup* pccagroupccaamts = &e->CCAAMTs;
 
 		if (pccagroupccaamts != null)
-			cuz(pccagroupccaamts);
+			CcagroupAverage(pccagroupccaamts);
  
 		e->defaultLapsId = 0;
 		e->defaultBillNum = 0;
@@ -686,12 +686,12 @@ internal unsafe partial class Module1
 		// recalculates CCAAMTs. Together they make up the 12288 mask checked in elg.
 		if ((e->createSchedIflags & 4096) != 0)
 		{
-			cva(pccagroupccas, propset28);
-			e->CCAsValue = cvb(pccagroupccas, propset28);
+			CcagroupRate(pccagroupccas, propset28);
+			e->CCAsValue = CcagroupRecomputeRating(pccagroupccas, propset28);
 		}
 
 		if ((e->createSchedIflags & 8192) != 0)
-			cva(pccagroupccaamts, propset28);
+			CcagroupRate(pccagroupccaamts, propset28);
 	}
 
 	/// <summary>
