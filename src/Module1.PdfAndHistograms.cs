@@ -132,7 +132,7 @@ unsafe partial class Module1
     /// The text is centred in its field when it is narrower than the field. Otherwise it is
     /// left-aligned at lt. Example: lt = 10, field 100, text 60 gives 30.
     /// </summary>
-    internal static double dzu(PdfSettings* e, double lt, double wdfld, double wdtxt)
+    internal static double PdfSettingsTextLeft(PdfSettings* e, double lt, double wdfld, double wdtxt)
     {
         double result;
 
@@ -189,44 +189,44 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// This is a lazy one-time init. eap sets the byte at offset 36 to 1 when it finishes.
+    /// This is a lazy one-time init. SupportGshgInit sets the byte at offset 36 to 1 when it finishes.
     /// </summary>
-    internal static void eai(SupportGshg* e)
+    internal static void SupportGshgEnsureInit(SupportGshg* e)
     {
         if (*(byte*)((int)e + 36) == 0)
         {
-            eap(e);
+            SupportGshgInit(e);
         }
     }
 
     /// <summary>
-    /// The limit at offset 144 stays at zero or below until eaq has run. After that, later calls
+    /// The limit at offset 144 stays at zero or below until SupportGshgLayoutLimits has run. After that, later calls
     /// keep the first vcur.
     /// </summary>
-    internal static void eaj(SupportGshg* e, double vcur)
+    internal static void SupportGshgEnsureLimits(SupportGshg* e, double vcur)
     {
         if (*(double*)((int)e + 144) <= 0.0)
         {
-            eaq(e, vcur);
+            SupportGshgLayoutLimits(e, vcur);
         }
     }
 
-    internal static PdfCtl* eak(SupportGshg* e)
+    internal static PdfCtl* SupportGshgPdfCtl(SupportGshg* e)
     {
         return (PdfCtl*)*(int*)((int)e + 4);
     }
 
-    internal static NM_MAIN.RptHdrsBase* eal(SupportGshg* e)
+    internal static NM_MAIN.RptHdrsBase* SupportGshgHeaders(SupportGshg* e)
     {
         return (NM_MAIN.RptHdrsBase*)*(int*)e;
     }
 
-    internal static NM_MAIN.GsData* eam(SupportGshg* e)
+    internal static NM_MAIN.GsData* SupportGshgData(SupportGshg* e)
     {
         return (NM_MAIN.GsData*)*(int*)((int)e + 8);
     }
 
-    internal static void eap(SupportGshg* e)
+    internal static void SupportGshgInit(SupportGshg* e)
     {
         // Every later read depends on dkz having filled the page settings first. Do not reorder
         // this call after the copies below.
@@ -279,7 +279,7 @@ unsafe partial class Module1
     /// three small spaces is split into nine steps. Example: dc1 = 500, small space = 10, vcur =
     /// 100, half = 20 gives dc4 = 140 and a step of (500 - 30 - 140) / 9 = 36.67.
     /// </summary>
-    internal static void eaq(SupportGshg* e, double vcur)
+    internal static void SupportGshgLayoutLimits(SupportGshg* e, double vcur)
     {
         double ysmallspace = *(double*)((int)e + 96);
 
@@ -304,7 +304,7 @@ unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ear(GsHgram* e)
+    internal static bool GsHgramHasEnough(GsHgram* e)
     {
         // At least three counted samples are needed before this returns true.
         return *(int*)((int)e + 132) >= 3;
@@ -314,7 +314,7 @@ unsafe partial class Module1
     /// This resets the count, the sum and the ten bins. Offset 24 is seeded from sentinelMinQuantN rather
     /// than zero.
     /// </summary>
-    internal static GsHgram* eas(GsHgram* e)
+    internal static GsHgram* GsHgramReset(GsHgram* e)
     {
         *(int*)((int)e + 132) = 0;
         *(double*)((int)e + 8) = 0.0;
@@ -322,7 +322,7 @@ unsafe partial class Module1
         *(double*)((int)e + 32) = 0.0;
 
         // Bins are ten 4-byte ints starting at offset 144. Keep this loop in step with the bin
-        // search in eav.
+        // search in GsHgramAdd.
         for (int i = 0; i < 10; i++)
         {
             *(int*)((int)e + 144 + i * 4) = 0;
@@ -341,7 +341,7 @@ unsafe partial class Module1
     /// that delta falls below. A delta at or past the last limit makes next reach 10. It is then
     /// left out of the bins but still counted at offset 132.
     /// </summary>
-    internal static void eav(GsHgram* e, double delta)
+    internal static void GsHgramAdd(GsHgram* e, double delta)
     {
         *(double*)((int)e + 8) += delta;
         if (delta >= *(double*)((int)e + 40))
@@ -369,7 +369,7 @@ unsafe partial class Module1
         cqi((std.bo*)((int)e + 12), true, 0U);
     }
 
-    internal static void* ebe(RptGsHg* e,  uint A_0)
+    internal static void* RptGsHgDelete(RptGsHg* e,  uint A_0)
     {
         eba(e);
 
@@ -419,7 +419,7 @@ unsafe partial class Module1
         fmn(pf, 2, buffer);
     }
 
-    internal static NM_MAIN.RptHdrsBlock* ebw(NM_MAIN.RptHdrsBlock* e)
+    internal static NM_MAIN.RptHdrsBlock* RptHdrsBlockInit(NM_MAIN.RptHdrsBlock* e)
     {
         *(double*)((int)e + 136) = 0.0;
         *(double*)((int)e + 144) = 0.0;
@@ -434,12 +434,12 @@ unsafe partial class Module1
         return e;
     }
 
-    internal static void ebx(NM_MAIN.RptHdrsBlock* e, PdfCtl* pdf)
+    internal static void RptHdrsBlockSetPdf(NM_MAIN.RptHdrsBlock* e, PdfCtl* pdf)
     {
         *(int*)((int)e + 0) = (int) pdf;
     }
 
-    internal static void eby(NM_MAIN.RptHdrsBlock* e, NM_QPBASE.LabHeadFull* labhd)
+    internal static void RptHdrsBlockSetLabHead(NM_MAIN.RptHdrsBlock* e, NM_QPBASE.LabHeadFull* labhd)
     {
         sbyte* itemname, lotname, projname, projnr, projid;
 
@@ -516,7 +516,7 @@ unsafe partial class Module1
 
     }
 
-    internal static void eby(NM_MAIN.RptHdrsBlock* e, 
+    internal static void RptHdrsBlockSetLabHead(NM_MAIN.RptHdrsBlock* e, 
         sbyte *szprojname, sbyte *szprojnr, sbyte *szprojid, sbyte *szitemname, sbyte *szlotname, sbyte *szlabname
         )
     {
@@ -528,7 +528,7 @@ unsafe partial class Module1
         *(int*)((int)e + 92) = (int)szlabname;
     }
 
-    internal static void eca(NM_MAIN.RptHdrsBase* e, PdfCtl *pdf)
+    internal static void RptHdrsBaseSetPdf(NM_MAIN.RptHdrsBase* e, PdfCtl *pdf)
     {
         *(int*)((int)e + 0) = (int) pdf;
         if (!bht)
@@ -540,7 +540,7 @@ unsafe partial class Module1
         *(int*)((int)e + 164) = 0;
     }
 
-    internal static void ecb(NM_MAIN.RptHdrsBase* e, sbyte* sztitle)
+    internal static void RptHdrsBaseSetTitle(NM_MAIN.RptHdrsBase* e, sbyte* sztitle)
     {
         *(int*)((int)e + 164) = (int) sztitle;
         *(double*)((int)e + 152) = 0.0;
@@ -552,7 +552,7 @@ unsafe partial class Module1
     /// advances one spacing per row. With a spacing of 12 and a vcur of 100, the result is 100 + 24
     /// + 36 = 160.
     /// </summary>
-    internal static double ech(NM_MAIN.RptHdrsBlock* e, PdfCtl* pdf, double vcur)
+    internal static double RptHdrsBlockDraw(NM_MAIN.RptHdrsBlock* e, PdfCtl* pdf, double vcur)
     {
         int i;
         PdfSettings* pdfsettings;
@@ -591,11 +591,11 @@ unsafe partial class Module1
 
     /// <summary>
     /// The header block is reached by casting the base, so both layouts must share the field
-    /// offsets used by ech.
+    /// offsets used by RptHdrsBlockDraw.
     /// </summary>
-    internal static double eci(NM_MAIN.RptHdrsBase * e, int pagenr)
+    internal static double RptHdrsBaseDraw(NM_MAIN.RptHdrsBase * e, int pagenr)
     {
-        return ech((NM_MAIN.RptHdrsBlock *) e, (PdfCtl*)*(int*)e, ecg(e, pagenr));
+        return RptHdrsBlockDraw((NM_MAIN.RptHdrsBlock *) e, (PdfCtl*)*(int*)e, ecg(e, pagenr));
     }
 
     internal static sbyte* strchr(sbyte* _Str, int _Ch)
@@ -628,12 +628,12 @@ unsafe partial class Module1
         return dkq((PdfDoc*)((int)e + 24));
     }
 
-    internal static void edb(RptListmds* e, [MarshalAs(UnmanagedType.U1)] bool isaborted)
+    internal static void RptListmdsClose(RptListmds* e, [MarshalAs(UnmanagedType.U1)] bool isaborted)
     {
         dko((PdfDoc*)((int)e + 24), isaborted);
     }
 
-    internal static sbyte* edc(RptListmds* e)
+    internal static sbyte* RptListmdsFileName(RptListmds* e)
     {
         return fsi((NM_LQUT_EC.CuStrBuffer*)((int)e + 8), 0U);
     }
@@ -642,7 +642,7 @@ unsafe partial class Module1
     /// The returned file code comes from dkn. The header block at offset 480 is bound to this
     /// object itself, viewed as a PdfCtl.
     /// </summary>
-    internal static int edd(RptListmds* e, std.bo* scFilerpt, sbyte* sztitle)
+    internal static int RptListmdsOpen(RptListmds* e, std.bo* scFilerpt, sbyte* sztitle)
     {
         *(int*)((int)e + 632) = (int)sztitle;
 
@@ -664,7 +664,7 @@ unsafe partial class Module1
             ebu((NM_MAIN.RptHdrsId*)((int)e + 472));
         }
 
-        ebx((NM_MAIN.RptHdrsBlock*)((int)e + 480), (PdfCtl *)e);
+        RptHdrsBlockSetPdf((NM_MAIN.RptHdrsBlock*)((int)e + 480), (PdfCtl *)e);
         return mFilerpt;
     }
     
@@ -704,15 +704,15 @@ unsafe partial class Module1
         quantMinQ = sentinelMinQuantQ + 1e+293;
     }
 
-    internal static sbyte* edx(NM_MAIN.RptRansam* e)
+    internal static sbyte* RptRansamFileName(NM_MAIN.RptRansam* e)
     {
         return fsi((NM_LQUT_EC.CuStrBuffer*)((int)e + 184), 0U);
     }
 
     /// <summary>
-    /// Clearing the flag makes the next edz call reseed.
+    /// Clearing the flag makes the next RandomnrNext call reseed.
     /// </summary>
-    internal static Crandomnr* edy(Crandomnr* e)
+    internal static Crandomnr* RandomnrInit(Crandomnr* e)
     {
         *(sbyte*)e = 0;
         return e;
@@ -722,7 +722,7 @@ unsafe partial class Module1
     /// The generator is seeded from the clock on the first call only. The first output is then
     /// discarded. Results lie in [0, 1], with 1 reached when rand returns 32767.
     /// </summary>
-    internal static double edz(Crandomnr* e)
+    internal static double RandomnrNext(Crandomnr* e)
     {
         if (*(byte*)e == 0)
         {
@@ -734,7 +734,7 @@ unsafe partial class Module1
         return rand() / 32767.0;
     }
 
-    internal static double eea(Cstationfmt* e)
+    internal static double StationfmtSpan(Cstationfmt* e)
     {
         return *(double*)e;
     }
@@ -751,7 +751,7 @@ unsafe partial class Module1
     /// A station spans 1000 units in metric and 100 in imperial. The flag is stored at offset 8 and
     /// the span at offset 0.
     /// </summary>
-    internal static void eec(Cstationfmt* e, [MarshalAs(UnmanagedType.U1)] bool ismetric)
+    internal static void StationfmtSetMetric(Cstationfmt* e, [MarshalAs(UnmanagedType.U1)] bool ismetric)
     {
         double stationvalue;
 
@@ -768,9 +768,9 @@ unsafe partial class Module1
         *(double*)e = stationvalue;
     }
 
-    internal static NM_MAIN.RptRansam* eef(NM_MAIN.RptRansam* e)
+    internal static NM_MAIN.RptRansam* RptRansamConstruct(NM_MAIN.RptRansam* e)
     {
-        ebw((NM_MAIN.RptHdrsBlock*)e);
+        RptHdrsBlockInit((NM_MAIN.RptHdrsBlock*)e);
         dlh((PdfCtl*)((int)e + 176));
 
         return e;
@@ -778,9 +778,9 @@ unsafe partial class Module1
 
     /// <summary>
     /// The title is stored before the document opens. The header base is then bound to the control
-    /// at offset 176, which is also where eef initialises it.
+    /// at offset 176, which is also where RptRansamConstruct initialises it.
     /// </summary>
-    internal static int eeh(NM_MAIN.RptRansam* e, std.bo* scpdffilename, sbyte* szrpttitle)
+    internal static int RptRansamOpen(NM_MAIN.RptRansam* e, std.bo* scpdffilename, sbyte* szrpttitle)
     {
         *(int*)((int)e + 168) = (int)szrpttitle;
 
@@ -796,7 +796,7 @@ unsafe partial class Module1
 
         int mFilerpt = dkn((PdfDoc*)((int)e + 200), tempstr, szrpttitle);
 
-        eca((NM_MAIN.RptHdrsBase*)e, (PdfCtl*)((int)e + 176));
+        RptHdrsBaseSetPdf((NM_MAIN.RptHdrsBase*)e, (PdfCtl*)((int)e + 176));
         return mFilerpt;
     }
 
@@ -804,7 +804,7 @@ unsafe partial class Module1
     /// <summary>
     /// Only a nonzero result from dko passes the name buffer to cqc.
     /// </summary>
-    internal static int eei(NM_MAIN.RptRansam* e, [MarshalAs(UnmanagedType.U1)] bool isaborted)
+    internal static int RptRansamClose(NM_MAIN.RptRansam* e, [MarshalAs(UnmanagedType.U1)] bool isaborted)
     {
         int mFilerpt = dko((PdfDoc*)((int)e + 200), isaborted);
 
@@ -1001,17 +1001,17 @@ unsafe partial class Module1
         return *(double*)((int)e + 96);
     }
 
-    internal static NM_QPBASE.LabHeadFull* ege(NM_MAIN.RptssWorkingInfo* e)
+    internal static NM_QPBASE.LabHeadFull* WorkingInfoLabHead(NM_MAIN.RptssWorkingInfo* e)
     {
         return (NM_QPBASE.LabHeadFull*)*(int*)e;
     }
 
-    internal static NM_MAIN.PairSTRrecset* egh(NM_MAIN.RptssWorkingInfo* e)
+    internal static NM_MAIN.PairSTRrecset* WorkingInfoPairs(NM_MAIN.RptssWorkingInfo* e)
     {
         return (NM_MAIN.PairSTRrecset*)*(int*)((int)e + 60);
     }
 
-    internal static void egi(NM_MAIN.SupportRptSps* e)
+    internal static void SupportRptSpsEnsureInit(NM_MAIN.SupportRptSps* e)
     {
         if (*(byte*)((int)e + 72) == 0)
         {
@@ -1019,12 +1019,12 @@ unsafe partial class Module1
         }
     }
 
-    internal static PdfCtl* egj(NM_MAIN.SupportRptSps* e)
+    internal static PdfCtl* SupportRptSpsPdfCtl(NM_MAIN.SupportRptSps* e)
     {
         return (PdfCtl*)*(int*)e;
     }
 
-    internal static NM_MAIN.RptSps_section egk(NM_MAIN.SupportRptSps* e)
+    internal static NM_MAIN.RptSps_section SupportRptSpsSection(NM_MAIN.SupportRptSps* e)
     {
         return (NM_MAIN.RptSps_section)*(int*)((int)e + 88);
     }
@@ -1049,18 +1049,18 @@ unsafe partial class Module1
         return ehm((NM_MAIN.SupportRptSps*) e, pagenr);
     }
 
-    internal static NM_MAIN.SupportRptSps* egp(NM_MAIN.SupportList *e)
+    internal static NM_MAIN.SupportRptSps* SupportListAsSps(NM_MAIN.SupportList *e)
     {
         return (NM_MAIN.SupportRptSps *) e;
     }
 
-    internal static void egq(NM_MAIN.SupportList* e, PdfCtl* pagectl, NM_MAIN.RptHdrsBase* hdrs)
+    internal static void SupportListBind(NM_MAIN.SupportList* e, PdfCtl* pagectl, NM_MAIN.RptHdrsBase* hdrs)
     {
         *(int*)((int)e + 4) = (int) hdrs;
         *(int*)((int)e + 0) = (int) pagectl;
     }
 
-    internal static NM_MAIN.RptSps_section egr(NM_MAIN.SupportList* e)
+    internal static NM_MAIN.RptSps_section SupportListSection(NM_MAIN.SupportList* e)
     {
         return (NM_MAIN.RptSps_section)*(int*)((int)e + 112);
     }
@@ -1080,12 +1080,12 @@ unsafe partial class Module1
         return *(int*)((int)e + 144);
     }
 
-    internal static NM_MAIN.SupportList* egv(NM_MAIN.Spanctl* e)
+    internal static NM_MAIN.SupportList* SpanctlAsList(NM_MAIN.Spanctl* e)
     {
         return (NM_MAIN.SupportList*) e;
     }
 
-    internal static NM_MAIN.Supportctl* egw(NM_MAIN.Supportctl* e)
+    internal static NM_MAIN.Supportctl* SupportctlInit(NM_MAIN.Supportctl* e)
     {
         *(int*)((int)e + 4) = 0;
         *(int*)((int)e + 8) = 0;
@@ -1097,10 +1097,10 @@ unsafe partial class Module1
 
     /// <summary>
     /// The three slots are freed in order: span, list, then sps. Each slot is checked for zero, and
-    /// the first two are torn down by ehp before their memory is released. The slots are not zeroed
+    /// the first two are torn down by SupportListDestroy before their memory is released. The slots are not zeroed
     /// afterwards, so calling this twice would free them again.
     /// </summary>
-    internal static void egx(NM_MAIN.Supportctl* e)
+    internal static void SupportctlFree(NM_MAIN.Supportctl* e)
     {
         int old_ptr;
         NM_MAIN.SupportList* supptrctl;
@@ -1109,14 +1109,14 @@ unsafe partial class Module1
         if ((old_ptr = *(int*)((int)e + 12)) != 0)
         {
             spnptrctl = (NM_MAIN.Spanctl*)old_ptr;
-            ehp ((NM_MAIN.SupportList*)spnptrctl);
+            SupportListDestroy ((NM_MAIN.SupportList*)spnptrctl);
             delete((void*)spnptrctl);
         }
 
         if ((old_ptr = *(int*)((int)e + 8)) != 0)
         {
             supptrctl = (NM_MAIN.SupportList*)old_ptr;
-            ehp (supptrctl);
+            SupportListDestroy (supptrctl);
             delete((void*)supptrctl);
         }
 
@@ -1127,12 +1127,12 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// Bit 0 of A_0 asks to free the memory after teardown. Without it, only ehp runs. egz and ebe
+    /// Bit 0 of A_0 asks to free the memory after teardown. Without it, only SupportListDestroy runs. SupportListDelete and RptGsHgDelete
     /// follow the same rule.
     /// </summary>
-    internal static void* egy(NM_MAIN.Spanctl* e, uint A_0)
+    internal static void* SpanctlDelete(NM_MAIN.Spanctl* e, uint A_0)
     {
-        ehp((NM_MAIN.SupportList*)e);
+        SupportListDestroy((NM_MAIN.SupportList*)e);
 
         if ((A_0 & 0x00000001) != 0)
         {
@@ -1142,9 +1142,9 @@ unsafe partial class Module1
         return (void *) e;
     }
 
-    internal static void* egz(NM_MAIN.SupportList* e, uint A_0)
+    internal static void* SupportListDelete(NM_MAIN.SupportList* e, uint A_0)
     {
-        ehp(e);
+        SupportListDestroy(e);
 
         if ((A_0 & 0x00000001) != 0)
         {
@@ -1158,7 +1158,7 @@ unsafe partial class Module1
     /// Only the slot for the chosen kind is filled. A previous pointer in that slot is overwritten
     /// without being freed. Unknown kinds fall through to kind 1.
     /// </summary>
-    internal static void eha(NM_MAIN.Supportctl* e, NM_MAIN.Supportctl.whichtype which)
+    internal static void SupportctlCreate(NM_MAIN.Supportctl* e, NM_MAIN.Supportctl.whichtype which)
     {
         int newtype;
 
@@ -1173,7 +1173,7 @@ unsafe partial class Module1
                 {
                     if (spnptr != null)
                     {
-                        eho((NM_MAIN.SupportList*)spnptr);
+                        SupportListConstruct((NM_MAIN.SupportList*)spnptr);
                         newtype = (int)spnptr;
                     }
                     else
@@ -1181,7 +1181,7 @@ unsafe partial class Module1
                         newtype = 0;
                     }
 
-                    // The flag is set only after construction succeeds. If eho throws, the finally
+                    // The flag is set only after construction succeeds. If SupportListConstruct throws, the finally
                     // block frees the raw block. The same pattern is used in the two cases below.
                     throwflag_2 = true;
                 }
@@ -1206,7 +1206,7 @@ unsafe partial class Module1
                 {
                     if (slsptr != null)
                     {
-                        newtype = (int)eho(slsptr);
+                        newtype = (int)SupportListConstruct(slsptr);
                     }
                     else
                     {
@@ -1237,7 +1237,7 @@ unsafe partial class Module1
                 {
                     if (sptptr != null)
                     {
-                        newtype = (int)ehe(sptptr);
+                        newtype = (int)SupportRptSpsInit(sptptr);
                     }
                     else
                     {
@@ -1262,7 +1262,7 @@ unsafe partial class Module1
         *(int*)e = (int)which;
     }
 
-    internal static NM_MAIN.SupportRptSps* ehb(NM_MAIN.Supportctl* e)
+    internal static NM_MAIN.SupportRptSps* SupportctlSps(NM_MAIN.Supportctl* e)
     {
         switch (*(int*)e)
         {
@@ -1282,7 +1282,7 @@ unsafe partial class Module1
     /// <summary>
     /// Kind 1 has no list view and returns null.
     /// </summary>
-    internal static NM_MAIN.SupportList* ehc(NM_MAIN.Supportctl* e)
+    internal static NM_MAIN.SupportList* SupportctlList(NM_MAIN.Supportctl* e)
     {
         switch (*(int*)e)
         {
@@ -1296,7 +1296,7 @@ unsafe partial class Module1
         return null;
     }
 
-    internal static NM_MAIN.Spanctl* ehd(NM_MAIN.Supportctl* e)
+    internal static NM_MAIN.Spanctl* SupportctlSpan(NM_MAIN.Supportctl* e)
     {
         if (*(int*)e == 3)
         {
@@ -1307,9 +1307,9 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// The flag at offset 72 is cleared so that egi runs ehj on first use.
+    /// The flag at offset 72 is cleared so that SupportRptSpsEnsureInit runs ehj on first use.
     /// </summary>
-    internal static NM_MAIN.SupportRptSps* ehe(NM_MAIN.SupportRptSps* e)
+    internal static NM_MAIN.SupportRptSps* SupportRptSpsInit(NM_MAIN.SupportRptSps* e)
     {
         *(int*)e = 0;
         *(int*)((int)e + 4) = 0;
@@ -1322,7 +1322,7 @@ unsafe partial class Module1
         return e;
     }
 
-    internal static void ehf(NM_MAIN.SupportRptSps* e, PdfCtl* pagectl, NM_MAIN.RptHdrsBase* hdrs)
+    internal static void SupportRptSpsBind(NM_MAIN.SupportRptSps* e, PdfCtl* pagectl, NM_MAIN.RptHdrsBase* hdrs)
     {
         *(int*)((int)e + 4) = (int)hdrs;
         *(int*)((int)e + 0) = (int)pagectl;
@@ -1332,11 +1332,11 @@ unsafe partial class Module1
     /// Offsets 96 and 100 keep raw character pointers into labhd and sssdata. They become stale if
     /// either string reallocates.
     /// </summary>
-    internal static void ehg(NM_MAIN.SupportRptSps* e, NM_MAIN.RptssWorkingInfo* sssdata)
+    internal static void SupportRptSpsSetData(NM_MAIN.SupportRptSps* e, NM_MAIN.RptssWorkingInfo* sssdata)
     {
         *(int*)((int)e + 76) = 0;
         NM_QPBASE.LabHeadFull* labhd = (NM_QPBASE.LabHeadFull*)*(int*)sssdata;
-        eby((NM_MAIN.RptHdrsBlock*)*(int*)((int)e + 4), labhd);
+        RptHdrsBlockSetLabHead((NM_MAIN.RptHdrsBlock*)*(int*)((int)e + 4), labhd);
 
         std.bo* sptr2440e0;
         sptr2440e0 = (std.bo*)((int)labhd + 32);
@@ -1362,7 +1362,7 @@ unsafe partial class Module1
         }
     }
 
-    internal static void ehi(NM_MAIN.SupportRptSps* e, NM_MAIN.RptSps_section section, NM_MAIN.e_labspresent lab)
+    internal static void SupportRptSpsSetSection(NM_MAIN.SupportRptSps* e, NM_MAIN.RptSps_section section, NM_MAIN.e_labspresent lab)
     {
         *(int*)((int)e + 88) = (int)section;
         *(int*)((int)e + 80) = (int)lab;

@@ -20,11 +20,11 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// The base part is initialised first. The block, size and phrase fields are then zeroed so
-    /// that ehp sees nothing to release.
+    /// that SupportListDestroy sees nothing to release.
     /// </summary>
-    internal static SupportList* eho(SupportList* e)
+    internal static SupportList* SupportListConstruct(SupportList* e)
     {
-        ehe((SupportRptSps*)e);
+        SupportRptSpsInit((SupportRptSps*)e);
     
         e->yBegBlock = 0;
         e->RecsRenderedThisPage = 0;
@@ -39,7 +39,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Each buffer is released only when its field is nonzero. The fields are not reset afterwards.
     /// </summary>
-    internal static void ehp(SupportList* e)
+    internal static void SupportListDestroy(SupportList* e)
     {
         uint BlockArray;
         uint Section_Size;
@@ -55,25 +55,25 @@ internal unsafe partial class Module1
             free(phraseStrsStrs);
     }
 
-    internal static Spanctl* ehv(Spanctl* e)
+    internal static Spanctl* SpanctlConstruct(Spanctl* e)
     {
-        eho((SupportList*)e);
+        SupportListConstruct((SupportList*)e);
     
         return e;
     }
 
-    internal static void ehw(Spanctl* e)
+    internal static void SpanctlDestroy(Spanctl* e)
     {
-        ehp((SupportList*)e);
+        SupportListDestroy((SupportList*)e);
     }
 
-    internal static void ehx(Spanctl* e, PdfCtl* pagectl, RptHdrsBase* hdrs)
+    internal static void SpanctlBind(Spanctl* e, PdfCtl* pagectl, RptHdrsBase* hdrs)
     {
         e->phdrsinfoSps = hdrs;
         e->ppdfctl = pagectl;
     }
 
-    internal static void ehy(Spanctl* e, RptSps_section section, e_labspresent lab)
+    internal static void SpanctlSetSection(Spanctl* e, RptSps_section section, e_labspresent lab)
     {
         ehq((SupportList*)e, section, lab);
     }
@@ -197,30 +197,30 @@ internal unsafe partial class Module1
 		dld(&e->Settings);
 	}
 
-	internal static bool eiq(STRrecset_base* e)
+	internal static bool STRrecsetValid(STRrecset_base* e)
 	{
 		bool retValue = e->valid != 0;
 	   
 		return retValue;
 	}
 
-	internal static void eir(SupportRptSps* e, RptssWorkingInfo* sssdata)
+	internal static void SupportRptSpsSetWorkingInfo(SupportRptSps* e, RptssWorkingInfo* sssdata)
 	{
-		ehg(e, sssdata);
+		SupportRptSpsSetData(e, sssdata);
 	}
 
-	internal static void eis(SupportList* e, RptssWorkingInfo* sssdata)
+	internal static void SupportListSetWorkingInfo(SupportList* e, RptssWorkingInfo* sssdata)
 	{
 		e->sssdataSps = sssdata;
 
-		ehg((SupportRptSps*)e, sssdata);
+		SupportRptSpsSetData((SupportRptSps*)e, sssdata);
 	}
 
-	internal static void eit(Spanctl* e, RptssWorkingInfo* sssdata)
+	internal static void SpanctlSetWorkingInfo(Spanctl* e, RptssWorkingInfo* sssdata)
 	{
 		e->sssdataSps = sssdata;
   
-		ehg((SupportRptSps*)e, sssdata);
+		SupportRptSpsSetData((SupportRptSps*)e, sssdata);
 	}
 
 	internal static bool eiu(RptSps* e)
@@ -241,7 +241,7 @@ internal unsafe partial class Module1
 	/// Teardown through eix always runs. The memory itself is deleted only when bit 0 of A_0 is
 	/// set.
 	/// </summary>
-	internal static void* ejb(RptSps* e, uint A_0)
+	internal static void* RptSpsDelete(RptSps* e, uint A_0)
 	{
 		eix(e);
 
@@ -282,7 +282,7 @@ internal unsafe partial class Module1
 	/// The values are taken only when the lender group has flag_12 set. An unset lender leaves e
 	/// unchanged.
 	/// </summary>
-	internal static void ejp(Ccagroup* e, Ccagroup* lender)
+	internal static void CcagroupTakeFromLender(Ccagroup* e, Ccagroup* lender)
 	{
 		if (lender->flag_12 != 0)
 		{
@@ -292,24 +292,24 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void ejq(Ccagroup* e, bool need)
+	internal static void CcagroupSetNeededCalcs(Ccagroup* e, bool need)
 	{
 		e->NeededCalcs = need;
 	}
 
-	internal static void ejr(Ccagroup* e, bool v)
+	internal static void CcagroupSetIsSet(Ccagroup* e, bool v)
 	{
 		e->IsSet = v;
 	}
 
-	internal static bool ejs(Ccagroup* e)
+	internal static bool CcagroupIsSet(Ccagroup* e)
 	{
 		bool RetValue = e->IsSet;
 
 		return RetValue;
 	}
 
-	internal static int eju(STRrec_base* e)
+	internal static int STRrecRefint(STRrec_base* e)
 	{
 		int refintrec = e->refintrec;
 
@@ -325,7 +325,7 @@ internal unsafe partial class Module1
 	/// Only the USD and CAD labels map to storage: USD to Stuff[1] and CAD to Point. A label that
 	/// is absent from labspresent, or any other label, gives null.
 	/// </summary>
-	internal static STRrec_base.Labinfo* ejw(PairSTRrec* e, e_labspresent lab)
+	internal static STRrec_base.Labinfo* PairLabinfo(PairSTRrec* e, e_labspresent lab)
 	{
 		STRrec_base.Labinfo* Labinfox;
 		
@@ -374,7 +374,7 @@ internal unsafe partial class Module1
 		cxk(xp * 24 + Loci->pVals, sc);
 	}
 
-	internal static e_labspresent ejy(PairSTRrec* e)
+	internal static e_labspresent PairLabsPresent(PairSTRrec* e)
 	{
 		e_labspresent RetValue = (e_labspresent)e->labspresent;
 
@@ -384,7 +384,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// This is false when the label is absent or has no storage, otherwise it reflects fDoDisplay.
 	/// </summary>
-	internal static bool ekc(PairSTRrec* e, e_labspresent lab)
+	internal static bool PairDoDisplay(PairSTRrec* e, e_labspresent lab)
 	{
 		STRrec_base.Labinfo* Labinfox;
 	  
@@ -438,16 +438,16 @@ internal unsafe partial class Module1
 	/// Each constructor picks a label slot through eks and then fills it from the given sample
 	/// record or records.
 	/// </summary>
-	internal static PairSTRrec* eke(PairSTRrecset* e, SmplRec* recM)
+	internal static PairSTRrec* PairsetAddMain(PairSTRrecset* e, SmplRec* recM)
 	{
 		PairSTRrec* rec = eks(e, e_labspresent.LABPUSD);
 
-		eku(e, recM, rec);
+		PairsetFillMain(e, recM, rec);
 
 		return rec;
 	}
 
-	internal static PairSTRrec* ekf(PairSTRrecset* e, SmplRec* recA)
+	internal static PairSTRrec* PairsetAddAlternate(PairSTRrecset* e, SmplRec* recA)
 	{
 		PairSTRrec* rec = eks(e, e_labspresent.LABPUCAD);
 
@@ -460,7 +460,7 @@ internal unsafe partial class Module1
 		return rec;
 	}
 
-	internal static PairSTRrec* ekg(PairSTRrecset* e, SmplRec* recM, SmplRec* smplA)
+	internal static PairSTRrec* PairsetAddMatched(PairSTRrecset* e, SmplRec* recM, SmplRec* smplA)
 	{
 		PairSTRrec* rec = eks(e, e_labspresent.LABPUMAD);
 
@@ -476,33 +476,33 @@ internal unsafe partial class Module1
 		return RetValue;
 	}
 
-	internal static int ekj(RptssWorkingInfo* e)
+	internal static int WorkingInfoCCAsCount(RptssWorkingInfo* e)
 	{
 		int RetValue = e->nCCAs;
 
 		return RetValue;
 	}
 
-	internal static int ekk(RptssWorkingInfo* e)
+	internal static int WorkingInfoCCAQsCount(RptssWorkingInfo* e)
 	{
 		int RetValue = e->nCCAQs;
  
 		return RetValue;
 	}
 
-	internal static int ekl(RptssWorkingInfo* e)
+	internal static int WorkingInfoCCAAMTsCount(RptssWorkingInfo* e)
 	{
 		int RetValue = e->nCCAAMTs;
 
 		return RetValue;
 	}
 
-	internal static Ccagroup* ekm(RptssWorkingInfo* e)
+	internal static Ccagroup* WorkingInfoCCAs(RptssWorkingInfo* e)
 	{
 		return &e->CCAs;
 	}
 
-	internal static Ccagroup* ekn(RptssWorkingInfo* e)
+	internal static Ccagroup* WorkingInfoCCAAMTs(RptssWorkingInfo* e)
 	{
 		return &e->CCAAMTs;
 	}
@@ -511,7 +511,7 @@ internal unsafe partial class Module1
 	/// A displayed USD label sets ApplicationArchiveApprovedAllAsPosted. This function never clears
 	/// that flag.
 	/// </summary>
-	internal static void eku(PairSTRrecset* e, SmplRec* smplM, PairSTRrec* rec)
+	internal static void PairsetFillMain(PairSTRrecset* e, SmplRec* smplM, PairSTRrec* rec)
 	{
 		ekt(e, smplM, rec, e_labspresent.LABPUSD);
 		rec->refintrec = smplM->refintrec;
@@ -529,7 +529,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void ekv(PairSTRrecset* e, SmplRec* smplA, PairSTRrec* rec)
+	internal static void PairsetFillAlternate(PairSTRrecset* e, SmplRec* smplA, PairSTRrec* rec)
 	{
 		ekt(e, smplA, rec, e_labspresent.LABPUCAD);
  
@@ -612,7 +612,7 @@ internal unsafe partial class Module1
 	/// This recomputes the CCAs and CCAAMTs groups. Defaults are cleared first, so they stay 0
 	/// unless bit 2 of Flags is set and exactly one of lender or fincom is referenced.
 	/// </summary>
-	internal static void elf(RptssWorkingInfo* e)
+	internal static void WorkingInfoRecomputeGroups(RptssWorkingInfo* e)
 	{
 		Ccagroup* pccagroupccas = &e->CCAs;
 
@@ -697,7 +697,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// This sets amp first and then runs elc. A nonzero result from elc is returned before any
 	/// recalculation. After that the stages run in a fixed order, each gated by its own bits in
-	/// createSchedIflags: eld and elh, then ele, then elf. The function returns 0 on success.
+	/// createSchedIflags: eld and elh, then ele, then WorkingInfoRecomputeGroups. The function returns 0 on success.
 	/// </summary>
 	internal static int elg(RptssWorkingInfo* sc)
 	{
@@ -720,7 +720,7 @@ internal unsafe partial class Module1
 			ele(sc);
 
 		if ((e_pass & 12288) != 0)
-			elf(sc);
+			WorkingInfoRecomputeGroups(sc);
 
 		return 0;
 	}
@@ -745,7 +745,7 @@ internal unsafe partial class Module1
 		quantMinU = sentinelMinQuantU + 1e+293;
 	}
 
-	internal static int ema(PropAtts_bin* e)
+	internal static int PropAttsBinCode(PropAtts_bin* e)
 	{
 		int RetValue = e->bincode;
 
@@ -780,7 +780,7 @@ internal unsafe partial class Module1
 		return RetValue;
 	}
 
-	internal static int eme(PdfDoc* e)
+	internal static int PdfDocPageCount(PdfDoc* e)
 	{
 		int RetValue = e->numPagesPF;
 
@@ -809,21 +809,21 @@ internal unsafe partial class Module1
 		return dll(e, currPageNum + 1);
 	}
 
-	internal static int emi(PdfCtl* e)
+	internal static int PdfCtlCurrentPage(PdfCtl* e)
 	{
 		int RetValue = e->currPageNum;
 
 		return RetValue;
 	}
 
-	internal static int emk(PairSTRrecset* e)
+	internal static int PairsetChdrRefint(PairSTRrecset* e)
 	{
 		int RetValue = e->ChdrRefint;
 
 		return RetValue;
 	}
 
-	internal static int eml(PairSTRrecset* e)
+	internal static int PairsetSmplARecRefint(PairSTRrecset* e)
 	{
 		int RetValue = e->SmplARecRefint;
 
@@ -837,21 +837,21 @@ internal unsafe partial class Module1
 		return RetValue;
 	}
 
-	internal static double emn(RptssWorkingInfo* e)
+	internal static double WorkingInfoCCAsValue(RptssWorkingInfo* e)
 	{
 		double RetValue = e->CCAsValue;
 
 		return RetValue;
 	}
 
-	internal static e_labspresent emo(RptssWorkingInfo* e)
+	internal static e_labspresent WorkingInfoDefaultLab(RptssWorkingInfo* e)
 	{
 		e_labspresent RetValue = (e_labspresent)e->defaultLapsId;
 
 		return RetValue;
 	}
 
-	internal static e_labspresent emp(RptssWorkingInfo* e)
+	internal static e_labspresent WorkingInfoDefaultBill(RptssWorkingInfo* e)
 	{
 		e_labspresent RetValue = (e_labspresent)e->defaultBillNum;
 
@@ -862,7 +862,7 @@ internal unsafe partial class Module1
 	/// Element size depends on the array type: 160 bytes for type 0 and 200 for type 1. Other
 	/// types, or an xp at or beyond the count, give null. xp is not checked against zero.
 	/// </summary>
-	internal static Scabasic* emq(RptssWorkingInfo* e, int xp)
+	internal static Scabasic* WorkingInfoScabasic64(RptssWorkingInfo* e, int xp)
 	{
 		Scabasic* scabasicN;
 
@@ -886,7 +886,7 @@ internal unsafe partial class Module1
 		return scabasicN;
 	}
 
-	internal static Scabasic* emr(RptssWorkingInfo* e, int xp)
+	internal static Scabasic* WorkingInfoScabasic112(RptssWorkingInfo* e, int xp)
 	{
 		Scabasic* scabasicN;
 
@@ -913,7 +913,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The Scaql view needs a type of at least 1 and always uses the 200-byte stride.
 	/// </summary>
-	internal static Scaql* ems(RptssWorkingInfo* e, int xp)
+	internal static Scaql* WorkingInfoScaql64(RptssWorkingInfo* e, int xp)
 	{
 		Scaql* scaqlN;
 
@@ -925,7 +925,7 @@ internal unsafe partial class Module1
 		return scaqlN;
 	}
 
-	internal static Scaql* emt(RptssWorkingInfo* e, int xp)
+	internal static Scaql* WorkingInfoScaql112(RptssWorkingInfo* e, int xp)
 	{
 		Scaql* scaqlN;
 

@@ -907,7 +907,7 @@ internal partial class Module1
 	{
 		NM_MAIN.e_labspresent labspresent = (NM_MAIN.e_labspresent)(*(int*)((uint)sssdata + 4u));
 		NM_QPBASE.LabHeadFull* labhd = (NM_QPBASE.LabHeadFull*)(*(int*)sssdata);
-		Module1.eby((NM_MAIN.RptHdrsBlock*)hdrs, labhd);
+		Module1.RptHdrsBlockSetLabHead((NM_MAIN.RptHdrsBlock*)hdrs, labhd);
 		std.bo* altName = (std.bo*)((uint)sssdata + 8u);
 		sbyte* szLaba;
 		// The same inline-versus-heap rule applies: a capacity of 16 or more means a pointer to
@@ -1085,7 +1085,7 @@ internal partial class Module1
 		*(int*)self = (int)sssdata;
 		*(int*)((uint)self + 8u) = (int)pdf;
 		*(int*)((uint)self + 4u) = (int)hdrs;
-		Module1.eby((NM_MAIN.RptHdrsBlock*)hdrs, (NM_QPBASE.LabHeadFull*)(*(int*)sssdata));
+		Module1.RptHdrsBlockSetLabHead((NM_MAIN.RptHdrsBlock*)hdrs, (NM_QPBASE.LabHeadFull*)(*(int*)sssdata));
 	}
 
 	unsafe static internal void esr(NM_MAIN.RptSps* self, NM_MAIN.RptHdrsBase* hdrs)
@@ -1109,7 +1109,7 @@ internal partial class Module1
 		*(int*)rpt = (int)sssdata;
 		*(int*)((uint)rpt + 8u) = (int)((uint)self + 472u);
 		*(int*)((uint)rpt + 4u) = (int)hdrs;
-		Module1.eby((NM_MAIN.RptHdrsBlock*)hdrs, (NM_QPBASE.LabHeadFull*)(*(int*)sssdata));
+		Module1.RptHdrsBlockSetLabHead((NM_MAIN.RptHdrsBlock*)hdrs, (NM_QPBASE.LabHeadFull*)(*(int*)sssdata));
 		Module1.esq(rpt);
 		Module1.delete((void*)rpt);
 	}
