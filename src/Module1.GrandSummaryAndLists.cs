@@ -65,7 +65,7 @@ internal partial class Module1
         quantMinAC = sentinelMinQuantAC + 1E+293;
     }
 
-    internal static unsafe void evc(NM_QPBASE.TmpltInfo* e, sbyte* szname)
+    internal static unsafe void TmpltInfoSetName(NM_QPBASE.TmpltInfo* e, sbyte* szname)
     {
         sbyte* f;
         uint num;
@@ -74,14 +74,14 @@ internal partial class Module1
         cqg((std.bo*)((byte*)e + 32), szname, num);
     }
 
-    internal static unsafe DbTemplate* evd(NM_MAIN.DbShell* e)
+    internal static unsafe DbTemplate* DbShellTemplates(NM_MAIN.DbShell* e)
     {
         // Returns a pointer into the shell object itself, not a copy, so it is valid only while e
         // lives.
         return (DbTemplate*)((byte*)e + 44);
     }
 
-    internal static void evh()
+    internal static void RunSpecTemplates()
     {
         ShellSpecTemplates templates = new ShellSpecTemplates();
 
@@ -109,7 +109,7 @@ internal partial class Module1
         quantMinAD = sentinelMinQuantAD + 1E+293;
     }
 
-    internal static unsafe bool evu(NM_MAIN.PropTraits* propvals)
+    internal static unsafe bool RunTargetSpecsDialog(NM_MAIN.PropTraits* propvals)
     {
         ShellDlgTargetspecs dlg = new ShellDlgTargetspecs();
         dlg.ini(*propvals);
@@ -144,12 +144,12 @@ internal partial class Module1
         return false;
     }
 
-    internal static unsafe KaLabHead* ewh(NM_QPBASE.LabHeadFull* e)
+    internal static unsafe KaLabHead* LabHeadFullKey(NM_QPBASE.LabHeadFull* e)
     {
         return (KaLabHead*)e;
     }
 
-    internal static unsafe int ewi(NM_QPBASE.LabHeadFull* labhd)
+    internal static unsafe int RunSamplesForm(NM_QPBASE.LabHeadFull* labhd)
     {
         ShellFormSamples form;
         int retv = 0;
@@ -238,13 +238,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe NM_MAIN.ShellRptGrasum* eww(NM_MAIN.ShellRptGrasum* e)
+    internal static unsafe NM_MAIN.ShellRptGrasum* ShellRptGrasumConstruct(NM_MAIN.ShellRptGrasum* e)
     {
         ecx((NM_MAIN.ShellRptBase*)e);
         return e;
     }
 
-    internal static unsafe void* ewx(NM_MAIN.ShellRptGrasum* e, uint flags)
+    internal static unsafe void* ShellRptGrasumDelete(NM_MAIN.ShellRptGrasum* e, uint flags)
     {
         ecy((NM_MAIN.ShellRptBase*)e);
         // Bit 0 of flags chooses whether the memory is freed after teardown; without it only ecy
@@ -253,7 +253,7 @@ internal partial class Module1
         return e;
     }
 
-    internal static unsafe void ewy(NM_MAIN.ShellRptGrasum* e)
+    internal static unsafe void ShellRptGrasumDestroy(NM_MAIN.ShellRptGrasum* e)
     {
         ecy((NM_MAIN.ShellRptBase*)e);
     }
@@ -329,7 +329,7 @@ internal partial class Module1
         cqg((std.bo*)((byte*)e + 152), psz, num);
     }
 
-    internal static unsafe int ext(NM_QPBASE.LabHeadFull* labhd)
+    internal static unsafe int RunLotSpecsForm(NM_QPBASE.LabHeadFull* labhd)
     {
         ShellLotSpecs form;
         int retv = 0;
@@ -805,42 +805,42 @@ internal partial class Module1
         quantMinAJ = sentinelMinQuantAJ + 1E+293;
     }
 
-    internal static unsafe int fbg(NM_QPBASE.LabHeadBrief* ssa, NM_QPBASE.LabHeadBrief* ssb)
+    internal static unsafe int LabHeadBriefCompare(NM_QPBASE.LabHeadBrief* ssa, NM_QPBASE.LabHeadBrief* ssb)
     {
-        // Compares two brief headers by the key at offset 160; fbh turns this into a strict
+        // Compares two brief headers by the key at offset 160; LabHeadBriefLess turns this into a strict
         // less-than for sorting.
         return gan((KaLabHead*)((byte*)ssa + 160), (KaLabHead*)((byte*)ssb + 160));
     }
 
-    internal static unsafe bool fbh(NM_QPBASE.LabHeadBrief* ssa, NM_QPBASE.LabHeadBrief* ssb)
+    internal static unsafe bool LabHeadBriefLess(NM_QPBASE.LabHeadBrief* ssa, NM_QPBASE.LabHeadBrief* ssb)
     {
         return (gan((KaLabHead*)((byte*)ssa + 160), (KaLabHead*)((byte*)ssb + 160)) < 0);
     }
 
-    internal static unsafe void fbi(sbyte* szmsg)
+    internal static unsafe void ImportLogAdd(sbyte* szmsg)
     {
         NM_MAIN.ImportLogger.get().addDesc(szmsg);
     }
 
-    internal static unsafe int fbj(sbyte* szmsg, uint mbatts)
+    internal static unsafe int ImportLogPrompt(sbyte* szmsg, uint mbatts)
     {
         return NM_MAIN.ImportLogger.get().addPrompt(szmsg, mbatts);
     }
 
-    internal static unsafe NM_MAIN.ShellRptListmds* fbk(NM_MAIN.ShellRptListmds* e)
+    internal static unsafe NM_MAIN.ShellRptListmds* ShellRptListmdsConstruct(NM_MAIN.ShellRptListmds* e)
     {
         ecx((NM_MAIN.ShellRptBase*)e);
         return e;
     }
 
-    internal static unsafe void* fbl(NM_MAIN.ShellRptListmds* e, uint flags)
+    internal static unsafe void* ShellRptListmdsDelete(NM_MAIN.ShellRptListmds* e, uint flags)
     {
         ecy((NM_MAIN.ShellRptBase*)e);
         if ((flags & 1u) != 0u) { delete((void*)e); }
         return e;
     }
 
-    internal static unsafe void fbm(NM_MAIN.ShellRptListmds* e)
+    internal static unsafe void ShellRptListmdsDestroy(NM_MAIN.ShellRptListmds* e)
     {
         ecy((NM_MAIN.ShellRptBase*)e);
     }

@@ -5,7 +5,7 @@ using System.Security.Cryptography;
 
 partial class Module1
 {
-    internal static unsafe void fgu(string smProjid, string smProjname, string smItemname)
+    internal static unsafe void RunRandomSampling(string smProjid, string smProjname, string smItemname)
     {
         ShellDlgRansam dialog = new ShellDlgRansam();
         dialog.ini(smProjid, smProjname, smItemname);
@@ -54,17 +54,17 @@ partial class Module1
         }
     }
 
-    internal static unsafe sbyte* fho(NM_MAIN.LabnamesFromDB* labnames)
+    internal static unsafe sbyte* LabnamesName(NM_MAIN.LabnamesFromDB* labnames)
     {
         return gas((NM_QPDB_F3.LabRowsSelect*)labnames);
     }
 
-    internal static unsafe long fhp(NM_MAIN.LabnamesFromDB* labnames)
+    internal static unsafe long LabnamesKey(NM_MAIN.LabnamesFromDB* labnames)
     {
         return ftc((NM_QPDB_F3.LabRowsSelect*)labnames);
     }
 
-    internal static unsafe void fhx(NM_MAIN.MnuRptsds spec, NM_QPBASE.LabHeadFull* labhd)
+    internal static unsafe void RunSummaryReport(NM_MAIN.MnuRptsds spec, NM_QPBASE.LabHeadFull* labhd)
     {
         ShellHi_RptSps.getInstance().run(spec, labhd);
     }

@@ -6,7 +6,7 @@ internal partial class Module1
 	/// Prepares an empty record set: the count at offset 4 starts at -1 and the property array
 	/// pointer at offset 8 starts null, so the set reads as not yet sized.
 	/// </summary>
-	unsafe static internal Ccritrecs* eor(Ccritrecs* self)
+	unsafe static internal Ccritrecs* CcritrecsInit(Ccritrecs* self)
 	{
 		*(int*)((uint)self + 4) = -1;
 		*(int*)self = 0;
@@ -14,7 +14,7 @@ internal partial class Module1
 		return self;
 	}
 
-	unsafe static internal void eos(Ccritrecs* self)
+	unsafe static internal void CcritrecsFree(Ccritrecs* self)
 	{
 		// The property array pointer is held as an int at offset 8; zero means nothing was
 		// allocated, and the array is freed only when it is non-zero.
@@ -25,7 +25,7 @@ internal partial class Module1
 		}
 	}
 
-	unsafe static internal void eot(Ccritrecs* self, NM_QPBASE.LabHeadFull* labhd)
+	unsafe static internal void CcritrecsAllocate(Ccritrecs* self, NM_QPBASE.LabHeadFull* labhd)
 	{
 		int count = *(int*)((uint)labhd + 236u);
 		*(int*)((uint)self + 4) = count;
@@ -86,7 +86,7 @@ internal partial class Module1
 	/// returns how many inputs were loaded. Properties whose spec has any of the low three flag
 	/// bits set are marked with flag 8 and not counted.
 	/// </summary>
-	unsafe static internal int eou(Ccritrecs* self, NM_MAIN.RptssWorkingInfo* sssdata)
+	unsafe static internal int CcritrecsLoadInputs(Ccritrecs* self, NM_MAIN.RptssWorkingInfo* sssdata)
 	{
 		int loaded = 0;
 		uint propset = (uint)(*(int*)sssdata + 236);
@@ -319,7 +319,7 @@ internal partial class Module1
 	/// The low bits of the result count the tested properties: only significant ones, or all of
 	/// them when dofullnh is set. Bit 16384 marks that any test was significant.
 	/// </summary>
-	unsafe static internal uint eov(Ccritrecs* self, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool dofullnh, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool ispaired)
+	unsafe static internal uint CcritrecsVarianceRatioTests(Ccritrecs* self, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool dofullnh, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool ispaired)
 	{
 		uint result = 0u;
 		int index = 0;
@@ -415,7 +415,7 @@ internal partial class Module1
 	/// Runs the two-sample mean t test on the unpaired inputs. Flag bit 2 from the variance ratio
 	/// result at +256 selects the unequal-variance (Welch) form; otherwise the pooled form is used.
 	/// </summary>
-	unsafe static internal uint eow(Ccritrecs* self, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool dofullnh)
+	unsafe static internal uint CcritrecsTwoSampleTTests(Ccritrecs* self, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool dofullnh)
 	{
 		uint result = 0u;
 		int index = 0;
@@ -611,7 +611,7 @@ internal partial class Module1
 	/// Runs the paired t test: t = |mean difference| / (sd / sqrt(n)) with n-1 degrees of freedom.
 	/// Example: mean 2, sd 1 and n 4 give t 4 against T_table(3).
 	/// </summary>
-	unsafe static internal uint eox(Ccritrecs* self, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool dofullnh)
+	unsafe static internal uint CcritrecsPairedTTests(Ccritrecs* self, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool dofullnh)
 	{
 		uint result = 0u;
 		int count = *(int*)((uint)self + 4);
@@ -822,12 +822,12 @@ internal partial class Module1
 		Module1.quantMinX = Module1.sentinelMinQuantX + 1E+293;
 	}
 
-	unsafe static internal void eqp(PointPDF* self, double argx)
+	unsafe static internal void PointSetX(PointPDF* self, double argx)
 	{
 		*(double*)self = argx;
 	}
 
-	unsafe static internal void eqq(PointPDF* self, double argy)
+	unsafe static internal void PointSetY(PointPDF* self, double argy)
 	{
 		*(double*)((uint)self + 8u) = argy;
 	}
@@ -852,18 +852,18 @@ internal partial class Module1
 		return *(double*)((uint)self + 16u);
 	}
 
-	unsafe static internal NM_MAIN.e_labspresent eqv(NM_MAIN.RptssWorkingInfo* self)
+	unsafe static internal NM_MAIN.e_labspresent WorkingInfoLabsPresent(NM_MAIN.RptssWorkingInfo* self)
 	{
 		return (NM_MAIN.e_labspresent)(*(int*)((uint)self + 4u));
 	}
 
-	unsafe static internal SupportCC* eqw(SupportCC* self)
+	unsafe static internal SupportCC* SupportCCInit(SupportCC* self)
 	{
 		*(sbyte*)((uint)self + 8u) = 0;
 		return self;
 	}
 
-	unsafe static internal void eqx(SupportCC* self, PdfCtl* pdf, NM_MAIN.RptHdrsBase* hdrs, NM_MAIN.e_labspresent lab, sbyte* szLabm, sbyte* szLaba)
+	unsafe static internal void SupportCCBind(SupportCC* self, PdfCtl* pdf, NM_MAIN.RptHdrsBase* hdrs, NM_MAIN.e_labspresent lab, sbyte* szLabm, sbyte* szLaba)
 	{
 		*(int*)self = (int)pdf;
 		*(int*)((uint)self + 4u) = (int)hdrs;
@@ -872,7 +872,7 @@ internal partial class Module1
 		*(int*)((uint)self + 20u) = (int)szLaba;
 	}
 
-	unsafe static internal void eqy(SupportCC* self)
+	unsafe static internal void SupportCCEnsureInit(SupportCC* self)
 	{
 		if (*(byte*)((uint)self + 8u) == 0)
 		{
@@ -880,30 +880,30 @@ internal partial class Module1
 		}
 	}
 
-	unsafe static internal PdfCtl* eqz(SupportCC* self)
+	unsafe static internal PdfCtl* SupportCCPdfCtl(SupportCC* self)
 	{
 		return (PdfCtl*)(*(int*)self);
 	}
 
-	unsafe static internal NM_MAIN.RptHdrsBase* era(SupportCC* self)
+	unsafe static internal NM_MAIN.RptHdrsBase* SupportCCHeaders(SupportCC* self)
 	{
 		return (NM_MAIN.RptHdrsBase*)(*(int*)((uint)self + 4u));
 	}
 
-	unsafe static internal void erf(CtlChart* self, SupportCC* support, NM_MAIN.RptssWorkingInfo* sssdata)
+	unsafe static internal void CtlChartBind(CtlChart* self, SupportCC* support, NM_MAIN.RptssWorkingInfo* sssdata)
 	{
 		*(int*)self = (int)support;
 		*(int*)((uint)self + 4u) = (int)sssdata;
 	}
 
-	unsafe static internal RptCC* erj(RptCC* self)
+	unsafe static internal RptCC* RptCCInit(RptCC* self)
 	{
 		*(sbyte*)((uint)self + 8u) = 0;
 		*(int*)((uint)self + 112u) = 0;
 		return self;
 	}
 
-	unsafe static internal void erk(RptCC* self, PdfCtl* pdf, NM_MAIN.RptHdrsBase* hdrs, NM_MAIN.RptssWorkingInfo* sssdata)
+	unsafe static internal void RptCCBind(RptCC* self, PdfCtl* pdf, NM_MAIN.RptHdrsBase* hdrs, NM_MAIN.RptssWorkingInfo* sssdata)
 	{
 		NM_MAIN.e_labspresent labspresent = (NM_MAIN.e_labspresent)(*(int*)((uint)sssdata + 4u));
 		NM_QPBASE.LabHeadFull* labhd = (NM_QPBASE.LabHeadFull*)(*(int*)sssdata);
@@ -942,7 +942,7 @@ internal partial class Module1
 	/// Builds a 120-byte control-chart report on the heap from this object's PDF control at +472
 	/// and working info at +16, runs it with erl, and deletes it.
 	/// </summary>
-	unsafe static internal void erm(NM_MAIN.RptSps* self, NM_MAIN.RptHdrsBase* hdrs)
+	unsafe static internal void RptSpsControlCharts(NM_MAIN.RptSps* self, NM_MAIN.RptHdrsBase* hdrs)
 	{
 		RptCC* allocated = (RptCC*)Module1.@new(120u);
 		bool constructed = false;
@@ -968,7 +968,7 @@ internal partial class Module1
 				Module1.delete((void*)allocated);
 			}
 		}
-		Module1.erk(rpt, (PdfCtl*)((uint)self + 472u), hdrs, (NM_MAIN.RptssWorkingInfo*)((uint)self + 16u));
+		Module1.RptCCBind(rpt, (PdfCtl*)((uint)self + 472u), hdrs, (NM_MAIN.RptssWorkingInfo*)((uint)self + 16u));
 		Module1.erl(rpt);
 		Module1.delete((void*)rpt);
 	}
@@ -998,19 +998,19 @@ internal partial class Module1
 		Module1.dlb(self, *(ColorPDF*)((uint)self + 72u));
 	}
 
-	unsafe static internal SupportHg* esa(SupportHg* self)
+	unsafe static internal SupportHg* SupportHgInit(SupportHg* self)
 	{
 		*(sbyte*)((uint)self + 12u) = 0;
 		return self;
 	}
 
-	unsafe static internal void esb(SupportHg* self, NM_MAIN.RptHdrsBase* hdrs, PdfCtl* pdf)
+	unsafe static internal void SupportHgBind(SupportHg* self, NM_MAIN.RptHdrsBase* hdrs, PdfCtl* pdf)
 	{
 		*(int*)self = (int)hdrs;
 		*(int*)((uint)self + 4u) = (int)pdf;
 	}
 
-	unsafe static internal void esc(SupportHg* self)
+	unsafe static internal void SupportHgEnsureInit(SupportHg* self)
 	{
 		if (*(byte*)((uint)self + 12u) == 0)
 		{
@@ -1018,22 +1018,22 @@ internal partial class Module1
 		}
 	}
 
-	unsafe static internal PdfCtl* esd(SupportHg* self)
+	unsafe static internal PdfCtl* SupportHgPdfCtl(SupportHg* self)
 	{
 		return (PdfCtl*)(*(int*)((uint)self + 4u));
 	}
 
-	unsafe static internal NM_MAIN.RptHdrsBase* ese(SupportHg* self)
+	unsafe static internal NM_MAIN.RptHdrsBase* SupportHgHeaders(SupportHg* self)
 	{
 		return (NM_MAIN.RptHdrsBase*)(*(int*)self);
 	}
 
-	unsafe static internal sbyte* esf(SupportHg* self)
+	unsafe static internal sbyte* SupportHgLabName(SupportHg* self)
 	{
 		return (sbyte*)(*(int*)((uint)self + 8u));
 	}
 
-	unsafe static internal Hgram* esg(Hgram* self)
+	unsafe static internal Hgram* HgramInit(Hgram* self)
 	{
 		*(sbyte*)((uint)self + 228u) = 0;
 		return self;
@@ -1044,7 +1044,7 @@ internal partial class Module1
 		return self;
 	}
 
-	unsafe static internal void esj(SupportHg* self, sbyte* szlabname)
+	unsafe static internal void SupportHgSetLabName(SupportHg* self, sbyte* szlabname)
 	{
 		*(int*)((uint)self + 8u) = (int)szlabname;
 	}
@@ -1069,7 +1069,7 @@ internal partial class Module1
 		*(sbyte*)((uint)self + 12u) = 1;
 	}
 
-	unsafe static internal void esl(Hgram* self, RptHg* rpt, NM_MAIN.RptHdrsBase* hdrs, PdfCtl* pdf)
+	unsafe static internal void HgramBind(Hgram* self, RptHg* rpt, NM_MAIN.RptHdrsBase* hdrs, PdfCtl* pdf)
 	{
 		*(int*)self = (int)rpt;
 		*(int*)((uint)self + 216u) = (int)hdrs;
@@ -1080,7 +1080,7 @@ internal partial class Module1
 	/// Links the histogram report to its data, headers and PDF, and loads the lab header into the
 	/// header block.
 	/// </summary>
-	unsafe static internal void esp(RptHg* self, PdfCtl* pdf, NM_MAIN.RptHdrsBase* hdrs, NM_MAIN.RptssWorkingInfo* sssdata)
+	unsafe static internal void RptHgBind(RptHg* self, PdfCtl* pdf, NM_MAIN.RptHdrsBase* hdrs, NM_MAIN.RptssWorkingInfo* sssdata)
 	{
 		*(int*)self = (int)sssdata;
 		*(int*)((uint)self + 8u) = (int)pdf;
@@ -1088,7 +1088,7 @@ internal partial class Module1
 		Module1.RptHdrsBlockSetLabHead((NM_MAIN.RptHdrsBlock*)hdrs, (NM_QPBASE.LabHeadFull*)(*(int*)sssdata));
 	}
 
-	unsafe static internal void esr(NM_MAIN.RptSps* self, NM_MAIN.RptHdrsBase* hdrs)
+	unsafe static internal void RptSpsHistograms(NM_MAIN.RptSps* self, NM_MAIN.RptHdrsBase* hdrs)
 	{
 		RptHg* allocated = (RptHg*)Module1.@new(12u);
 		bool constructed = false;
