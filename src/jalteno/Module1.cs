@@ -193,24 +193,24 @@ namespace jalteno
             }
         }
 
-        public static void Truncate_9_max()
+        public static void InitSentinelsAK1()
         {
-            Module1._lc = Module1._sc + 1E+293;
+            Module1.sentinelAK1 = Module1.dashAK + 1E+293;
         }
 
-        public static void Truncate_7_max()
+        public static void InitSentinelsAK2()
         {
-            Module1._sbl = Module1._lc + 1E+293;
+            Module1.sentinelAK2 = Module1.sentinelAK1 + 1E+293;
         }
 
-        public static void Truncate_12_max()
+        public static void InitSentinelsAK3()
         {
-            Module1._sbt = Module1._sbl + 1E+293;
+            Module1.sentinelMinQuantAK = Module1.sentinelAK2 + 1E+293;
         }
 
-        public static void Truncate_13_max()
+        public static void InitSentinelsAK4()
         {
-            Module1._sbr = Module1._sbt + 1E+293;
+            Module1.quantMinAK = Module1.sentinelMinQuantAK + 1E+293;
         }
 
         public static int SmPropTraits(NM_QPBASE.PropSpec* spec)
@@ -283,24 +283,24 @@ namespace jalteno
             return item;
         }
 
-        public static void Truncate_32_max()
+        public static void InitSentinelsAL1()
         {
-            Module1._olIL = Module1._ilIL + 1E+293;
+            Module1.sentinelAL1 = Module1.dashAL + 1E+293;
         }
 
-        public static void Truncate_27_max()
+        public static void InitSentinelsAL2()
         {
-            Module1._olIW = Module1._olIL + 1E+293;
+            Module1.sentinelAL2 = Module1.sentinelAL1 + 1E+293;
         }
 
-        public static void Truncate_25_max()
+        public static void InitSentinelsAL3()
         {
-            Module1._olIT = Module1._olIW + 1E+293;
+            Module1.sentinelMinQuantAL = Module1.sentinelAL2 + 1E+293;
         }
 
-        public static void Truncate_36_max()
+        public static void InitSentinelsAL4()
         {
-            Module1._olIR = Module1._olIT + 1E+293;
+            Module1.quantMinAL = Module1.sentinelMinQuantAL + 1E+293;
         }
 
         public static int GetPropdefsSnr(NM_QPBASE.PropdefsList_F3* propdefs)
@@ -438,7 +438,7 @@ namespace jalteno
             return ExtractPdfErrText((PdfBase_lo*)ctl, ex);
         }
 
-        public static sbyte* Zout(PdfCtl* ctl, int len)
+        public static sbyte* ReserveTextBuffer(PdfCtl* ctl, int len)
         {
             return CuStrBuffer_Set((NM_LQUT_EC.CuStrBuffer*)((byte*)ctl + 8), (uint)len);
         }
@@ -681,24 +681,24 @@ namespace jalteno
             return headers;
         }
 
-        public static void Truncate_1_max()
+        public static void InitSentinelsAM1()
         {
-            Module1._bsc = Module1._bsl + 1E+293;
+            Module1.sentinelAM1 = Module1.dashAM + 1E+293;
         }
 
-        public static void Truncate_2_max()
+        public static void InitSentinelsAM2()
         {
-            Module1._blc = Module1._bsc + 1E+293;
+            Module1.sentinelAM2 = Module1.sentinelAM1 + 1E+293;
         }
 
-        public static void Truncate_0_max()
+        public static void InitSentinelsAM3()
         {
-            Module1._bbl = Module1._blc + 1E+293;
+            Module1.sentinelMinQuantAM = Module1.sentinelAM2 + 1E+293;
         }
 
-        public static void Truncate_3_max()
+        public static void InitSentinelsAM4()
         {
-            Module1._blIL = Module1._bbl + 1E+293;
+            Module1.quantMinAM = Module1.sentinelMinQuantAM + 1E+293;
         }
 
         /// <summary>
@@ -769,24 +769,24 @@ namespace jalteno
             return rtv;
         }
 
-        public static void Truncate_23_max()
+        public static void InitSentinelsAN1()
         {
-            Module1._olT = Module1._olL + 1E+293;
+            Module1.sentinelAN1 = Module1.dashAN + 1E+293;
         }
 
-        public static void Truncate_22_max()
+        public static void InitSentinelsAN2()
         {
-            Module1._olW = Module1._olT + 1E+293;
+            Module1.sentinelAN2 = Module1.sentinelAN1 + 1E+293;
         }
 
-        public static void Truncate_19_max()
+        public static void InitSentinelsAN3()
         {
-            Module1._olH = Module1._olW + 1E+293;
+            Module1.sentinelMinQuantAN = Module1.sentinelAN2 + 1E+293;
         }
 
-        public static void Truncate_20_max()
+        public static void InitSentinelsAN4()
         {
-            Module1._olR = Module1._olH + 1E+293;
+            Module1.quantMinAN = Module1.sentinelMinQuantAN + 1E+293;
         }
 
         /// <summary>
