@@ -443,71 +443,71 @@ unsafe partial class Module1
     {
         sbyte* itemname, lotname, projname, projnr, projid;
 
-        std.bo* crunch;
+        std.bo* field;
 
-        crunch = (std.bo*)((int)labhd + 160);
+        field = (std.bo*)((int)labhd + 160);
 
         // A capacity of 16 or more at offset 20 means the text lives in a separate buffer whose
         // pointer is at offset 0. A smaller capacity means the characters are stored inline. The
         // same test recurs for every string below. The stored pointers are not copies, so they
         // remain valid only while labhd is unchanged.
-        if (16u <= (uint)*(int*)((int)crunch + 20))
+        if (16u <= (uint)*(int*)((int)field + 20))
         {
-            projnr = (sbyte*)*(int*)crunch;
+            projnr = (sbyte*)*(int*)field;
         }
         else
         {
-            projnr = (sbyte*)crunch;
+            projnr = (sbyte*)field;
         }
 
         *(int*)((int)e + 64) = (int)projnr;
 
-        crunch = (std.bo*)((int)labhd + 184);
+        field = (std.bo*)((int)labhd + 184);
 
-        if (16u <= (uint)*(int*)((int)crunch + 20))
+        if (16u <= (uint)*(int*)((int)field + 20))
         {
-            projid = (sbyte*)*(int*)crunch;
+            projid = (sbyte*)*(int*)field;
         }
         else
         {
-            projid = (sbyte*)crunch;
+            projid = (sbyte*)field;
         }
 
         *(int*)((int)e + 68) = (int)projid;
 
-        crunch = (std.bo*)((int)labhd + 88);
-        if (16u <= (uint)*(int*)((int)crunch + 20))
+        field = (std.bo*)((int)labhd + 88);
+        if (16u <= (uint)*(int*)((int)field + 20))
         {
-            projname = (sbyte*)*(int*)crunch;
+            projname = (sbyte*)*(int*)field;
         }
         else
         {
-            projname = (sbyte*)crunch;
+            projname = (sbyte*)field;
         }
 
         *(int*)((int)e + 60) = (int)projname;
 
-        crunch = (std.bo*)((int)labhd + 112);
+        field = (std.bo*)((int)labhd + 112);
 
-        if (16u <= (uint)*(int*)((int)crunch + 20))
+        if (16u <= (uint)*(int*)((int)field + 20))
         {
-            itemname = (sbyte*)*(int*)crunch;
+            itemname = (sbyte*)*(int*)field;
         }
         else
         {
-            itemname = (sbyte*)crunch;
+            itemname = (sbyte*)field;
         }
 
         *(int*)((int)e + 84) = (int)itemname;
 
-        crunch = (std.bo*)((int)labhd + 136);
-        if (16u <= (uint)*(int*)((int)crunch + 20))
+        field = (std.bo*)((int)labhd + 136);
+        if (16u <= (uint)*(int*)((int)field + 20))
         {
-            lotname = (sbyte*)*(int*)crunch;
+            lotname = (sbyte*)*(int*)field;
         }
         else
         {
-            lotname = (sbyte*)crunch;
+            lotname = (sbyte*)field;
         }
 
         *(int*)((int)e + 88) = (int)lotname;
@@ -1338,27 +1338,27 @@ unsafe partial class Module1
         NM_QPBASE.LabHeadFull* labhd = (NM_QPBASE.LabHeadFull*)*(int*)sssdata;
         RptHdrsBlockSetLabHead((NM_MAIN.RptHdrsBlock*)*(int*)((int)e + 4), labhd);
 
-        std.bo* sptr2440e0;
-        sptr2440e0 = (std.bo*)((int)labhd + 32);
-        if (16u <= (uint)*(int*)((int)sptr2440e0 + 20))
+        std.bo* labNameString;
+        labNameString = (std.bo*)((int)labhd + 32);
+        if (16u <= (uint)*(int*)((int)labNameString + 20))
         {
-            *(int*)((int)e + 96) = *(int*)sptr2440e0;
+            *(int*)((int)e + 96) = *(int*)labNameString;
         }
         else
         {
-            *(int*)((int)e + 96) = (int)sptr2440e0;
+            *(int*)((int)e + 96) = (int)labNameString;
         }
 
 
-        std.bo* sptr2440f8;
-        sptr2440f8 = (std.bo*)((int)sssdata + 8);
-        if (16u <= (uint)*(int*)((int)sptr2440f8 + 20))
+        std.bo* workingString;
+        workingString = (std.bo*)((int)sssdata + 8);
+        if (16u <= (uint)*(int*)((int)workingString + 20))
         {
-            *(int*)((int)e + 100) = *(int*)sptr2440f8;
+            *(int*)((int)e + 100) = *(int*)workingString;
         }
         else
         {
-            *(int*)((int)e + 100) = (int)sptr2440f8;
+            *(int*)((int)e + 100) = (int)workingString;
         }
     }
 

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 
-using System.IO.Compression;
-using System.Security.Cryptography;
 
 partial class Module1
 {

@@ -301,12 +301,12 @@ namespace NM_MAIN {
 
 		unsafe void ssrestoreflds()
 		{
-			string company1,item,lot,lab;
+			string contractnr,item,lot,lab;
 
 			// The first three getters take a LotSrFlds pointer; the cast relies on those fields
 			// lying at the same offsets as in LabSrFlds.
-			company1=new string(QpNative.getContractnr((NM_QPDB_F3.LotSrFlds*)_srflds));
-			_frm.setSmContractnr(company1);
+			contractnr=new string(QpNative.getContractnr((NM_QPDB_F3.LotSrFlds*)_srflds));
+			_frm.setSmContractnr(contractnr);
 
 			item=new string(QpNative.getItem((NM_QPDB_F3.LotSrFlds*)_srflds));
 			_frm.setSmItem(item);
@@ -321,7 +321,7 @@ namespace NM_MAIN {
 		unsafe void sscpytblflds()
 		{
 			DataRowView rowview;
-			string company1,item,lot,lab;
+			string contractnr,item,lot,lab;
 
 			DataGridView sset=_frm.getGrdSs();
 
@@ -335,8 +335,8 @@ namespace NM_MAIN {
 				// Fills all six native fields, then reads the four shown ones back into the form.
 				DataRowToLabSrFlds(row,_srflds);
 
-				company1=new string(QpNative.getContractnr((NM_QPDB_F3.LotSrFlds*)_srflds));
-				_frm.setSmContractnr(company1);
+				contractnr=new string(QpNative.getContractnr((NM_QPDB_F3.LotSrFlds*)_srflds));
+				_frm.setSmContractnr(contractnr);
 
 				item=new string(QpNative.getItem((NM_QPDB_F3.LotSrFlds*)_srflds));
 				_frm.setSmItem(item);
