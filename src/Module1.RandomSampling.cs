@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-
 partial class Module1
 {
     internal static unsafe void RunRandomSampling(string smProjid, string smProjname, string smItemname)
