@@ -2,7 +2,7 @@
  * Builds the lookup tables used for pay and statistical checks: percent within limits by sample
  * size and quality index, pay factor by sample size and percent, two-tailed critical t-values at
  * two levels, and critical F-values keyed by two degrees of freedom at two levels. The constructor
- * does all the work. It fills each table in a local dictionary and then assigns it to a member, so
+ * does all the work. It fills each table member in turn, so
  * the tables are complete once the object exists and no other call has to come first. The first
  * two tables share fifteen sample-size keys and an int percent, so a percent read from one can key
  * the other. Every table is read by exact key, and nothing here interpolates.
@@ -15,8 +15,7 @@ namespace FENREMEX
     {
         /// <summary>
         /// Runs straight through with no branching, in this order: percent-within-limits table, pay
-        /// factors, the two t tables, then the two F tables. Each is assigned to its member as soon
-        /// as it is complete. Every new instance builds its own set of close to 2,500 dictionary
+        /// factors, the two t tables, then the two F tables. Every new instance builds its own set of close to 2,500 dictionary
         /// entries. Each collection-initializer entry is an Add call, and Add throws
         /// ArgumentException on a repeated key. A key typed twice into any table therefore makes
         /// this constructor throw, and no instance is produced.
@@ -29,14 +28,14 @@ namespace FENREMEX
             // index must already sit exactly on a listed two-decimal step. Only indexes from 0.00
             // up to each table's top key are present. A negative or larger index has no entry: the
             // indexer throws KeyNotFoundException and TryGetValue returns false.
-            Dictionary<int, Dictionary<decimal, int>> PercentWorkInLimits_ = new Dictionary<int, Dictionary<decimal, int>>();
+            PercentWorkInLimits = new Dictionary<int, Dictionary<decimal, int>>();
 
             // Sample size 3 is the only table that does not step through every percent. Its top
             // key 1.16 gives 100 and the next, 1.15, gives 97, so 99, 98, 96 and 94 never come out
             // of it, and it has 47 entries instead of 51. Its index keys also skip values, for
             // example from 1.09 straight to 1.07. An index of 1.08 therefore has no exact key
             // here, even though it lies inside the table's range.
-            PercentWorkInLimits_.Add(3, new Dictionary<decimal, int>()
+            PercentWorkInLimits.Add(3, new Dictionary<decimal, int>()
             {
 
                 {1.16M,100},
@@ -92,7 +91,7 @@ namespace FENREMEX
             // From 1.49 down to 0.35 its keys fall in even steps of 0.03, so indexes such as 1.48
             // or 1.47 have no exact entry. Below that the steps become irregular: 0.30, 0.28 and
             // 0.27 give 61, 60 and 59. From here on every table has one key per percent.
-            PercentWorkInLimits_.Add(4, new Dictionary<decimal, int>()
+            PercentWorkInLimits.Add(4, new Dictionary<decimal, int>()
             {
 
                 {1.49M,100},
@@ -152,7 +151,7 @@ namespace FENREMEX
             // same shape: 51 keys, with the percent falling by one from 100 to 50. Here 1.72 gives
             // 100 and 1.00 gives 84. The low end runs 0.28, 0.25, 0.23 and 0.18 for 60 down to 57,
             // which differs from the tail shared by the larger sizes.
-            PercentWorkInLimits_.Add(5, new Dictionary<decimal, int>()
+            PercentWorkInLimits.Add(5, new Dictionary<decimal, int>()
             {
                 {1.72M,100},{1.64M,99},{1.58M,98},{1.52M,97},{1.47M,96},{1.42M,95},{1.38M,94},{1.33M,93},{1.29M,92},{1.25M,91},
                 {1.21M,90},{1.18M,89},{1.14M,88},{1.10M,87},{1.07M,86},{1.03M,85},{1.00M,84},{0.97M,83},{0.93M,82},{0.90M,81},
@@ -166,7 +165,7 @@ namespace FENREMEX
             // lowest keys are identical: 0.25, 0.23, 0.20, 0.18, 0.15, 0.13, 0.10, 0.08, 0.05,
             // 0.03 and 0.00 map to 60 down to 50. An index below 0.25 thus returns the same
             // percent whatever the sample size, for sizes 7 and up.
-            PercentWorkInLimits_.Add(6, new Dictionary<decimal, int>()
+            PercentWorkInLimits.Add(6, new Dictionary<decimal, int>()
             {
                 {1.88M,100},{1.75M,99},{1.66M,98},{1.59M,97},{1.52M,96},{1.47M,95},{1.41M,94},{1.36M,93},{1.31M,92},{1.27M,91},
                 {1.23M,90},{1.18M,89},{1.14M,88},{1.10M,87},{1.07M,86},{1.03M,85},{0.99M,84},{0.96M,83},{0.92M,82},{0.89M,81},
@@ -179,7 +178,7 @@ namespace FENREMEX
             // Sample size 7 tops out at 1.99. The key 1.10 maps to 87 in every table from size 4
             // through size 10, while size 3 maps it to 90. Sizes 12 and up have no 1.10 key at
             // all; they use 1.11 for 87, so a lookup of 1.10 throws for them.
-            PercentWorkInLimits_.Add(7, new Dictionary<decimal, int>()
+            PercentWorkInLimits.Add(7, new Dictionary<decimal, int>()
             {
                 {1.99M,100},{1.82M,99},{1.72M,98},{1.63M,97},{1.56M,96},{1.49M,95},{1.43M,94},{1.38M,93},{1.33M,92},{1.28M,91},
                 {1.23M,90},{1.19M,89},{1.15M,88},{1.10M,87},{1.07M,86},{1.03M,85},{0.99M,84},{0.95M,83},{0.92M,82},{0.88M,81},
@@ -194,7 +193,7 @@ namespace FENREMEX
             // and nothing between them, so an exact second lookup with 85 finds no entry. A
             // percent from this table is not guaranteed to be a key of the pay table for the same
             // size.
-            PercentWorkInLimits_.Add(8, new Dictionary<decimal, int>()
+            PercentWorkInLimits.Add(8, new Dictionary<decimal, int>()
             {
                 {2.07M,100},{1.88M,99},{1.75M,98},{1.66M,97},{1.58M,96},{1.51M,95},{1.45M,94},{1.39M,93},{1.33M,92},{1.28M,91},
                 {1.24M,90},{1.19M,89},{1.15M,88},{1.10M,87},{1.06M,86},{1.03M,85},{0.99M,84},{0.95M,83},{0.92M,82},{0.88M,81},
@@ -206,7 +205,7 @@ namespace FENREMEX
 
             // Sample size 9 reaches 100 at 2.13. Like size 10, it maps 1.24 to 90 and 0.84 to 80,
             // while size 8 uses 0.85 for 80.
-            PercentWorkInLimits_.Add(9, new Dictionary<decimal, int>()
+            PercentWorkInLimits.Add(9, new Dictionary<decimal, int>()
             {
                 {2.13M,100},{1.91M,99},{1.78M,98},{1.68M,97},{1.60M,96},{1.52M,95},{1.46M,94},{1.40M,93},{1.34M,92},{1.29M,91},
                 {1.24M,90},{1.19M,89},{1.15M,88},{1.10M,87},{1.06M,86},{1.02M,85},{0.99M,84},{0.95M,83},{0.91M,82},{0.88M,81},
@@ -219,7 +218,7 @@ namespace FENREMEX
             // Sample size 10 reaches 100 at 2.20. Here the two tables chain exactly for one traced
             // case: index 1.02 gives 85, and the size-10 pay table has a key 85 that gives 1.00.
             // Most percents still miss, since that pay table lacks 86, 84, 82 and others.
-            PercentWorkInLimits_.Add(10, new Dictionary<decimal, int>()
+            PercentWorkInLimits.Add(10, new Dictionary<decimal, int>()
             {
                 {2.20M,100},{1.96M,99},{1.81M,98},{1.71M,97},{1.62M,96},{1.54M,95},{1.47M,94},{1.41M,93},{1.35M,92},{1.29M,91},
                 {1.24M,90},{1.19M,89},{1.15M,88},{1.10M,87},{1.06M,86},{1.02M,85},{0.98M,84},{0.95M,83},{0.91M,82},{0.87M,81},
@@ -232,7 +231,7 @@ namespace FENREMEX
             // Sample size 12 follows 10 directly. There is no key 11, so a lookup with 11 throws
             // KeyNotFoundException rather than falling back to 10 or 12. Nothing in this
             // constructor maps an actual test count onto one of the listed sizes.
-            PercentWorkInLimits_.Add(12, new Dictionary<decimal, int>()
+            PercentWorkInLimits.Add(12, new Dictionary<decimal, int>()
             {
                 {2.28M,100},{2.01M,99},{1.84M,98},{1.73M,97},{1.64M,96},{1.55M,95},{1.48M,94},{1.41M,93},{1.35M,92},{1.30M,91},
                 {1.25M,90},{1.20M,89},{1.15M,88},{1.11M,87},{1.06M,86},{1.02M,85},{0.98M,84},{0.94M,83},{0.91M,82},{0.87M,81},
@@ -245,7 +244,7 @@ namespace FENREMEX
             // Sample size 15, with no table for 13 or 14. Its top key 2.34 is higher than size
             // 12's 2.28, continuing the pattern that larger samples need a larger index to reach
             // 100.
-            PercentWorkInLimits_.Add(15, new Dictionary<decimal, int>()
+            PercentWorkInLimits.Add(15, new Dictionary<decimal, int>()
             {
                 {2.34M,100},{2.04M,99},{1.87M,98},{1.75M,97},{1.65M,96},{1.56M,95},{1.49M,94},{1.42M,93},{1.36M,92},{1.30M,91},
                 {1.25M,90},{1.20M,89},{1.15M,88},{1.11M,87},{1.06M,86},{1.02M,85},{0.98M,84},{0.94M,83},{0.91M,82},{0.87M,81},
@@ -256,7 +255,7 @@ namespace FENREMEX
             });
 
             // Sample size 18 has 2.39 as its top key; sizes 16 and 17 have no table.
-            PercentWorkInLimits_.Add(18, new Dictionary<decimal, int>()
+            PercentWorkInLimits.Add(18, new Dictionary<decimal, int>()
             {
                 {2.39M,100},{2.07M,99},{1.89M,98},{1.76M,97},{1.66M,96},{1.57M,95},{1.50M,94},{1.43M,93},{1.36M,92},{1.30M,91},
                 {1.25M,90},{1.20M,89},{1.15M,88},{1.11M,87},{1.06M,86},{1.02M,85},{0.98M,84},{0.94M,83},{0.90M,82},{0.87M,81},
@@ -267,7 +266,7 @@ namespace FENREMEX
             });
 
             // Sample size 23 has 2.44 as its top key; sizes 19 to 22 have no entry.
-            PercentWorkInLimits_.Add(23, new Dictionary<decimal, int>()
+            PercentWorkInLimits.Add(23, new Dictionary<decimal, int>()
             {
                 {2.44M,100},{2.09M,99},{1.91M,98},{1.78M,97},{1.67M,96},{1.58M,95},{1.50M,94},{1.43M,93},{1.37M,92},{1.31M,91},
                 {1.25M,90},{1.20M,89},{1.15M,88},{1.11M,87},{1.06M,86},{1.02M,85},{0.98M,84},{0.94M,83},{0.90M,82},{0.87M,81},
@@ -279,7 +278,7 @@ namespace FENREMEX
 
             // Sample size 30 has 2.48 as its top key. Every key from 1.25 down is identical to
             // size 23's, so only the keys for percents 91 to 100 differ between these two sizes.
-            PercentWorkInLimits_.Add(30, new Dictionary<decimal, int>()
+            PercentWorkInLimits.Add(30, new Dictionary<decimal, int>()
             {
                 {2.48M,100},{2.12M,99},{1.93M,98},{1.79M,97},{1.68M,96},{1.59M,95},{1.51M,94},{1.44M,93},{1.37M,92},{1.31M,91},
                 {1.25M,90},{1.20M,89},{1.15M,88},{1.11M,87},{1.06M,86},{1.02M,85},{0.98M,84},{0.94M,83},{0.90M,82},{0.87M,81},
@@ -291,7 +290,7 @@ namespace FENREMEX
 
             // Sample size 43 has 2.51 as its top key. It differs from size 30 only in the keys for
             // 100 through 96 and in using 1.26 rather than 1.25 for 90.
-            PercentWorkInLimits_.Add(43, new Dictionary<decimal, int>()
+            PercentWorkInLimits.Add(43, new Dictionary<decimal, int>()
             {
                 {2.51M,100},{2.14M,99},{1.94M,98},{1.80M,97},{1.69M,96},{1.59M,95},{1.51M,94},{1.44M,93},{1.37M,92},{1.31M,91},
                 {1.26M,90},{1.20M,89},{1.15M,88},{1.11M,87},{1.06M,86},{1.02M,85},{0.98M,84},{0.94M,83},{0.90M,82},{0.87M,81},
@@ -305,7 +304,7 @@ namespace FENREMEX
             // key 2.56 is the highest index in the whole table. Across sizes the key for 100 rises
             // from 1.16 at size 3 to 2.56 here, while every size maps 0.00 to 50, so no percent
             // below 50 ever comes out of this table.
-            PercentWorkInLimits_.Add(67, new Dictionary<decimal, int>()
+            PercentWorkInLimits.Add(67, new Dictionary<decimal, int>()
             {
                 {2.56M,100},{2.16M,99},{1.95M,98},{1.81M,97},{1.70M,96},{1.60M,95},{1.52M,94},{1.44M,93},{1.38M,92},{1.31M,91},
                 {1.26M,90},{1.20M,89},{1.15M,88},{1.11M,87},{1.06M,86},{1.02M,85},{0.98M,84},{0.94M,83},{0.90M,82},{0.87M,81},
@@ -315,9 +314,7 @@ namespace FENREMEX
                 {0.00M,50}
             });
 
-            // The finished table, fifteen sample sizes in all, is handed to its member in one
-            // assignment after the last Add; the local is not used again.
-            PercentWorkInLimits = PercentWorkInLimits_;
+            // The finished table holds fifteen sample sizes in all.
 
 
             // The outer key is the sample size, using the same fifteen keys as the percent table.
@@ -325,13 +322,13 @@ namespace FENREMEX
             // keys are thresholds listed from 100 downward, and in every row the factor falls by
             // exactly 0.01 per entry down to a floor of 0.70. A percent between two listed keys
             // has no entry, so an exact lookup succeeds only on a listed threshold.
-            Dictionary<int, Dictionary<int, decimal>> PayFactors_ = new Dictionary<int, Dictionary<int, decimal>>();
+            PayFactors = new Dictionary<int, Dictionary<int, decimal>>();
             // Sample size 3 pays at most 1.01, and only for 100. The next key is 69 for 1.00, so
             // percents 70 through 99 have no entry here, even though the size-3 percent table
             // returns several of them; for example, 1.15 gives 97. The lowest key, 25 for 0.70,
             // lies below 50, the smallest percent that table yields, so keys under 50 here are
             // never produced by it.
-            PayFactors_.Add(3, new Dictionary<int, decimal>()
+            PayFactors.Add(3, new Dictionary<int, decimal>()
             {
                 {100,1.01M},{69,1.00M},{66,0.99M},{64,0.98M},{63,0.97M},{61,0.96M},{59,0.95M},{58,0.94M},{57,0.93M},{55,0.92M},
                 {54,0.91M},{53,0.90M},{51,0.89M},{50,0.88M},{49,0.87M},{48,0.86M},{46,0.85M},{45,0.84M},{44,0.83M},{43,0.82M},
@@ -341,7 +338,7 @@ namespace FENREMEX
 
             // Sample size 4 runs from 100 at 1.01 and 75 at 1.00 down to 32 at 0.70. As with size
             // 3, only 100 earns the 1.01 factor.
-            PayFactors_.Add(4, new Dictionary<int, decimal>()
+            PayFactors.Add(4, new Dictionary<int, decimal>()
             {
                 {100,1.01M},{75,1.00M},{72,0.99M},{70,0.98M},{68,0.97M},{67,0.96M},{65,0.95M},{63,0.94M},{62,0.93M},{60,0.92M},
                 {59,0.91M},{57,0.90M},{56,0.89M},{55,0.88M},{53,0.87M},{52,0.86M},{51,0.85M},{49,0.84M},{48,0.83M},{47,0.82M},
@@ -351,7 +348,7 @@ namespace FENREMEX
 
             // Sample size 5 uses 78 as its 1.00 key and 36 as its 0.70 floor. Across all fifteen
             // sizes the key that gives 1.00 rises steadily, from 69 at size 3 to 92 at size 67.
-            PayFactors_.Add(5, new Dictionary<int, decimal>()
+            PayFactors.Add(5, new Dictionary<int, decimal>()
             {
                 {100,1.01M},{78,1.00M},{76,0.99M},{74,0.98M},{72,0.97M},{70,0.96M},{68,0.95M},{67,0.94M},{65,0.93M},{63,0.92M},
                 {62,0.91M},{61,0.90M},{59,0.89M},{58,0.88M},{57,0.87M},{55,0.86M},{54,0.85M},{53,0.84M},{51,0.83M},{50,0.82M},
@@ -362,7 +359,7 @@ namespace FENREMEX
             // Sample size 6 is the first whose top factor exceeds 1.01: 100 gives 1.03, 99 gives
             // 1.02 and 98 gives 1.01. The next key is 80 for 1.00, so an exact 90 finds nothing.
             // The top factor grows to 1.04 at size 7 and 1.05 from size 8 up.
-            PayFactors_.Add(6, new Dictionary<int, decimal>()
+            PayFactors.Add(6, new Dictionary<int, decimal>()
             {
                 {100,1.03M},{99,1.02M},{98,1.01M},{80,1.00M},{78,0.99M},{76,0.98M},{74,0.97M},{72,0.96M},{71,0.95M},{69,0.94M},
                 {67,0.93M},{66,0.92M},{64,0.91M},{63,0.90M},{62,0.89M},{60,0.88M},{59,0.87M},{58,0.86M},{56,0.85M},{55,0.84M},
@@ -372,7 +369,7 @@ namespace FENREMEX
 
             // Sample size 7: 100, 98, 97 and 95 give 1.04 down to 1.01, 82 gives 1.00, and 40 is
             // the 0.70 floor, 35 entries in all.
-            PayFactors_.Add(7, new Dictionary<int, decimal>()
+            PayFactors.Add(7, new Dictionary<int, decimal>()
             {
                 {100,1.04M},{98,1.03M},{97,1.02M},{95,1.01M},{82,1.00M},{80,0.99M},{78,0.98M},{76,0.97M},{74,0.96M},{72,0.95M},
                 {71,0.94M},{69,0.93M},{68,0.92M},{66,0.91M},{65,0.90M},{63,0.89M},{62,0.88M},{61,0.87M},{59,0.86M},{58,0.85M},
@@ -383,7 +380,7 @@ namespace FENREMEX
             // Sample size 8 is the first row topping out at 1.05, reached only at 100; 99 gives
             // 1.04 and 83 gives 1.00. Every larger size also starts at 1.05 and holds 36 entries,
             // one for each hundredth from 1.05 down to 0.70.
-            PayFactors_.Add(8, new Dictionary<int, decimal>()
+            PayFactors.Add(8, new Dictionary<int, decimal>()
             {
                 {100,1.05M},{99,1.04M},{96,1.03M},{94,1.02M},{92,1.01M},{83,1.00M},{81,0.99M},{79,0.98M},{77,0.97M},{75,0.96M},
                 {74,0.95M},{72,0.94M},{71,0.93M},{69,0.92M},{68,0.91M},{66,0.90M},{65,0.89M},{64,0.88M},{62,0.87M},{61,0.86M},
@@ -392,7 +389,7 @@ namespace FENREMEX
             });
 
             // Sample size 9: 97 gives 1.04, 84 gives 1.00, and 43 is the floor.
-            PayFactors_.Add(9, new Dictionary<int, decimal>()
+            PayFactors.Add(9, new Dictionary<int, decimal>()
             {
                 {100,1.05M},{97,1.04M},{94,1.03M},{91,1.02M},{89,1.01M},{84,1.00M},{82,0.99M},{80,0.98M},{78,0.97M},{76,0.96M},
                 {75,0.95M},{73,0.94M},{72,0.93M},{70,0.92M},{69,0.91M},{67,0.90M},{66,0.89M},{65,0.88M},{63,0.87M},{62,0.86M},
@@ -402,7 +399,7 @@ namespace FENREMEX
 
             // Sample size 10: 85 gives 1.00, so the size-10 percent table's 85 at index 1.02
             // chains exactly to a factor of 1.00. The floor here is 45.
-            PayFactors_.Add(10, new Dictionary<int, decimal>()
+            PayFactors.Add(10, new Dictionary<int, decimal>()
             {
                 {100,1.05M},{95,1.04M},{92,1.03M},{89,1.02M},{87,1.01M},{85,1.00M},{83,0.99M},{81,0.98M},{79,0.97M},{78,0.96M},
                 {76,0.95M},{75,0.94M},{73,0.93M},{72,0.92M},{70,0.91M},{69,0.90M},{68,0.89M},{66,0.88M},{65,0.87M},{64,0.86M},
@@ -411,7 +408,7 @@ namespace FENREMEX
             });
 
             // Sample size 12: 86 gives 1.00 and 47 gives 0.70.
-            PayFactors_.Add(12, new Dictionary<int, decimal>()
+            PayFactors.Add(12, new Dictionary<int, decimal>()
             {
                 {100,1.05M},{96,1.04M},{93,1.03M},{90,1.02M},{88,1.01M},{86,1.00M},{84,0.99M},{82,0.98M},{81,0.97M},{79,0.96M},
                 {78,0.95M},{76,0.94M},{75,0.93M},{73,0.92M},{72,0.91M},{71,0.90M},{69,0.89M},{68,0.88M},{67,0.87M},{66,0.86M},
@@ -421,7 +418,7 @@ namespace FENREMEX
 
             // Sample size 15: 87 gives 1.00 and 49 gives 0.70, making this the last row whose
             // floor key is below 50.
-            PayFactors_.Add(15, new Dictionary<int, decimal>()
+            PayFactors.Add(15, new Dictionary<int, decimal>()
             {
                 {100,1.05M},{96,1.04M},{93,1.03M},{91,1.02M},{89,1.01M},{87,1.00M},{85,0.99M},{84,0.98M},{82,0.97M},{81,0.96M},
                 {79,0.95M},{78,0.94M},{76,0.93M},{75,0.92M},{74,0.91M},{72,0.90M},{71,0.89M},{70,0.88M},{68,0.87M},{67,0.86M},
@@ -432,7 +429,7 @@ namespace FENREMEX
             // From sample size 18 on, every key is at least 51. The percent table's lowest result,
             // 50, therefore has no pay entry for these sizes, and neither does anything between 50
             // and the row's floor key.
-            PayFactors_.Add(18, new Dictionary<int, decimal>()
+            PayFactors.Add(18, new Dictionary<int, decimal>()
             {
                 {100,1.05M},{96,1.04M},{94,1.03M},{92,1.02M},{90,1.01M},{88,1.00M},{86,0.99M},{85,0.98M},{83,0.97M},{82,0.96M},
                 {80,0.95M},{79,0.94M},{78,0.93M},{76,0.92M},{75,0.91M},{74,0.90M},{72,0.89M},{71,0.88M},{70,0.87M},{69,0.86M},
@@ -441,7 +438,7 @@ namespace FENREMEX
             });
 
             // Sample size 23: 89 gives 1.00 and 52 gives 0.70.
-            PayFactors_.Add(23, new Dictionary<int, decimal>()
+            PayFactors.Add(23, new Dictionary<int, decimal>()
             {
                 {100,1.05M},{97,1.04M},{95,1.03M},{93,1.02M},{91,1.01M},{89,1.00M},{88,0.99M},{86,0.98M},{84,0.97M},{83,0.96M},
                 {82,0.95M},{80,0.94M},{79,0.93M},{78,0.92M},{76,0.91M},{75,0.90M},{74,0.89M},{73,0.88M},{71,0.87M},{70,0.86M},
@@ -451,7 +448,7 @@ namespace FENREMEX
 
             // Sample size 30: 90 gives 1.00 and 54 gives 0.70. The 1.05 factor needs exactly 100,
             // and 97 gives 1.04, as for sizes 23, 43 and 67.
-            PayFactors_.Add(30, new Dictionary<int, decimal>()
+            PayFactors.Add(30, new Dictionary<int, decimal>()
             {
                 {100,1.05M},{97,1.04M},{95,1.03M},{93,1.02M},{92,1.01M},{90,1.00M},{89,0.99M},{87,0.98M},{86,0.97M},{84,0.96M},
                 {83,0.95M},{82,0.94M},{80,0.93M},{79,0.92M},{78,0.91M},{77,0.90M},{75,0.89M},{74,0.88M},{73,0.87M},{72,0.86M},
@@ -461,7 +458,7 @@ namespace FENREMEX
 
             // Sample size 43: 100, 97, 96, 94 and 92 give 1.05 down to 1.01, 91 gives 1.00, and 56
             // gives 0.70.
-            PayFactors_.Add(43, new Dictionary<int, decimal>()
+            PayFactors.Add(43, new Dictionary<int, decimal>()
             {
                 {100,1.05M},{97,1.04M},{96,1.03M},{94,1.02M},{92,1.01M},{91,1.00M},{90,0.99M},{88,0.98M},{87,0.97M},{86,0.96M},
                 {84,0.95M},{83,0.94M},{82,0.93M},{81,0.92M},{79,0.91M},{78,0.90M},{77,0.89M},{76,0.88M},{75,0.87M},{74,0.86M},
@@ -472,7 +469,7 @@ namespace FENREMEX
             // Sample size 67 has the narrowest spread of keys, from 100 down to 59 for 0.70, with
             // 92 giving 1.00. Its keys are mostly one apart, with single gaps such as 99, 98, 95,
             // 89, 83 and 74.
-            PayFactors_.Add(67, new Dictionary<int, decimal>()
+            PayFactors.Add(67, new Dictionary<int, decimal>()
             {
                 {100,1.05M},{97,1.04M},{96,1.03M},{94,1.02M},{93,1.01M},{92,1.00M},{91,0.99M},{90,0.98M},{88,0.97M},{87,0.96M},
                 {86,0.95M},{85,0.94M},{84,0.93M},{82,0.92M},{81,0.91M},{80,0.90M},{79,0.89M},{78,0.88M},{77,0.87M},{76,0.86M},
@@ -482,119 +479,116 @@ namespace FENREMEX
 
             // Pay factors are complete for all fifteen sizes and handed to their member. The
             // statistics tables that follow share no keys or data with the two pay tables.
-            PayFactors = PayFactors_;
             // Keyed by degrees of freedom, with each value a two-tailed critical t given as a
             // decimal to three places. Keys run one by one from 1 to 30, then jump to 35, 40, 50,
             // 60, 80, 100, 120, 200 and 500, so a lookup with 31 or 45 throws. Nothing here rounds
             // a degrees-of-freedom value to a neighbouring row. Values only fall as the key grows,
             // from 12.706 at 1 to 1.965 at 500.
-            Dictionary<int, decimal> Crit_T_Values_Two_Tailed_005_ = new Dictionary<int, decimal>();
+            Crit_T_Values_Two_Tailed_005a = new Dictionary<int, decimal>();
             // The first few keys differ most, 12.706, 4.303 and 3.182, so a degrees-of-freedom
             // value off by one changes the result most at the low end.
-            Crit_T_Values_Two_Tailed_005_.Add(1, 12.706M);
-            Crit_T_Values_Two_Tailed_005_.Add(2, 4.303M);
-            Crit_T_Values_Two_Tailed_005_.Add(3, 3.182M);
-            Crit_T_Values_Two_Tailed_005_.Add(4, 2.776M);
-            Crit_T_Values_Two_Tailed_005_.Add(5, 2.571M);
-            Crit_T_Values_Two_Tailed_005_.Add(6, 2.447M);
-            Crit_T_Values_Two_Tailed_005_.Add(7, 2.365M);
-            Crit_T_Values_Two_Tailed_005_.Add(8, 2.306M);
-            Crit_T_Values_Two_Tailed_005_.Add(9, 2.262M);
-            Crit_T_Values_Two_Tailed_005_.Add(10, 2.228M);
-            Crit_T_Values_Two_Tailed_005_.Add(11, 2.201M);
-            Crit_T_Values_Two_Tailed_005_.Add(12, 2.179M);
-            Crit_T_Values_Two_Tailed_005_.Add(13, 2.160M);
-            Crit_T_Values_Two_Tailed_005_.Add(14, 2.145M);
-            Crit_T_Values_Two_Tailed_005_.Add(15, 2.131M);
-            Crit_T_Values_Two_Tailed_005_.Add(16, 2.120M);
-            Crit_T_Values_Two_Tailed_005_.Add(17, 2.110M);
-            Crit_T_Values_Two_Tailed_005_.Add(18, 2.101M);
-            Crit_T_Values_Two_Tailed_005_.Add(19, 2.093M);
-            Crit_T_Values_Two_Tailed_005_.Add(20, 2.086M);
-            Crit_T_Values_Two_Tailed_005_.Add(21, 2.080M);
-            Crit_T_Values_Two_Tailed_005_.Add(22, 2.074M);
-            Crit_T_Values_Two_Tailed_005_.Add(23, 2.069M);
-            Crit_T_Values_Two_Tailed_005_.Add(24, 2.064M);
-            Crit_T_Values_Two_Tailed_005_.Add(25, 2.060M);
-            Crit_T_Values_Two_Tailed_005_.Add(26, 2.056M);
-            Crit_T_Values_Two_Tailed_005_.Add(27, 2.052M);
-            Crit_T_Values_Two_Tailed_005_.Add(28, 2.048M);
-            Crit_T_Values_Two_Tailed_005_.Add(29, 2.045M);
-            Crit_T_Values_Two_Tailed_005_.Add(30, 2.042M);
+            Crit_T_Values_Two_Tailed_005a.Add(1, 12.706M);
+            Crit_T_Values_Two_Tailed_005a.Add(2, 4.303M);
+            Crit_T_Values_Two_Tailed_005a.Add(3, 3.182M);
+            Crit_T_Values_Two_Tailed_005a.Add(4, 2.776M);
+            Crit_T_Values_Two_Tailed_005a.Add(5, 2.571M);
+            Crit_T_Values_Two_Tailed_005a.Add(6, 2.447M);
+            Crit_T_Values_Two_Tailed_005a.Add(7, 2.365M);
+            Crit_T_Values_Two_Tailed_005a.Add(8, 2.306M);
+            Crit_T_Values_Two_Tailed_005a.Add(9, 2.262M);
+            Crit_T_Values_Two_Tailed_005a.Add(10, 2.228M);
+            Crit_T_Values_Two_Tailed_005a.Add(11, 2.201M);
+            Crit_T_Values_Two_Tailed_005a.Add(12, 2.179M);
+            Crit_T_Values_Two_Tailed_005a.Add(13, 2.160M);
+            Crit_T_Values_Two_Tailed_005a.Add(14, 2.145M);
+            Crit_T_Values_Two_Tailed_005a.Add(15, 2.131M);
+            Crit_T_Values_Two_Tailed_005a.Add(16, 2.120M);
+            Crit_T_Values_Two_Tailed_005a.Add(17, 2.110M);
+            Crit_T_Values_Two_Tailed_005a.Add(18, 2.101M);
+            Crit_T_Values_Two_Tailed_005a.Add(19, 2.093M);
+            Crit_T_Values_Two_Tailed_005a.Add(20, 2.086M);
+            Crit_T_Values_Two_Tailed_005a.Add(21, 2.080M);
+            Crit_T_Values_Two_Tailed_005a.Add(22, 2.074M);
+            Crit_T_Values_Two_Tailed_005a.Add(23, 2.069M);
+            Crit_T_Values_Two_Tailed_005a.Add(24, 2.064M);
+            Crit_T_Values_Two_Tailed_005a.Add(25, 2.060M);
+            Crit_T_Values_Two_Tailed_005a.Add(26, 2.056M);
+            Crit_T_Values_Two_Tailed_005a.Add(27, 2.052M);
+            Crit_T_Values_Two_Tailed_005a.Add(28, 2.048M);
+            Crit_T_Values_Two_Tailed_005a.Add(29, 2.045M);
+            Crit_T_Values_Two_Tailed_005a.Add(30, 2.042M);
             // Past 30 the rows thin out. The next key is 35, so 31 to 34 have no value of their
             // own.
-            Crit_T_Values_Two_Tailed_005_.Add(35, 2.030M);
-            Crit_T_Values_Two_Tailed_005_.Add(40, 2.021M);
-            Crit_T_Values_Two_Tailed_005_.Add(50, 2.009M);
-            Crit_T_Values_Two_Tailed_005_.Add(60, 2.000M);
-            Crit_T_Values_Two_Tailed_005_.Add(80, 1.990M);
-            Crit_T_Values_Two_Tailed_005_.Add(100, 1.984M);
-            Crit_T_Values_Two_Tailed_005_.Add(120, 1.980M);
-            Crit_T_Values_Two_Tailed_005_.Add(200, 1.972M);
+            Crit_T_Values_Two_Tailed_005a.Add(35, 2.030M);
+            Crit_T_Values_Two_Tailed_005a.Add(40, 2.021M);
+            Crit_T_Values_Two_Tailed_005a.Add(50, 2.009M);
+            Crit_T_Values_Two_Tailed_005a.Add(60, 2.000M);
+            Crit_T_Values_Two_Tailed_005a.Add(80, 1.990M);
+            Crit_T_Values_Two_Tailed_005a.Add(100, 1.984M);
+            Crit_T_Values_Two_Tailed_005a.Add(120, 1.980M);
+            Crit_T_Values_Two_Tailed_005a.Add(200, 1.972M);
             // 500 is the largest key; a degrees-of-freedom value above it has no entry.
-            Crit_T_Values_Two_Tailed_005_.Add(500, 1.965M);
-            // Handed to its member once all 39 keys are in; the local is not used again.
-            Crit_T_Values_Two_Tailed_005a = Crit_T_Values_Two_Tailed_005_;
+            Crit_T_Values_Two_Tailed_005a.Add(500, 1.965M);
+            // The table is complete with all 39 keys.
             // Holds the same 39 keys as the table above, in the same order, with a larger critical
             // value at every key. At 10 degrees of freedom it gives 3.169, where the other gives
             // 2.228. Because the two t tables share keys, a degrees-of-freedom value that finds a
             // row in one finds a row in the other.
-            Dictionary<int, decimal> Crit_T_Values_Two_Tailed_001_ = new Dictionary<int, decimal>();
+            Crit_T_Values_Two_Tailed_001a = new Dictionary<int, decimal>();
             // The same steep start as the other t table: 63.657 at 1, then 9.925 at 2.
-            Crit_T_Values_Two_Tailed_001_.Add(1, 63.657M);
-            Crit_T_Values_Two_Tailed_001_.Add(2, 9.925M);
-            Crit_T_Values_Two_Tailed_001_.Add(3, 5.841M);
-            Crit_T_Values_Two_Tailed_001_.Add(4, 4.604M);
-            Crit_T_Values_Two_Tailed_001_.Add(5, 4.032M);
-            Crit_T_Values_Two_Tailed_001_.Add(6, 3.707M);
-            Crit_T_Values_Two_Tailed_001_.Add(7, 3.499M);
-            Crit_T_Values_Two_Tailed_001_.Add(8, 3.355M);
-            Crit_T_Values_Two_Tailed_001_.Add(9, 3.250M);
-            Crit_T_Values_Two_Tailed_001_.Add(10, 3.169M);
-            Crit_T_Values_Two_Tailed_001_.Add(11, 3.106M);
-            Crit_T_Values_Two_Tailed_001_.Add(12, 3.055M);
-            Crit_T_Values_Two_Tailed_001_.Add(13, 3.012M);
-            Crit_T_Values_Two_Tailed_001_.Add(14, 2.977M);
-            Crit_T_Values_Two_Tailed_001_.Add(15, 2.947M);
-            Crit_T_Values_Two_Tailed_001_.Add(16, 2.921M);
-            Crit_T_Values_Two_Tailed_001_.Add(17, 2.898M);
-            Crit_T_Values_Two_Tailed_001_.Add(18, 2.878M);
-            Crit_T_Values_Two_Tailed_001_.Add(19, 2.861M);
-            Crit_T_Values_Two_Tailed_001_.Add(20, 2.845M);
-            Crit_T_Values_Two_Tailed_001_.Add(21, 2.831M);
-            Crit_T_Values_Two_Tailed_001_.Add(22, 2.819M);
-            Crit_T_Values_Two_Tailed_001_.Add(23, 2.807M);
-            Crit_T_Values_Two_Tailed_001_.Add(24, 2.797M);
-            Crit_T_Values_Two_Tailed_001_.Add(25, 2.787M);
-            Crit_T_Values_Two_Tailed_001_.Add(26, 2.779M);
-            Crit_T_Values_Two_Tailed_001_.Add(27, 2.771M);
-            Crit_T_Values_Two_Tailed_001_.Add(28, 2.763M);
-            Crit_T_Values_Two_Tailed_001_.Add(29, 2.756M);
-            Crit_T_Values_Two_Tailed_001_.Add(30, 2.750M);
+            Crit_T_Values_Two_Tailed_001a.Add(1, 63.657M);
+            Crit_T_Values_Two_Tailed_001a.Add(2, 9.925M);
+            Crit_T_Values_Two_Tailed_001a.Add(3, 5.841M);
+            Crit_T_Values_Two_Tailed_001a.Add(4, 4.604M);
+            Crit_T_Values_Two_Tailed_001a.Add(5, 4.032M);
+            Crit_T_Values_Two_Tailed_001a.Add(6, 3.707M);
+            Crit_T_Values_Two_Tailed_001a.Add(7, 3.499M);
+            Crit_T_Values_Two_Tailed_001a.Add(8, 3.355M);
+            Crit_T_Values_Two_Tailed_001a.Add(9, 3.250M);
+            Crit_T_Values_Two_Tailed_001a.Add(10, 3.169M);
+            Crit_T_Values_Two_Tailed_001a.Add(11, 3.106M);
+            Crit_T_Values_Two_Tailed_001a.Add(12, 3.055M);
+            Crit_T_Values_Two_Tailed_001a.Add(13, 3.012M);
+            Crit_T_Values_Two_Tailed_001a.Add(14, 2.977M);
+            Crit_T_Values_Two_Tailed_001a.Add(15, 2.947M);
+            Crit_T_Values_Two_Tailed_001a.Add(16, 2.921M);
+            Crit_T_Values_Two_Tailed_001a.Add(17, 2.898M);
+            Crit_T_Values_Two_Tailed_001a.Add(18, 2.878M);
+            Crit_T_Values_Two_Tailed_001a.Add(19, 2.861M);
+            Crit_T_Values_Two_Tailed_001a.Add(20, 2.845M);
+            Crit_T_Values_Two_Tailed_001a.Add(21, 2.831M);
+            Crit_T_Values_Two_Tailed_001a.Add(22, 2.819M);
+            Crit_T_Values_Two_Tailed_001a.Add(23, 2.807M);
+            Crit_T_Values_Two_Tailed_001a.Add(24, 2.797M);
+            Crit_T_Values_Two_Tailed_001a.Add(25, 2.787M);
+            Crit_T_Values_Two_Tailed_001a.Add(26, 2.779M);
+            Crit_T_Values_Two_Tailed_001a.Add(27, 2.771M);
+            Crit_T_Values_Two_Tailed_001a.Add(28, 2.763M);
+            Crit_T_Values_Two_Tailed_001a.Add(29, 2.756M);
+            Crit_T_Values_Two_Tailed_001a.Add(30, 2.750M);
             // From 35 on, this table thins out to the same nine sparse keys as the other, ending
             // with 2.586 at 500.
-            Crit_T_Values_Two_Tailed_001_.Add(35, 2.724M);
-            Crit_T_Values_Two_Tailed_001_.Add(40, 2.704M);
-            Crit_T_Values_Two_Tailed_001_.Add(50, 2.678M);
-            Crit_T_Values_Two_Tailed_001_.Add(60, 2.660M);
-            Crit_T_Values_Two_Tailed_001_.Add(80, 2.639M);
-            Crit_T_Values_Two_Tailed_001_.Add(100, 2.626M);
-            Crit_T_Values_Two_Tailed_001_.Add(120, 2.617M);
-            Crit_T_Values_Two_Tailed_001_.Add(200, 2.601M);
-            Crit_T_Values_Two_Tailed_001_.Add(500, 2.586M);
-            // Both t tables are now assigned. The F tables below use key sets unrelated to these.
-            Crit_T_Values_Two_Tailed_001a = Crit_T_Values_Two_Tailed_001_;
+            Crit_T_Values_Two_Tailed_001a.Add(35, 2.724M);
+            Crit_T_Values_Two_Tailed_001a.Add(40, 2.704M);
+            Crit_T_Values_Two_Tailed_001a.Add(50, 2.678M);
+            Crit_T_Values_Two_Tailed_001a.Add(60, 2.660M);
+            Crit_T_Values_Two_Tailed_001a.Add(80, 2.639M);
+            Crit_T_Values_Two_Tailed_001a.Add(100, 2.626M);
+            Crit_T_Values_Two_Tailed_001a.Add(120, 2.617M);
+            Crit_T_Values_Two_Tailed_001a.Add(200, 2.601M);
+            Crit_T_Values_Two_Tailed_001a.Add(500, 2.586M);
+            // Both t tables are now complete. The F tables below use key sets unrelated to these.
 
-            // Both keys are degrees of freedom, read as CritFValues001_[outer][inner]. Outer keys
+            // Both keys are degrees of freedom, read as CritFValues001a[outer][inner]. Outer keys
             // are 1 to 30, then 40, 60, 120 and 121. Every row has the same 19 inner keys: 1 to
             // 10, 12, 15, 20, 24, 30, 40, 60, 120 and 121. Down the first column the value falls
             // as the outer key grows, from 4052.181 at 1 to 6.635 at 121. Swapping the two keys
             // returns a very different number.
-            Dictionary<int, Dictionary<int, decimal>> CritFValues001_ = new Dictionary<int, Dictionary<int, decimal>>();
+            CritFValues001a = new Dictionary<int, Dictionary<int, decimal>>();
             // Row 1 holds by far the largest values, rising with the inner key from 4052.181 to
             // 6365.864. Here [1][2] is 4999.500 while [2][1] is 98.503, which shows that the order
             // of the two keys matters.
-            CritFValues001_.Add(1, new Dictionary<int, decimal>()
+            CritFValues001a.Add(1, new Dictionary<int, decimal>()
             {
                 {1,4052.181M},
                 {2,4999.500M},
@@ -619,7 +613,7 @@ namespace FENREMEX
             );
 
             // Row 2 also rises with the inner key, from 98.503 to 99.499, staying just under 100.
-            CritFValues001_.Add(2, new Dictionary<int, decimal>()
+            CritFValues001a.Add(2, new Dictionary<int, decimal>()
             {
                 {1,98.503M},
                 {2,99.000M},
@@ -645,7 +639,7 @@ namespace FENREMEX
 
             // From row 3 on, values fall as the inner key grows, here from 34.116 to 26.125, so in
             // every later row the largest value sits at inner key 1.
-            CritFValues001_.Add(3, new Dictionary<int, decimal>()
+            CritFValues001a.Add(3, new Dictionary<int, decimal>()
             {
                 {1,34.116M},
                 {2,30.817M},
@@ -670,7 +664,7 @@ namespace FENREMEX
             );
 
             // Row 4: [4][4] is 15.977, and the row falls to 13.463 at inner key 121.
-            CritFValues001_.Add(4, new Dictionary<int, decimal>()
+            CritFValues001a.Add(4, new Dictionary<int, decimal>()
             {
                 {1,21.198M},
                 {2,18.000M},
@@ -694,7 +688,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(5, new Dictionary<int, decimal>()
+            CritFValues001a.Add(5, new Dictionary<int, decimal>()
             {
                 {1,16.258M},
                 {2,13.274M},
@@ -718,7 +712,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(6, new Dictionary<int, decimal>()
+            CritFValues001a.Add(6, new Dictionary<int, decimal>()
             {
                 {1,13.745M},
                 {2,10.925M},
@@ -742,7 +736,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(7, new Dictionary<int, decimal>()
+            CritFValues001a.Add(7, new Dictionary<int, decimal>()
             {
                 {1,12.246M},
                 {2,9.547M},
@@ -766,7 +760,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(8, new Dictionary<int, decimal>()
+            CritFValues001a.Add(8, new Dictionary<int, decimal>()
             {
                 {1,11.259M},
                 {2,8.649M},
@@ -790,7 +784,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(9, new Dictionary<int, decimal>()
+            CritFValues001a.Add(9, new Dictionary<int, decimal>()
             {
                 {1,10.561M},
                 {2,8.022M},
@@ -814,7 +808,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(10, new Dictionary<int, decimal>()
+            CritFValues001a.Add(10, new Dictionary<int, decimal>()
             {
                 {1,10.044M},
                 {2,7.559M},
@@ -838,9 +832,9 @@ namespace FENREMEX
             }
             );
 
-            // Row 11. Outer keys in this table are contiguous up to 30, unlike CritFValues0005_,
+            // Row 11. Outer keys in this table are contiguous up to 30, unlike CritFValues0005a,
             // which has no rows 13, 14, 16 to 19, 21 to 23 or 25 to 29.
-            CritFValues001_.Add(11, new Dictionary<int, decimal>()
+            CritFValues001a.Add(11, new Dictionary<int, decimal>()
             {
                 {1,9.646M},
                 {2,7.206M},
@@ -864,7 +858,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(12, new Dictionary<int, decimal>()
+            CritFValues001a.Add(12, new Dictionary<int, decimal>()
             {
                 {1,9.330M},
                 {2,6.927M},
@@ -888,7 +882,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(13, new Dictionary<int, decimal>()
+            CritFValues001a.Add(13, new Dictionary<int, decimal>()
             {
                 {1,9.074M},
                 {2,6.701M},
@@ -913,8 +907,8 @@ namespace FENREMEX
             );
 
             // Row 14 exists only in this F table: [14][10] is 3.939 here, but the same outer key
-            // throws in CritFValues0005_.
-            CritFValues001_.Add(14, new Dictionary<int, decimal>()
+            // throws in CritFValues0005a.
+            CritFValues001a.Add(14, new Dictionary<int, decimal>()
             {
                 {1,8.862M},
                 {2,6.515M},
@@ -938,7 +932,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(15, new Dictionary<int, decimal>()
+            CritFValues001a.Add(15, new Dictionary<int, decimal>()
             {
                 {1,8.683M},
                 {2,6.359M},
@@ -962,7 +956,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(16, new Dictionary<int, decimal>()
+            CritFValues001a.Add(16, new Dictionary<int, decimal>()
             {
                 {1,8.531M},
                 {2,6.226M},
@@ -986,7 +980,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(17, new Dictionary<int, decimal>()
+            CritFValues001a.Add(17, new Dictionary<int, decimal>()
             {
                 {1,8.400M},
                 {2,6.112M},
@@ -1010,7 +1004,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(18, new Dictionary<int, decimal>()
+            CritFValues001a.Add(18, new Dictionary<int, decimal>()
             {
                 {1,8.285M},
                 {2,6.013M},
@@ -1034,7 +1028,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(19, new Dictionary<int, decimal>()
+            CritFValues001a.Add(19, new Dictionary<int, decimal>()
             {
                 {1,8.185M},
                 {2,5.926M},
@@ -1059,7 +1053,7 @@ namespace FENREMEX
             );
 
             // Row 20: [20][20] is 2.938, and the value at inner key 121 is 2.421.
-            CritFValues001_.Add(20, new Dictionary<int, decimal>()
+            CritFValues001a.Add(20, new Dictionary<int, decimal>()
             {
                 {1,8.096M},
                 {2,5.849M},
@@ -1083,7 +1077,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(21, new Dictionary<int, decimal>()
+            CritFValues001a.Add(21, new Dictionary<int, decimal>()
             {
                 {1,8.017M},
                 {2,5.780M},
@@ -1107,7 +1101,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(22, new Dictionary<int, decimal>()
+            CritFValues001a.Add(22, new Dictionary<int, decimal>()
             {
                 {1,7.945M},
                 {2,5.719M},
@@ -1131,7 +1125,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(23, new Dictionary<int, decimal>()
+            CritFValues001a.Add(23, new Dictionary<int, decimal>()
             {
                 {1,7.881M},
                 {2,5.664M},
@@ -1155,7 +1149,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(24, new Dictionary<int, decimal>()
+            CritFValues001a.Add(24, new Dictionary<int, decimal>()
             {
                 {1,7.823M},
                 {2,5.614M},
@@ -1179,7 +1173,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(25, new Dictionary<int, decimal>()
+            CritFValues001a.Add(25, new Dictionary<int, decimal>()
             {
                 {1,7.770M},
                 {2,5.568M},
@@ -1203,7 +1197,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(26, new Dictionary<int, decimal>()
+            CritFValues001a.Add(26, new Dictionary<int, decimal>()
             {
                 {1,7.721M},
                 {2,5.526M},
@@ -1227,7 +1221,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(27, new Dictionary<int, decimal>()
+            CritFValues001a.Add(27, new Dictionary<int, decimal>()
             {
                 {1,7.677M},
                 {2,5.488M},
@@ -1251,7 +1245,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(28, new Dictionary<int, decimal>()
+            CritFValues001a.Add(28, new Dictionary<int, decimal>()
             {
                 {1,7.636M},
                 {2,5.453M},
@@ -1275,7 +1269,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(29, new Dictionary<int, decimal>()
+            CritFValues001a.Add(29, new Dictionary<int, decimal>()
             {
                 {1,7.598M},
                 {2,5.420M},
@@ -1301,7 +1295,7 @@ namespace FENREMEX
 
             // Row 30 is the last of the one-step rows. The next outer key is 40, so outer values
             // 31 to 39 have no row.
-            CritFValues001_.Add(30, new Dictionary<int, decimal>()
+            CritFValues001a.Add(30, new Dictionary<int, decimal>()
             {
                 {1,7.562M},
                 {2,5.390M},
@@ -1327,7 +1321,7 @@ namespace FENREMEX
 
             // Rows now jump from 40 to 60, 120 and 121, so outer keys such as 35 or 50 have no
             // row. Here [40][1] is 7.314.
-            CritFValues001_.Add(40, new Dictionary<int, decimal>()
+            CritFValues001a.Add(40, new Dictionary<int, decimal>()
             {
                 {1,7.314M},
                 {2,5.179M},
@@ -1351,7 +1345,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues001_.Add(60, new Dictionary<int, decimal>()
+            CritFValues001a.Add(60, new Dictionary<int, decimal>()
             {
                 {1,7.077M},
                 {2,4.977M},
@@ -1376,7 +1370,7 @@ namespace FENREMEX
             );
 
             // Row 120 sits next to row 121. An outer key between 60 and 120 has no row.
-            CritFValues001_.Add(120, new Dictionary<int, decimal>()
+            CritFValues001a.Add(120, new Dictionary<int, decimal>()
             {
                 {1,6.851M},
                 {2,4.787M},
@@ -1404,7 +1398,7 @@ namespace FENREMEX
             // it; any larger degrees-of-freedom value has no entry. The last cell, [121][121],
             // holds 1.000, the smallest value in the table. Every value in this row is below the
             // one above it in row 120.
-            CritFValues001_.Add(121, new Dictionary<int, decimal>()
+            CritFValues001a.Add(121, new Dictionary<int, decimal>()
             {
                 {1,6.635M},
                 {2,4.605M},
@@ -1428,22 +1422,21 @@ namespace FENREMEX
             }
             );
 
-            // CritFValues001_ is complete, 34 rows of 19 values each, and is handed to its member.
-            CritFValues001a = CritFValues001_;
+            // CritFValues001a is complete, 34 rows of 19 values each.
 
-            // Uses the same [outer][inner] layout as CritFValues001_ but different keys. Outer
+            // Uses the same [outer][inner] layout as CritFValues001a but different keys. Outer
             // keys are 1 to 12, then 15, 20, 24, 30, 40, 60, 120 and 121. Each row has 24 inner
             // keys: 1 to 12, 15, 20, 24, 30, 40, 50, 60, 100, 120, 200, 500 and 5001. A key pair
             // that works in one F table may throw in the other: [10][50] is 4.90 here, but inner
             // key 50 is absent there.
-            Dictionary<int, Dictionary<int, decimal>> CritFValues0005_ = new Dictionary<int, Dictionary<int, decimal>>();
+            CritFValues0005a = new Dictionary<int, Dictionary<int, decimal>>();
 
             // Rows 1 and 2 are written as whole numbers. Those int literals convert implicitly to
             // decimal when passed to Add, so they store exactly. Values here carry fewer digits
-            // than in CritFValues001_, so neighbouring keys can share a value: 60 and 100 both
+            // than in CritFValues001a, so neighbouring keys can share a value: 60 and 100 both
             // give 25300, and 120, 200 and 500 all give 25400. Repeated values are harmless; only
             // a repeated key would throw.
-            CritFValues0005_.Add(1, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(1, new Dictionary<int, decimal>()
             {
                 {1,16200},
                 {2,20000},
@@ -1474,7 +1467,7 @@ namespace FENREMEX
 
             // Row 2 is 198 at inner key 1, 199 for every inner key from 2 through 500, and 200 at
             // 5001, so in this row the inner key barely changes the result.
-            CritFValues0005_.Add(2, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(2, new Dictionary<int, decimal>()
             {
                 {1,198},
                 {2,199},
@@ -1506,7 +1499,7 @@ namespace FENREMEX
             // From row 3 on, values carry two decimals and fall or hold steady as the inner key
             // grows, here from 55.60 to 41.80. Some neighbours tie, such as 42.00 at both 100 and
             // 120.
-            CritFValues0005_.Add(3, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(3, new Dictionary<int, decimal>()
             {
                 {1,55.60M},
                 {2,49.80M},
@@ -1535,7 +1528,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues0005_.Add(4, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(4, new Dictionary<int, decimal>()
             {
                 {1,31.30M},
                 {2,26.30M},
@@ -1565,7 +1558,7 @@ namespace FENREMEX
             );
 
             // Row 5 runs from 22.80 at inner key 1 to 12.10 at 5001, with 40 and 50 tied at 12.50.
-            CritFValues0005_.Add(5, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(5, new Dictionary<int, decimal>()
             {
                 {1,22.80M},
                 {2,18.30M},
@@ -1596,7 +1589,7 @@ namespace FENREMEX
 
             // Row 6 is the first row with a value below 10, reached at inner key 15 with 9.81.
             // Later rows drop below 10 at smaller inner keys, such as 5 in row 7.
-            CritFValues0005_.Add(6, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(6, new Dictionary<int, decimal>()
             {
                 {1,18.60M},
                 {2,14.50M},
@@ -1625,7 +1618,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues0005_.Add(7, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(7, new Dictionary<int, decimal>()
             {
                 {1,16.20M},
                 {2,12.40M},
@@ -1654,7 +1647,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues0005_.Add(8, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(8, new Dictionary<int, decimal>()
             {
                 {1,14.70M},
                 {2,11.00M},
@@ -1683,7 +1676,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues0005_.Add(9, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(9, new Dictionary<int, decimal>()
             {
                 {1,13.60M},
                 {2,10.10M},
@@ -1712,9 +1705,9 @@ namespace FENREMEX
             }
             );
 
-            // Row 10: [10][50] is 4.90. Inner key 50 is one this table has and CritFValues001_
+            // Row 10: [10][50] is 4.90. Inner key 50 is one this table has and CritFValues001a
             // lacks, along with 11, 100, 200, 500 and 5001.
-            CritFValues0005_.Add(10, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(10, new Dictionary<int, decimal>()
             {
                 {1,12.80M},
                 {2,9.43M},
@@ -1743,7 +1736,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues0005_.Add(11, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(11, new Dictionary<int, decimal>()
             {
                 {1,12.20M},
                 {2,8.91M},
@@ -1774,7 +1767,7 @@ namespace FENREMEX
 
             // Row 12 is the last one-step outer key. After it, rows jump to 15, 20, 24, 30, 40,
             // 60, 120 and 121.
-            CritFValues0005_.Add(12, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(12, new Dictionary<int, decimal>()
             {
                 {1,11.80M},
                 {2,8.51M},
@@ -1803,7 +1796,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues0005_.Add(15, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(15, new Dictionary<int, decimal>()
             {
                 {1,10.80M},
                 {2,7.70M},
@@ -1832,7 +1825,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues0005_.Add(20, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(20, new Dictionary<int, decimal>()
             {
                 {1,9.94M},
                 {2,6.99M},
@@ -1861,7 +1854,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues0005_.Add(24, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(24, new Dictionary<int, decimal>()
             {
                 {1,9.55M},
                 {2,6.66M},
@@ -1890,9 +1883,9 @@ namespace FENREMEX
             }
             );
 
-            // Row 30: [30][30] is 2.63 here, against 2.386 at the same keys in CritFValues001_,
+            // Row 30: [30][30] is 2.63 here, against 2.386 at the same keys in CritFValues001a,
             // and the value at 5001 is 2.18.
-            CritFValues0005_.Add(30, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(30, new Dictionary<int, decimal>()
             {
                 {1,9.18M},
                 {2,6.35M},
@@ -1921,7 +1914,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues0005_.Add(40, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(40, new Dictionary<int, decimal>()
             {
                 {1,8.83M},
                 {2,6.07M},
@@ -1950,7 +1943,7 @@ namespace FENREMEX
             }
             );
 
-            CritFValues0005_.Add(60, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(60, new Dictionary<int, decimal>()
             {
                 {1,8.49M},
                 {2,5.80M},
@@ -1980,7 +1973,7 @@ namespace FENREMEX
             );
 
             // Row 120 runs from 8.18 at inner key 1 down to 1.61 at 120 and 1.43 at 5001.
-            CritFValues0005_.Add(120, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(120, new Dictionary<int, decimal>()
             {
                 {1,8.18M},
                 {2,5.54M},
@@ -2011,9 +2004,9 @@ namespace FENREMEX
 
             // 121 is the largest outer key and 5001 the largest inner key, and [121][5001] holds
             // 1.00, the smallest value here. Only exact matches reach them, so an inner value of
-            // 1000 finds nothing. The top inner key here is 5001, while in CritFValues001_ it is
+            // 1000 finds nothing. The top inner key here is 5001, while in CritFValues001a it is
             // 121.
-            CritFValues0005_.Add(121, new Dictionary<int, decimal>()
+            CritFValues0005a.Add(121, new Dictionary<int, decimal>()
             {
                 {1,7.88M},
                 {2,5.30M},
@@ -2042,9 +2035,7 @@ namespace FENREMEX
             }
             );
 
-            // This is the last assignment in the constructor; after it, all six tables are set on
-            // the instance.
-            CritFValues0005a = CritFValues0005_;
+            // With this table, all six tables are set on the instance.
         }
     }
 }
